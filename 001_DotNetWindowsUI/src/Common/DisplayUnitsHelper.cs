@@ -1,0 +1,101 @@
+using System.Collections.Generic;
+using Thorlabs.MotionControl.XA;
+
+namespace DotNet_Windows_UI.Common
+{
+    /// <summary>
+    /// Helper class for display units - vend with Stage Selection and individual Stage Panels
+    /// </summary>
+    public static class DisplayUnitsHelper
+{
+        //Property to return a string based on the Displayed Unit. Used in the time based units to select [unit][Square]/[Second] which cannot be achieved by simply converting Enums
+        //Dictionary of <Unit, DisplayText>
+        private static readonly Dictionary<Thorlabs.MotionControl.XA.Unit, string> _displayTextForUnits = new Dictionary<Thorlabs.MotionControl.XA.Unit, string>
+                                                                        {
+                                                                            { Thorlabs.MotionControl.XA.Unit.mm                     , SIUnitHelper.GetSIUnitDisplayText(SIUnitHelper.SIUnitPrefix.Milli, SIUnitHelper.SIUnitQuantity.Metre, true)},
+                                                                            { Thorlabs.MotionControl.XA.Unit.deg                   , SIUnitHelper.GetSIUnitDisplayText(null, SIUnitHelper.SIUnitQuantity.PlaneAngleDegree, true)},
+                                                                            { Thorlabs.MotionControl.XA.Unit.rad                     , SIUnitHelper.GetSIUnitDisplayText(null, SIUnitHelper.SIUnitQuantity.Radian, true)},
+                                                                            { Thorlabs.MotionControl.XA.Unit.cycle                    , "cycles" },
+                                                                            { Thorlabs.MotionControl.XA.Unit.µm                    , SIUnitHelper.GetSIUnitDisplayText(SIUnitHelper.SIUnitPrefix.Micro, SIUnitHelper.SIUnitQuantity.Metre, true)},
+                                                                            { Thorlabs.MotionControl.XA.Unit.V                     , SIUnitHelper.GetSIUnitDisplayText(null, SIUnitHelper.SIUnitQuantity.Volt, true)},
+                                                                            { Thorlabs.MotionControl.XA.Unit.min                    , SIUnitHelper.GetSIUnitDisplayText(null, SIUnitHelper.SIUnitQuantity.TimeMinute, true)},
+                                                                            { Thorlabs.MotionControl.XA.Unit.µstep                  , SIUnitHelper.GetSIUnitDisplayText(SIUnitHelper.SIUnitPrefix.Micro, SIUnitHelper.SIUnitQuantity.TimeSecond, true)},
+                                                                            { Thorlabs.MotionControl.XA.Unit.mum                    , SIUnitHelper.GetSIUnitDisplayText(SIUnitHelper.SIUnitPrefix.Milli, SIUnitHelper.SIUnitQuantity.Metre, true)},
+                                                                            { Thorlabs.MotionControl.XA.Unit.percent                , UnicodeHelper.GetUnicodeChar(DotNet_Windows_UI.Enums.UnicodeChar.Percentage).ToString()},
+                                                                            { Thorlabs.MotionControl.XA.Unit.ms                     , SIUnitHelper.GetSIUnitDisplayText(SIUnitHelper.SIUnitPrefix.Milli, SIUnitHelper.SIUnitQuantity.TimeSecond, true)},
+                                                                            { Thorlabs.MotionControl.XA.Unit.Hz                     , SIUnitHelper.GetSIUnitDisplayText(null, SIUnitHelper.SIUnitQuantity.Hertz, true)},
+                                                                            { Thorlabs.MotionControl.XA.Unit.N                      , SIUnitHelper.GetSIUnitDisplayText(null, SIUnitHelper.SIUnitQuantity.Newton, true)},
+                                                                            { Thorlabs.MotionControl.XA.Unit.None                   , string.Empty}
+                                                                        };
+
+        //Dictionary to return a string based on the Scale type to be added to Displayed Unit to select [unit][Square]/[Second] which cannot be achieved by simply converting Enums
+        private static readonly Dictionary<Thorlabs.MotionControl.XA.ScaleType, string> _displayTextForScaleTypes = new Dictionary<Thorlabs.MotionControl.XA.ScaleType, string>
+                                                                        {
+                                                                            { ScaleType.DistanceDisplay             , "" },
+                                                                            { ScaleType.AngleDisplay                , "" },
+                                                                            { ScaleType.Velocity                    , "/" + SIUnitHelper.GetSIUnitSymbol(SIUnitHelper.SIUnitQuantity.TimeSecond)},
+                                                                            { ScaleType.Acceleration                , "/" + SIUnitHelper.GetSIUnitSymbol(SIUnitHelper.SIUnitQuantity.TimeSecond) + UnicodeHelper.GetUnicodeChar(DotNet_Windows_UI.Enums.UnicodeChar.SuperscriptTwo)},
+                                                                            { ScaleType.JerkAcceleration            , "/" + SIUnitHelper.GetSIUnitSymbol(SIUnitHelper.SIUnitQuantity.TimeSecond) + UnicodeHelper.GetUnicodeChar(DotNet_Windows_UI.Enums.UnicodeChar.SuperscriptTwo)},
+                                                                            { ScaleType.GeneralAcceleration         , "/" + SIUnitHelper.GetSIUnitSymbol(SIUnitHelper.SIUnitQuantity.TimeSecond) + UnicodeHelper.GetUnicodeChar(DotNet_Windows_UI.Enums.UnicodeChar.SuperscriptThree)},
+                                                                            { ScaleType.MilliSeconds                , ""},
+                                                                            { ScaleType.StepsPerSecond              , UnicodeHelper.GetUnicodeChar(DotNet_Windows_UI.Enums.UnicodeChar.Percentage).ToString()},
+                                                                            { ScaleType.AbsoluteVoltage             , ""},
+                                                                            { ScaleType.MicroSeconds                , ""},
+                                                                            { ScaleType.Hertz                       , ""},
+                                                                            { ScaleType.Force                       , ""}
+
+                                                                        };
+        
+        #region GetDisplayTextHelpers
+
+        /// <summary>
+        /// Obtains the concatenation display text using the scale type and unit
+        /// </summary>
+        public static string GetScaleUnitString(Thorlabs.MotionControl.XA.ScaleType scaleType, Thorlabs.MotionControl.XA.Unit unit)
+        {
+            // The result is the unit text followed directly by the scale suffix, with no
+            // separator. For example, Unit.mm with ScaleType.Velocity gives the millimetre text,
+            // then "/", then the seconds symbol. Acceleration appends a superscript two after
+            // that.
+            string unitPrefix;
+            // Units missing from _displayTextForUnits contribute an empty string, the same as
+            // Unit.None.
+            if (_displayTextForUnits.TryGetValue(unit, out unitPrefix))
+            {
+                unitPrefix = _displayTextForUnits[unit];
+            }
+            else
+            {
+                unitPrefix = "";
+            }
+
+            // AbsoluteVoltage returns only the seconds symbol and drops the unit text, except for
+            // min, µstep and ms. Those fall through to the general path, where AbsoluteVoltage
+            // adds no suffix. So AbsoluteVoltage with Unit.V gives just the seconds symbol, and
+            // with Unit.ms gives just the ms text.
+            if ( ( scaleType == ScaleType.AbsoluteVoltage ) &&
+                    !(unit == Unit.min || unit == Unit.µstep || unit == Unit.ms))
+            {
+                //Special case for ScaleType.AbsoluteVoltage, not handled below
+                return SIUnitHelper.GetSIUnitSymbol(SIUnitHelper.SIUnitQuantity.TimeSecond).ToString();
+            }
+            else
+            {
+                // Scale types absent from _displayTextForScaleTypes, such as Distance or
+                // Temperature, add no suffix, leaving only the unit text.
+                string scaleTypeString;
+                if (_displayTextForScaleTypes.TryGetValue(scaleType, out scaleTypeString))
+                {
+                    scaleTypeString = _displayTextForScaleTypes[scaleType];
+                }
+                else
+                {
+                    scaleTypeString = "";
+                }
+                return unitPrefix + scaleTypeString;
+            }
+        }
+    
+        #endregion
+    }
+}

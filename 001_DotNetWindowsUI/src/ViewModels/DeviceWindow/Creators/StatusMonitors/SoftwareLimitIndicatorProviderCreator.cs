@@ -1,0 +1,29 @@
+namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Creators.StatusMonitors
+{
+    using System.Linq;
+
+    using Thorlabs.MotionControl.XA;
+
+    using DotNet_Windows_UI.Common;
+    using DotNet_Windows_UI.ViewModels.DeviceWindow.StatusDisplay;
+
+    internal class SoftwareLimitIndicatorProviderCreator : IIndicatorProviderCreator
+    {
+        #region Public Methods and Operators
+
+        public IStatusIndicatorProvider CreateIndicatorProvider(IDevice device)
+        {
+            var statusItems = device.GetStatusItems();
+            // A device that does not report MoveSoftLimitForEncoder gets null, so no software
+            // limit indicator is shown.
+            if (!statusItems.Any(s => s.Id == StatusItemId.MoveSoftLimitForEncoder))
+            {
+                return null;
+            }
+
+            return new SoftwareLimitIndicatorProviderViewModel(device);
+        }
+
+        #endregion
+    }
+}

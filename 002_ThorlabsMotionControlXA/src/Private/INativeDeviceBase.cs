@@ -1,0 +1,10 @@
+namespace Thorlabs.MotionControl.XA.Private
+{
+    internal interface INativeDeviceBase
+    {
+        /// <summary>
+        /// Closes the native device handle and returns its ResultCode.
+        /// </summary>
+        ResultCode RENBEVIK_Close(uint deviceHandle);
+    }
+}

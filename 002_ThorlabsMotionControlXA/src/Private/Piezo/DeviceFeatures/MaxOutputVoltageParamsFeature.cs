@@ -1,0 +1,53 @@
+using System;
+using Thorlabs.MotionControl.XA;
+using Thorlabs.MotionControl.XA.Private.DeviceFeatures;
+using Thorlabs.MotionControl.XA.Piezo.DeviceFeatures;
+using Thorlabs.MotionControl.XA.Private.Piezo.Structs;
+
+namespace Thorlabs.MotionControl.XA.Private.Piezo.DeviceFeatures
+{
+    /// <summary>
+    /// Reads the maximum output voltage parameters as a struct but writes only a single voltage
+    /// value.
+    /// </summary>
+    internal class MaxOutputVoltageParamsFeature : DeviceFeature, IMaxOutputVoltageParams
+    {
+        internal MaxOutputVoltageParamsFeature(INativeFunctions nativeFunctions, uint deviceHandle, IDeviceErrorUtilities errorUtilities)
+            : base(deviceHandle, nativeFunctions, errorUtilities)
+        {
+        }
+
+        public XA.Piezo.MaxOutputVoltageParams GetMaxOutputVoltageParams(System.TimeSpan waitTimeout)
+        {
+            MaxOutputVoltageParams maxOutputVoltageParams = new MaxOutputVoltageParams();
+
+            // The timeout goes to the driver in whole milliseconds; Convert.ToInt64 rounds, so 1.6
+            // ms becomes 2.
+            ResultCode errorCode = _nativeFunctions.TLMC_PZ_GetMaxOutputVoltageParams(_deviceHandle, ref maxOutputVoltageParams, Convert.ToInt64(waitTimeout.TotalMilliseconds));
+            if (errorCode != XA.ResultCode.NoError)
+            {
+                // The result is still built from the struct after this call, so if error
+                // processing returns instead of throwing, the caller gets the default-filled
+                // values.
+                _errorUtilities.ProcessDeviceErrors(errorCode, "TLMC_PZ_GetMaxOutputVoltageParams", "Unable to get maximum output voltage parameters.");
+            }
+
+            XA.Piezo.MaxOutputVoltageParams maxOutputVoltageParams2 = new XA.Piezo.MaxOutputVoltageParams();
+            ((ITransferNative<MaxOutputVoltageParams>)maxOutputVoltageParams2).PopulateFromStruct(ref maxOutputVoltageParams);
+
+            return maxOutputVoltageParams2;
+        }
+
+        public void SetMaxOutputVoltage(int maxOutputVoltage)
+        {
+            // Convert.ToUInt16 throws OverflowException for values below 0 or above 65535, before
+            // anything reaches the driver.
+            UInt16 maxOutputVoltageUint16 = Convert.ToUInt16(maxOutputVoltage);
+            ResultCode errorCode = _nativeFunctions.TLMC_PZ_SetMaxOutputVoltage(_deviceHandle, maxOutputVoltageUint16);
+            if (errorCode != XA.ResultCode.NoError)
+            {
+                _errorUtilities.ProcessDeviceErrors(errorCode, "TLMC_PZ_SetMaxOutputVoltage", "Unable to set maximum output voltage.");
+            }
+        }
+    }
+}

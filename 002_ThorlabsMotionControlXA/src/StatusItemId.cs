@@ -1,0 +1,77 @@
+namespace Thorlabs.MotionControl.XA
+{
+    /// <summary>
+    /// This sequential index is not the status bit mask; the same name has a different value here
+    /// than in UniversalStatusBits, for example Homed.
+    /// </summary>
+    public enum StatusItemId
+    {
+        Active = 0x00000000,
+        ActuatorConnected = 0x00000001,
+        BusOvercurrent = 0x00000002,
+        BusCurrentFault = 0x00000003,
+        BusVoltageFault = 0x00000004,
+        ClockwiseHardLimit = 0x00000005,
+        CounterclockwiseHardLimit = 0x00000006,
+        ClockwiseSoftLimit = 0x00000007,
+        CommutationError = 0x00000008,
+        Connected = 0x00000009,
+        CounterclockwiseSoftLimit = 0x0000000A,
+        ClosedLoopPositionControl = 0x0000000B,
+        DigitalInput1 = 0x0000000C,
+        DigitalInput2 = 0x0000000D,
+        DigitalInput3 = 0x0000000E,
+        DigitalInput4 = 0x0000000F,
+        DigitalInput5 = 0x00000010,
+        DigitalInput6 = 0x00000011,
+        DigitalInput7 = 0x00000012,
+        DigitalInput8 = 0x00000013,
+        E2PROMFailure = 0x00000014,
+        Enabled = 0x00000015,
+        EncoderCount = 0x00000016,
+        EncoderFault = 0x00000017,
+        Error = 0x00000018,
+        ExternalStrainGaugeConnected = 0x00000019,
+        Homing = 0x0000001A,
+        HomingFailed = 0x0000001B,
+        Homed = 0x0000001C,
+        Initializing = 0x0000001D,
+        InstrumentError = 0x0000001E,
+        Interlock = 0x0000001F,
+        IonBusVoltage = 0x00000020,
+        IonInstructionError = 0x00000021,
+        IonCommutationError = 0x00000022,
+        IonOvercurrent = 0x00000023,
+        IonOvertemperature = 0x00000024,
+        IonReceiveTimeout = 0x00000025,
+        IonInterlockOpen = 0x00000026,
+        IonPhaseInitializationFailed = 0x00000027,
+        JoggingClockwise = 0x00000028,
+        JoggingCounterclockwise = 0x00000029,
+        MotorCurrent = 0x0000002A,
+        MotorOvercurrent = 0x0000002B,
+        MovingClockwise = 0x0000002C,
+        MovingCounterclockwise = 0x0000002D,
+        OutputVoltage = 0x0000002E,
+        Overcurrent = 0x0000002F,
+        Overload = 0x00000030,
+        Overtemperature = 0x00000031,
+        PhaseInitializationFailure = 0x00000032,
+        Position = 0x00000033,
+        PositionError = 0x00000034,
+        PowerOk = 0x00000035,
+        Settled = 0x00000036,
+        Tracking = 0x00000037,
+        UnrecognisedError = 0x00000038,
+        Velocity = 0x00000039,
+        VelocityLimitExceeded = 0x0000003A,
+        Zeroed = 0x0000003B,
+        Zeroing = 0x0000003C,
+        PositionUnderTravel = 0x0000003D,
+        PositionOverTravel = 0x0000003E,
+        /// <summary>
+        /// Ids run without gaps from 0 to 0x3F, 64 items in all.
+        /// </summary>
+        ZeroingFailure = 0x0000003F
+    }
+}
