@@ -630,7 +630,7 @@ namespace Thorlabs.MotionControl.XA
                 // a nullable char. Later calls never cross into native code.
                 if (_displayNamePathSeparator == null)
                 {
-                    _displayNamePathSeparator = _iGetPathDisplayNameSeparator.RENBEVIK_GetSettingDisplayNamePathSeparator();
+                    _displayNamePathSeparator = _iGetPathDisplayNameSeparator.TLMC_GetSettingDisplayNamePathSeparator();
                 }
 
                 // By this point the cache is non-null, so .Value cannot throw.

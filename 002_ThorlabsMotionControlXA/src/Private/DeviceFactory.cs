@@ -1,6 +1,6 @@
 using JetBrains.Annotations;
 using Thorlabs.MotionControl.XA.Private.Products;
-using IDevice = Thorlabs.MotionControl.XA.Private.IDevice;
+using IDevice = Thorlabs.MotionControl.XA.IDevice;
 
 namespace Thorlabs.MotionControl.XA.Private
 {
@@ -23,7 +23,7 @@ namespace Thorlabs.MotionControl.XA.Private
         /// </summary>
         IDevice IDeviceFactory.Create(uint deviceHandle, DeviceInfo deviceInfo)
         {
-            if (deviceInfo.DeviceFamily != DeviceFamily.Unknown_Invalid)
+            if (!System.Enum.IsDefined(typeof(DeviceFamily), deviceInfo.DeviceFamily))
                 throw new XADeviceException(deviceInfo.Device, $"The device ({deviceInfo.DeviceType}) can be created in native layer but not .NET API: Unknown or invalid device family ({deviceInfo.DeviceFamily}).");
 
             // The same error helper is passed to both the feature group and the product, so errors
@@ -34,104 +34,104 @@ namespace Thorlabs.MotionControl.XA.Private
             // the wrong features.
             switch (deviceInfo.DeviceType)
             {
-                case DeviceType.Bbd30X:
+                case DeviceType.Bbd30xBaseUnit:
                 {
                     var featureGroup = new Bbd30xFeatureGroup(_nativeFunctions, deviceHandle, errorUtilities);
-                    return new Products.Bbd30x(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
+                    return new XA.Products.Bbd30x(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
                 }
 
-                case DeviceType.Bbd30X_LogicalChannel:
+                case DeviceType.Bbd30xLogicalChannel:
                 {
                     var featureGroup = new Bbd30xLogicalChannelFeatureGroup(_nativeFunctions, deviceHandle, errorUtilities);
-                    return new Products.Bbd30xLogicalChannel(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
+                    return new XA.Products.Bbd30xLogicalChannel(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
                 }
 
                 case DeviceType.Bpc301:
                 {
                     var featureGroup = new Bpc301FeatureGroup(_nativeFunctions, deviceHandle, errorUtilities);
-                    return new Products.Bpc301(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
+                    return new XA.Products.Bpc301(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
                 }
 
-                case DeviceType.Bpc30X:
+                case DeviceType.Bpc30xBaseUnit:
                 {
                     var featureGroup = new Bpc30xFeatureGroup(_nativeFunctions, deviceHandle, errorUtilities);
-                    return new Products.Bpc30x(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
+                    return new XA.Products.Bpc30x(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
                 }
 
-                case DeviceType.Bpc30X_LogicalChannel:
+                case DeviceType.Bpc30xLogicalChannel:
                 {
                     var featureGroup = new Bpc30xLogicalChannelFeatureGroup(_nativeFunctions, deviceHandle, errorUtilities);
-                    return new Products.Bpc30xLogicalChannel(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
+                    return new XA.Products.Bpc30xLogicalChannel(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
                 }
 
-                case DeviceType.Bsc20X:
+                case DeviceType.Bsc20xBaseUnit:
                 {
                     var featureGroup = new Bsc20xFeatureGroup(_nativeFunctions, deviceHandle, errorUtilities);
-                    return new Products.Bsc20x(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
+                    return new XA.Products.Bsc20x(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
                 }
 
-                case DeviceType.Bsc20X_LogicalChannel:
+                case DeviceType.Bsc20xLogicalChannel:
                 {
                     var featureGroup = new Bsc20xLogicalChannelFeatureGroup(_nativeFunctions, deviceHandle, errorUtilities);
-                    return new Products.Bsc20xLogicalChannel(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
+                    return new XA.Products.Bsc20xLogicalChannel(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
                 }
-                case DeviceType.Bsc20Xv4_LogicalChannel:
+                case DeviceType.Bsc20xv4LogicalChannel:
                 {
                     var featureGroup = new Bsc20xv4LogicalChannelFeatureGroup(_nativeFunctions, deviceHandle, errorUtilities);
-                    return new Products.Bsc20xv4LogicalChannel(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
+                    return new XA.Products.Bsc20xv4LogicalChannel(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
                 }
 
                 case DeviceType.Bsc201:
                 {
                     var featureGroup = new Bsc201FeatureGroup(_nativeFunctions, deviceHandle, errorUtilities);
-                    return new Products.Bsc201(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
+                    return new XA.Products.Bsc201(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
                 }
 
                 case DeviceType.Bsc201v4:
                 {
                     var featureGroup = new Bsc201v4FeatureGroup(_nativeFunctions, deviceHandle, errorUtilities);
-                    return new Products.Bsc201v4(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
+                    return new XA.Products.Bsc201v4(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
                 }
 
                 case DeviceType.Kbd101:
                 {
                     var featureGroup = new Kbd101FeatureGroup(_nativeFunctions, deviceHandle, errorUtilities);
-                    return new Products.Kbd101(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
+                    return new XA.Products.Kbd101(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
                 }
 
                 case DeviceType.Kdc101:
                 {
                     var featureGroup = new Kdc101FeatureGroup(_nativeFunctions, deviceHandle, errorUtilities);
-                    return new Products.Kdc101(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
+                    return new XA.Products.Kdc101(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
                 }
 
                 case DeviceType.Kpz101:
                 {
                     var featureGroup = new Kpz101FeatureGroup(_nativeFunctions, deviceHandle, errorUtilities);
-                    return new Products.Kpz101(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
+                    return new XA.Products.Kpz101(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
                 }
 
                 case DeviceType.Kst201:
                 {
                     var featureGroup = new Kst201FeatureGroup(_nativeFunctions, deviceHandle, errorUtilities);
-                    return new Products.Kst201(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
+                    return new XA.Products.Kst201(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
                 }
 
                 case DeviceType.LinearTranslationStage:
                 {
                     var featureGroup = new LinearTranslationStageFeatureGroup(_nativeFunctions, deviceHandle, errorUtilities);
-                    return new Products.LinearTranslationStage(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
+                    return new XA.Products.LinearTranslationStage(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
                 }
 
                 case DeviceType.Tbd001:
                 {
                     var featureGroup = new Tbd001FeatureGroup(_nativeFunctions, deviceHandle, errorUtilities);
-                    return new Products.Tbd001(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
+                    return new XA.Products.Tbd001(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
                 }
                 case DeviceType.Kpc101:
                 {
                     var featureGroup = new Kpc101FeatureGroup(_nativeFunctions, deviceHandle, errorUtilities);
-                    return new Products.Kpc101(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
+                    return new XA.Products.Kpc101(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
                 }
               }
 

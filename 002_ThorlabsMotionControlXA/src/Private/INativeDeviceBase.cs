@@ -5,6 +5,6 @@ namespace Thorlabs.MotionControl.XA.Private
         /// <summary>
         /// Closes the native device handle and returns its ResultCode.
         /// </summary>
-        ResultCode RENBEVIK_Close(uint deviceHandle);
+        ResultCode TLMC_Close(uint deviceHandle);
     }
 }

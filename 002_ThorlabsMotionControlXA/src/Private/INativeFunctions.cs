@@ -1,12 +1,12 @@
 using System;
 using System.Text;
 
-using Thorlabs.MotionControl.XA.Piezo;
-using Thorlabs.MotionControl.XA.Private.Structs;
-using Thorlabs.MotionControl.XA.Private.Piezo.Structs;
 
 namespace Thorlabs.MotionControl.XA.Private
 {
+    using Thorlabs.MotionControl.XA.Private.Structs;
+    using Thorlabs.MotionControl.XA.Private.Piezo.Structs;
+    using PositionControlMode = Thorlabs.MotionControl.XA.Piezo.PositionControlMode;
     /// <summary>
     /// Interface exposing the Native functions.
     /// </summary>

@@ -1,9 +1,9 @@
 using System;
-using Thorlabs.MotionControl.XA.Private.Piezo.Structs;
-using Thorlabs.MotionControl.XA.Private.Structs;
 
 namespace Thorlabs.MotionControl.XA.Private
 {
+    using Thorlabs.MotionControl.XA.Private.Piezo.Structs;
+    using Thorlabs.MotionControl.XA.Private.Structs;
     internal partial class NativeFunctions
     {
         /// <summary>

@@ -2,11 +2,11 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using Thorlabs.MotionControl.XA.Private.Piezo.Structs;
-using Thorlabs.MotionControl.XA.Private.Structs;
 
 namespace Thorlabs.MotionControl.XA.Private
 {
+    using Thorlabs.MotionControl.XA.Private.Piezo.Structs;
+    using Thorlabs.MotionControl.XA.Private.Structs;
     internal partial class NativeFunctions : INativeFunctions, IDisposable, INativeDeviceBase, INativeGetSettingDisplayNamePathSeparator,
         INativeStructGetterSetter<ButtonParams>, INativeStructGetterSetter<ConnectedProductInfo>, INativeStructGetterSetter<DcPidParams>,
         INativeStructGetterSetter<GeneralMoveParams>, INativeStructGetterSetter<HomeParams>, INativeStructGetterSetter<JogParams>,
@@ -103,7 +103,6 @@ namespace Thorlabs.MotionControl.XA.Private
                 return;
             }
 
-            FreeLibrary(_moduleHandle);
             FreeLibrary(_moduleHandle);
             _isDisposed = true;
         }

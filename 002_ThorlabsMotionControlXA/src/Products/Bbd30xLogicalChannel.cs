@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Thorlabs.MotionControl.XA.DeviceFeatures;
-using Thorlabs.MotionControl.XA.Native;
 using Thorlabs.MotionControl.XA.Private;
 using Thorlabs.MotionControl.XA.Private.Products;
 

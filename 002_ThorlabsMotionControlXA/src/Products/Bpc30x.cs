@@ -1,6 +1,5 @@
 using System;
 using Thorlabs.MotionControl.XA.DeviceFeatures;
-using Thorlabs.MotionControl.XA.Native;
 using Thorlabs.MotionControl.XA.Private;
 using Thorlabs.MotionControl.XA.Private.Products;
 

@@ -4,8 +4,8 @@ using System.Collections.Generic;
 using Thorlabs.MotionControl.XA.DeviceFeatures;
 using Thorlabs.MotionControl.XA.Piezo;
 using Thorlabs.MotionControl.XA.Piezo.DeviceFeatures;
+using IPositionLoopParams = Thorlabs.MotionControl.XA.Piezo.DeviceFeatures.IPositionLoopParams;
 using Thorlabs.MotionControl.XA.Private;
-using Thorlabs.MotionControl.XA.Private.Features;
 using Thorlabs.MotionControl.XA.Private.Products;
 
 namespace Thorlabs.MotionControl.XA.Products
@@ -217,12 +217,12 @@ namespace Thorlabs.MotionControl.XA.Products
             _bpc30xLogicalChannelFeatureGroup.PositionControlModeFeature.SetPositionControlMode(state, verificationWaitTimeout);
         }
 
-        public PositionLoopParams GetPositionLoopParams(TimeSpan waitTimeout)
+        public Piezo.PositionLoopParams GetPositionLoopParams(TimeSpan waitTimeout)
         {
             return _bpc30xLogicalChannelFeatureGroup.PositionLoopParamsFeature.GetPositionLoopParams(waitTimeout);
         }
 
-        public void SetPositionLoopParams(PositionLoopParams parameters)
+        public void SetPositionLoopParams(Piezo.PositionLoopParams parameters)
         {
             _bpc30xLogicalChannelFeatureGroup.PositionLoopParamsFeature.SetPositionLoopParams(parameters);
         }

@@ -2,7 +2,6 @@ using System;
 
 using Thorlabs.MotionControl.XA.DeviceFeatures;
 using Thorlabs.MotionControl.XA.Private;
-using Thorlabs.MotionControl.XA.Private.Features;
 using Thorlabs.MotionControl.XA.Private.Products;
 
 namespace Thorlabs.MotionControl.XA.Products

@@ -5,6 +5,7 @@ using Thorlabs.MotionControl.XA.Private;
 using Thorlabs.MotionControl.XA.Private.Products;
 using Thorlabs.MotionControl.XA.Piezo;
 using Thorlabs.MotionControl.XA.Piezo.DeviceFeatures;
+using IPositionLoopParams = Thorlabs.MotionControl.XA.Piezo.DeviceFeatures.IPositionLoopParams;
 
 namespace Thorlabs.MotionControl.XA.Products
 {
@@ -352,14 +353,14 @@ namespace Thorlabs.MotionControl.XA.Products
         /// <summary>   Gets position loop parameters. </summary>
         /// <param name="waitTimeout">  The wait timeout. </param>
         /// <returns>   The position loop parameters. </returns>
-        public PositionLoopParams GetPositionLoopParams(TimeSpan waitTimeout)
+        public Piezo.PositionLoopParams GetPositionLoopParams(TimeSpan waitTimeout)
         {
             return _kpc101FeatureGroup.PositionLoopParamsFeature.GetPositionLoopParams(waitTimeout);
         }
 
         /// <summary>   Sets position loop parameters. </summary>
         /// <param name="parameters">   Options for controlling the operation. </param>
-        public void SetPositionLoopParams(PositionLoopParams parameters)
+        public void SetPositionLoopParams(Piezo.PositionLoopParams parameters)
         {
             _kpc101FeatureGroup.PositionLoopParamsFeature.SetPositionLoopParams(parameters);
         }

@@ -4,7 +4,7 @@ using JetBrains.Annotations;
 using Thorlabs.MotionControl.XA.DeviceFeatures;
 using Thorlabs.MotionControl.XA.Private;
 using Thorlabs.MotionControl.XA.Private.Products;
-using IDevice = Thorlabs.MotionControl.XA.Private.IDevice;
+using IDevice = Thorlabs.MotionControl.XA.IDevice;
 
 namespace Thorlabs.MotionControl.XA.Products
 {

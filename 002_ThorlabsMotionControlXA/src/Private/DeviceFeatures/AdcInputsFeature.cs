@@ -45,8 +45,8 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
             var nativeParams = new Structs.AdcInputs();
             // The timeout is rounded to the nearest millisecond, with ties going to the even
             // value, before it reaches the driver.
-            var result = _nativeFunctions.RENBEVIK_GetAdcInputs(_deviceHandle, ref nativeParams, Convert.ToInt64(waitTimeout.TotalMilliseconds));
-            if (result != ResultCode.NoError)
+            var result = _nativeFunctions.TLMC_GetAdcInputs(_deviceHandle, ref nativeParams, Convert.ToInt64(waitTimeout.TotalMilliseconds));
+            if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_GetAdcInputs", "Unable to get adc inputs.");
             }

@@ -44,10 +44,10 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
             var nativeParams = new Structs.AnalogMonitorConfigurationParams();
             // Convert.ToUInt16 on the enum throws OverflowException for a value outside 0 to
             // 65535, before the driver is called.
-            var result = _nativeFunctions.RENBEVIK_GetAnalogMonitorConfigurationParams(
+            var result = _nativeFunctions.TLMC_GetAnalogMonitorConfigurationParams(
                 _deviceHandle, Convert.ToUInt16(monitorNumber), ref nativeParams, Convert.ToInt64(waitTimeout.TotalMilliseconds));
 
-            if (result != ResultCode.NoError)
+            if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(
                     result, "RENBEVIK_GetAnalogMonitorConfigurationParams", "Unable to get analog monitor configuration parameters.");
@@ -72,8 +72,8 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
             (parameters as ITransferNative<Structs.AnalogMonitorConfigurationParams>).PopulateStruct(ref nativeParams);
             // The monitor number gets the same unsigned 16-bit conversion as in the getter, so an
             // out-of-range enum throws here too.
-            var result = _nativeFunctions.RENBEVIK_SetAnalogMonitorConfigurationParams(_deviceHandle, Convert.ToUInt16(monitorNumber), ref nativeParams);
-            if (result != ResultCode.NoError)
+            var result = _nativeFunctions.TLMC_SetAnalogMonitorConfigurationParams(_deviceHandle, Convert.ToUInt16(monitorNumber), ref nativeParams);
+            if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(
                     result, "RENBEVIK_SetAnalogMonitorConfigurationParams", "Unable to set analog monitor configuration parameters.");

@@ -42,8 +42,8 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         {
             // The native mode is unsigned 16-bit and stays 0 if the driver does not write it.
             ushort portMode = 0;
-            var result = _nativeFunctions.RENBEVIK_GetAuxIoPortMode(_deviceHandle, Convert.ToUInt16(portNumber), ref portMode, Convert.ToInt64(waitTimeout.TotalMilliseconds));
-            if (result != ResultCode.NoError)
+            var result = _nativeFunctions.TLMC_GetAuxIoPortMode(_deviceHandle, Convert.ToUInt16(portNumber), ref portMode, Convert.ToInt64(waitTimeout.TotalMilliseconds));
+            if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_GetAuxIoPortMode", "Unable to get auxillary I/O port mode.");
             }
@@ -62,8 +62,8 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         {
             // Both the port and the mode must fit in 0 to 65535, otherwise Convert throws
             // OverflowException before the driver is called.
-            var result = _nativeFunctions.RENBEVIK_SetAuxIoPortMode(_deviceHandle, Convert.ToUInt16(portNumber), Convert.ToUInt16(portMode));
-            if (result != ResultCode.NoError)
+            var result = _nativeFunctions.TLMC_SetAuxIoPortMode(_deviceHandle, Convert.ToUInt16(portNumber), Convert.ToUInt16(portMode));
+            if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_SetAuxIoPortMode", "Unable to set auxillary I/O port mode.");
             }
@@ -79,8 +79,8 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
             // The software states are a 16-bit native value returned as int, so the result always
             // lies in 0 to 65535.
             ushort softwareStates = 0;
-            var result = _nativeFunctions.RENBEVIK_GetAuxIoSoftwareStates(_deviceHandle, ref softwareStates, Convert.ToInt64(waitTimeout.TotalMilliseconds));
-            if (result != ResultCode.NoError)
+            var result = _nativeFunctions.TLMC_GetAuxIoSoftwareStates(_deviceHandle, ref softwareStates, Convert.ToInt64(waitTimeout.TotalMilliseconds));
+            if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_GetAuxIoSoftwareStates", "Unable to get auxillary I/O software states.");
             }
@@ -96,8 +96,8 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         {
             // Convert.ToUInt16 throws OverflowException for a negative value or one above 65535.
             // For example, 70000 fails instead of being truncated.
-            var result = _nativeFunctions.RENBEVIK_SetAuxIoSoftwareStates(_deviceHandle, Convert.ToUInt16(softwareStates));
-            if (result != ResultCode.NoError)
+            var result = _nativeFunctions.TLMC_SetAuxIoSoftwareStates(_deviceHandle, Convert.ToUInt16(softwareStates));
+            if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_SetAuxIoSoftwareStates", "Unable to set auxillary I/O software states.");
             }

@@ -42,8 +42,8 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         {
             // Stays 0 if a failure leaves the value unwritten.
             ushort value = 0;
-            var result = _nativeFunctions.RENBEVIK_GetBowIndex(_deviceHandle, ref value, Convert.ToInt64(waitTimeout.TotalMilliseconds));
-            if (result != ResultCode.NoError)
+            var result = _nativeFunctions.TLMC_GetBowIndex(_deviceHandle, ref value, Convert.ToInt64(waitTimeout.TotalMilliseconds));
+            if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_GetBowIndex", "Unable to get bow index.");
             }
@@ -62,8 +62,8 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         {
             // Only the index goes to the driver. Convert throws if the enum value lies outside 0
             // to 65535.
-            var result = _nativeFunctions.RENBEVIK_SetBowIndex(_deviceHandle, Convert.ToUInt16(newBowIndex));
-            if (result != ResultCode.NoError)
+            var result = _nativeFunctions.TLMC_SetBowIndex(_deviceHandle, Convert.ToUInt16(newBowIndex));
+            if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_SetBowIndex", "Unable to set bow index.");
             }

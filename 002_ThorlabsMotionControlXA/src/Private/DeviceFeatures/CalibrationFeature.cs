@@ -37,8 +37,8 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         {
             // Activate and deactivate take no timeout, so the result reflects only whether the
             // driver accepted the request.
-            var result = _nativeFunctions.RENBEVIK_ActivateCalibration(_deviceHandle);
-            if (result != ResultCode.NoError)
+            var result = _nativeFunctions.TLMC_ActivateCalibration(_deviceHandle);
+            if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_ActivateCalibration", "Unable to Activate calibration.");
             }
@@ -49,8 +49,8 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         /// </summary>
         public void Deactivate()
         {
-            var result = _nativeFunctions.RENBEVIK_DeactivateCalibration(_deviceHandle);
-            if (result != ResultCode.NoError)
+            var result = _nativeFunctions.TLMC_DeactivateCalibration(_deviceHandle);
+            if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_DeactivateCalibration", "Unable to Deactivate calibration.");
             }
@@ -64,8 +64,8 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
             // The state stays 0 unless the driver writes it, so the enum member for 0 comes back
             // when a failure does not throw.
             byte state = 0;
-            var result = _nativeFunctions.RENBEVIK_GetCalibrationState(_deviceHandle, ref state);
-            if (result != ResultCode.NoError)
+            var result = _nativeFunctions.TLMC_GetCalibrationState(_deviceHandle, ref state);
+            if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_GetCalibrationState", "Unable to get calibration state.");
             }

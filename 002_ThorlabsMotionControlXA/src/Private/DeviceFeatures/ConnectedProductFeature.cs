@@ -67,8 +67,8 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         public void SetConnectedProduct(string productName)
         {
             // The product is chosen by name, and that name is also put into the error message.
-            var result = _nativeFunctions.RENBEVIK_SetConnectedProduct(_deviceHandle, productName);
-            if (result != ResultCode.NoError)
+            var result = _nativeFunctions.TLMC_SetConnectedProduct(_deviceHandle, productName);
+            if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_SetConnectedProduct", string.Format("Unable to set the preset connected product '{0}'.", productName));
             }
@@ -81,8 +81,8 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         {
             // Starts empty, so a call that writes nothing still splits into an empty list.
             var productNames = string.Empty;
-            var result = _nativeFunctions.RENBEVIK_GetConnectedProductsSupported(_deviceHandle, out productNames);
-            if (result != ResultCode.NoError)
+            var result = _nativeFunctions.TLMC_GetConnectedProductsSupported(_deviceHandle, out productNames);
+            if (result != ResultCode.Success)
             {
                 // FunctionNotSupported is not an error here. Devices without this call report an
                 // empty list of products.

@@ -46,9 +46,9 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
             // Parameters are kept separately for each scenario, which is sent as an unsigned
             // 16-bit value. Convert throws OverflowException for an out-of-range scenario.
             var nativeParams = new Structs.CurrentLoopParams();
-            var result = _nativeFunctions.RENBEVIK_GetCurrentLoopParams(_deviceHandle, Convert.ToUInt16(scenario), ref nativeParams, Convert.ToInt64(waitTimeout.TotalMilliseconds));
+            var result = _nativeFunctions.TLMC_GetCurrentLoopParams(_deviceHandle, Convert.ToUInt16(scenario), ref nativeParams, Convert.ToInt64(waitTimeout.TotalMilliseconds));
 
-            if (result != ResultCode.NoError)
+            if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_GetCurrentLoopParams", "Unable to get current loop parameters.");
             }
@@ -73,8 +73,8 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
             // Writes apply only to the given scenario. Other scenarios are untouched by this call.
             var nativeParams = new Structs.CurrentLoopParams();
             (parameters as ITransferNative<Structs.CurrentLoopParams>).PopulateStruct(ref nativeParams);
-            var result = _nativeFunctions.RENBEVIK_SetCurrentLoopParams(_deviceHandle, Convert.ToUInt16(scenario), ref nativeParams);
-            if (result != ResultCode.NoError)
+            var result = _nativeFunctions.TLMC_SetCurrentLoopParams(_deviceHandle, Convert.ToUInt16(scenario), ref nativeParams);
+            if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_SetCurrentLoopParams", "Unable to set current loop parameters.");
             }

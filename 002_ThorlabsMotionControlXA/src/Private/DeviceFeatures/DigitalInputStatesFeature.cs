@@ -43,8 +43,8 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
             // The native state is a 32-bit unsigned value and stays 0 if the driver does not write
             // it.
             uint state = 0;
-            var result = _nativeFunctions.RENBEVIK_GetDigitalInputStates(_deviceHandle, ref state, Convert.ToInt64(waitTimeout.TotalMilliseconds));
-            if (result != ResultCode.NoError)
+            var result = _nativeFunctions.TLMC_GetDigitalInputStates(_deviceHandle, ref state, Convert.ToInt64(waitTimeout.TotalMilliseconds));
+            if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_GetDigitalInputStates", "Unable to get digital inputs state.");
             }

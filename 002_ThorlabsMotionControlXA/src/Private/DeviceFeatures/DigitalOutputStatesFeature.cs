@@ -42,8 +42,8 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         {
             // Output states fit in one byte. Unwritten after a failure, they stay 0.
             byte state = 0;
-            var result = _nativeFunctions.RENBEVIK_GetDigitalOutputStates(_deviceHandle, ref state, Convert.ToInt64(waitTimeout.TotalMilliseconds));
-            if (result != ResultCode.NoError)
+            var result = _nativeFunctions.TLMC_GetDigitalOutputStates(_deviceHandle, ref state, Convert.ToInt64(waitTimeout.TotalMilliseconds));
+            if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_GetDigitalOutputStates", "Unable to get digital outputs state.");
             }
@@ -62,8 +62,8 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
             // The cast keeps only the low 8 bits. Any flag above bit 7 is silently dropped, so
             // 0x1FF is sent as 0xFF.
             var state = (byte)digitalOutputStates;
-            var result = _nativeFunctions.RENBEVIK_SetDigitalOutputStates(_deviceHandle, state);
-            if (result != ResultCode.NoError)
+            var result = _nativeFunctions.TLMC_SetDigitalOutputStates(_deviceHandle, state);
+            if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_SetDigitalOutputStates", "Unable to set digital outputs state.");
             }

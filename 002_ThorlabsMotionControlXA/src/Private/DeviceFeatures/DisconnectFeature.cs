@@ -37,8 +37,8 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         {
             // The handle is still held by this object afterwards. Later calls made with it depend
             // on how the driver handles a disconnected handle.
-            var result = _nativeFunctions.RENBEVIK_Disconnect(_deviceHandle);
-            if (result != ResultCode.NoError)
+            var result = _nativeFunctions.TLMC_Disconnect(_deviceHandle);
+            if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_Disconnect", "Unable to disconnect.");
             }

@@ -45,9 +45,9 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
             var state = (EnableState)0;
             // The timeout is rounded to the nearest millisecond, with ties going to the even
             // value.
-            var result = _nativeFunctions.RENBEVIK_GetEnableState(_deviceHandle, ref state, Convert.ToInt64(waitTimeout.TotalMilliseconds));
+            var result = _nativeFunctions.TLMC_GetEnableState(_deviceHandle, ref state, Convert.ToInt64(waitTimeout.TotalMilliseconds));
 
-            if (result != ResultCode.NoError)
+            if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_GetEnableState", "Unable to get enable state.");
             }
@@ -68,8 +68,8 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         {
             // The timeout lets the driver wait for the device to reach the requested state before
             // it returns a result.
-            var result = _nativeFunctions.RENBEVIK_SetEnableState(_deviceHandle, state, Convert.ToInt64(waitTimeout.TotalMilliseconds));
-            if (result != ResultCode.NoError)
+            var result = _nativeFunctions.TLMC_SetEnableState(_deviceHandle, state, Convert.ToInt64(waitTimeout.TotalMilliseconds));
+            if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_SetEnableState", "Unable to set enable state.");
             }

@@ -16,7 +16,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         {
             // This starting value is only what is returned if the call fails and the handler does
             // not throw.
-            IoPositionTriggerEnableState ioPositionTriggerEnableState = IoPositionTriggerEnableState.ILockable1;
+            IoPositionTriggerEnableState ioPositionTriggerEnableState = IoPositionTriggerEnableState.TriggerArmed;
             // The driver writes the enum directly through the ref argument, with no struct
             // conversion.
             ResultCode resultCode = _nativeFunctions.TLMC_GetIoPositionTriggerEnableState(_deviceHandle, ref ioPositionTriggerEnableState, Convert.ToInt64(waitTimeout.TotalMilliseconds));

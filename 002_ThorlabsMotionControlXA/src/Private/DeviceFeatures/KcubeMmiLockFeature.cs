@@ -16,7 +16,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         {
             // Starts as Locked, so a failed read that the handler does not turn into an exception
             // reports the panel as locked.
-            KcubeMmiLockState state = KcubeMmiLockState.Locked;
+            KcubeMmiLockState state = KcubeMmiLockState.KcubeMmiLocked;
             // The timeout is converted to whole milliseconds, rounding to nearest.
             ResultCode resultCode = _nativeFunctions.TLMC_GetKcubeMmiLockState(_deviceHandle, ref state, Convert.ToInt64(waitTimeout.TotalMilliseconds));
             if (resultCode != ResultCode.Success)

@@ -3,7 +3,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
     using System;
     using System.Runtime.InteropServices;
     using Structs;
-    using StructWrappers;
+    using XA;
     using XA.DeviceFeatures;
 
     /// <summary>
@@ -103,7 +103,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
                     // calls through the pointer.
                     _notificationHandlerGCHandle = GCHandle.Alloc(notificationCallback);
                     _nativeCallbackPtr = Marshal.GetFunctionPointerForDelegate(notificationCallback);
-                    ResultCode result = _nativeFunctions.RENBEVIK_RegisterNotificationHandler(_deviceHandle, _nativeCallbackPtr, UIntPtr.Zero);
+                    ResultCode result = _nativeFunctions.TLMC_RegisterNotificationHandler(_deviceHandle, _nativeCallbackPtr, UIntPtr.Zero);
                     if (result != ResultCode.Success)
                     {
                         _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_RegisterNotificationHandler", "Unable to register packet handler.");
@@ -272,7 +272,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
             {
                 if (_notificationHandlerGCHandle.IsAllocated)
                 {
-                    ResultCode result = _nativeFunctions.RENBEVIK_UnregisterNotificationHandler(_deviceHandle, _nativeCallbackPtr);
+                    ResultCode result = _nativeFunctions.TLMC_UnregisterNotificationHandler(_deviceHandle, _nativeCallbackPtr);
                     if (result != ResultCode.Success)
                     {
                         _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_UnregisterPacketHandler", "Unable to unregister notification handler.");

@@ -79,7 +79,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
                     // pointer.
                     _packetHandlerGCHandle = GCHandle.Alloc(packetCallback);
                     _nativeCallbackPtr = Marshal.GetFunctionPointerForDelegate(packetCallback);
-                    ResultCode result = _nativeFunctions.RENBEVIK_RegisterPacketHandler(_deviceHandle, _nativeCallbackPtr, UIntPtr.Zero);
+                    ResultCode result = _nativeFunctions.TLMC_RegisterPacketHandler(_deviceHandle, _nativeCallbackPtr, UIntPtr.Zero);
                     if (result != ResultCode.Success)
                     {
                         _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_RegisterPacketHandler", "Unable to register packet handler.");
@@ -104,7 +104,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
                 if (_packetHandlerGCHandle.IsAllocated)
                 {
                     // Native code must stop calling before the handle is freed below.
-                    ResultCode result = _nativeFunctions.RENBEVIK_UnregisterPacketHandler(_deviceHandle, _nativeCallbackPtr);
+                    ResultCode result = _nativeFunctions.TLMC_UnregisterPacketHandler(_deviceHandle, _nativeCallbackPtr);
                     if (result != ResultCode.Success)
                     {
                         _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_UnregisterPacketHandler", "Unable to unregister packet handler.");

@@ -22,7 +22,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         public void WriteBytes(byte[] buffer)
         {
             // The buffer goes to the device as given; no length or content check is made here.
-            ResultCode result = _nativeFunctions.RENBEVIK_WritePacket(_deviceHandle, buffer);
+            ResultCode result = _nativeFunctions.TLMC_WritePacket(_deviceHandle, buffer);
             if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_WritePacket", "Unable to write packet.");

@@ -25,7 +25,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
             int positionCounter = 0;
             // The timeout goes to native code as whole milliseconds; Convert.ToInt64 rounds, so
             // 1.5 ms becomes 2.
-            ResultCode result = _nativeFunctions.RENBEVIK_GetPositionCounter(_deviceHandle, ref positionCounter, Convert.ToInt64(waitTimeout.TotalMilliseconds));
+            ResultCode result = _nativeFunctions.TLMC_GetPositionCounter(_deviceHandle, ref positionCounter, Convert.ToInt64(waitTimeout.TotalMilliseconds));
             if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_GetPositionCounter", "Unable to get position counter.");
@@ -34,7 +34,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         }
         public void SetPositionCounter(int positionCounter)
         {
-            ResultCode result = _nativeFunctions.RENBEVIK_SetPositionCounter(_deviceHandle, positionCounter);
+            ResultCode result = _nativeFunctions.TLMC_SetPositionCounter(_deviceHandle, positionCounter);
             if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_SetPositionCounter", "Unable to set position counter.");

@@ -1,7 +1,6 @@
 namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
 {
     using System;
-    using Structs;
     using XA;
     using XA.DeviceFeatures;
 
@@ -27,7 +26,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
             Structs.PositionLoopParams nativeParams = new Structs.PositionLoopParams();
             // The scenario is sent as a ushort; Convert.ToUInt16 throws for values outside 0 to
             // 65535.
-            ResultCode result = _nativeFunctions.RENBEVIK_GetPositionLoopParams(_deviceHandle, Convert.ToUInt16(scenario), ref nativeParams, Convert.ToInt64(waitTimeout.TotalMilliseconds));
+            ResultCode result = _nativeFunctions.TLMC_GetPositionLoopParams(_deviceHandle, Convert.ToUInt16(scenario), ref nativeParams, Convert.ToInt64(waitTimeout.TotalMilliseconds));
             if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_GetPositionLoopParams", "Unable to get position loop parameters.");
@@ -41,7 +40,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         {
             Structs.PositionLoopParams nativeParams = new Structs.PositionLoopParams();
             ((ITransferNative<Structs.PositionLoopParams>)parameters).PopulateStruct(ref nativeParams);
-            ResultCode result = _nativeFunctions.RENBEVIK_SetPositionLoopParams(_deviceHandle, Convert.ToUInt16(scenario), ref nativeParams);
+            ResultCode result = _nativeFunctions.TLMC_SetPositionLoopParams(_deviceHandle, Convert.ToUInt16(scenario), ref nativeParams);
             if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_SetPositionLoopParams", "Unable to set position loop parameters.");

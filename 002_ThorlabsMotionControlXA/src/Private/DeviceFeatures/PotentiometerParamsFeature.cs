@@ -1,7 +1,6 @@
 namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
 {
     using System;
-    using Structs;
     using XA;
     using XA.DeviceFeatures;
 
@@ -13,7 +12,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
     {
         #region Fields
 
-        private readonly RegularGetterSetterFeature<Structs.PotentiometerParams, StructWrappers.PotentiometerParams> _feature;
+        private readonly RegularGetterSetterFeature<Structs.PotentiometerParams, XA.PotentiometerParams> _feature;
 
         #endregion Fields
 
@@ -21,7 +20,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
 
         internal PotentiometerParamsFeature(INativeFunctions nativeFunctions, uint deviceHandle, IDeviceErrorUtilities errorUtilities)
         {
-            _feature = new RegularGetterSetterFeature<Structs.PotentiometerParams, StructWrappers.PotentiometerParams>(nativeFunctions, deviceHandle, errorUtilities);
+            _feature = new RegularGetterSetterFeature<Structs.PotentiometerParams, XA.PotentiometerParams>(nativeFunctions, deviceHandle, errorUtilities);
         }
         #endregion Constructors
 

@@ -1,7 +1,6 @@
 namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
 {
     using System;
-    using Structs;
     using XA;
     using XA.DeviceFeatures;
 
@@ -12,14 +11,14 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
     internal class PowerParamsFeature : IPowerParams 
     {
         #region Fields
-        private readonly RegularGetterSetterFeature<Structs.PowerParams, StructWrappers.PowerParams> _feature;
+        private readonly RegularGetterSetterFeature<Structs.PowerParams, XA.PowerParams> _feature;
         #endregion Fields
 
         #region Constructors
 
         internal PowerParamsFeature(INativeFunctions nativeFunctions, uint deviceHandle, IDeviceErrorUtilities errorUtilities)
         {
-            _feature = new RegularGetterSetterFeature<Structs.PowerParams, StructWrappers.PowerParams>(nativeFunctions, deviceHandle, errorUtilities);
+            _feature = new RegularGetterSetterFeature<Structs.PowerParams, XA.PowerParams>(nativeFunctions, deviceHandle, errorUtilities);
         }
         #endregion Constructors
 

@@ -1,7 +1,6 @@
 namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
 {
     using System;
-    using Structs;
     using XA;
     using XA.DeviceFeatures;
 
@@ -12,14 +11,14 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
     internal class ProfileModeParamsFeature : IProfileModeParams 
     {
         #region Fields
-        private readonly RegularGetterSetterFeature<Structs.ProfileModeParams, StructWrappers.ProfileModeParams> _feature;
+        private readonly RegularGetterSetterFeature<Structs.ProfileModeParams, XA.ProfileModeParams> _feature;
         #endregion Fields
 
         #region Constructors
 
         internal ProfileModeParamsFeature(INativeFunctions nativeFunctions, uint deviceHandle, IDeviceErrorUtilities errorUtilities)
         {
-            _feature = new RegularGetterSetterFeature<Structs.ProfileModeParams, StructWrappers.ProfileModeParams>(nativeFunctions, deviceHandle, errorUtilities);
+            _feature = new RegularGetterSetterFeature<Structs.ProfileModeParams, XA.ProfileModeParams>(nativeFunctions, deviceHandle, errorUtilities);
         }
         #endregion Constructors
 

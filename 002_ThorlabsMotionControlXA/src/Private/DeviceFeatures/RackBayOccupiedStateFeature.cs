@@ -25,7 +25,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
             ushort occupiedState = 0;
             // The bay number must fit a ushort; Convert.ToUInt16 throws OverflowException
             // otherwise.
-            ResultCode result = _nativeFunctions.RENBEVIK_GetRackBayOccupiedState(_deviceHandle, Convert.ToUInt16(baynumber), ref occupiedState, Convert.ToInt64(waitTimeout.TotalMilliseconds));
+            ResultCode result = _nativeFunctions.TLMC_GetRackBayOccupiedState(_deviceHandle, Convert.ToUInt16(baynumber), ref occupiedState, Convert.ToInt64(waitTimeout.TotalMilliseconds));
             if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_GetRackBayOccupiedState", "Unable to get rack bay occupied state.");

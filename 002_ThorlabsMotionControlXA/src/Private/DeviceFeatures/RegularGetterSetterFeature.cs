@@ -1,7 +1,6 @@
 namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
 {
     using System;
-    using StructWrappers;
     using XA;
     using XA.DeviceFeatures;
 

@@ -19,7 +19,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
 
         public void RestoreFactoryDefaults()
         {
-            ResultCode result = _nativeFunctions.RENBEVIK_RestoreFactoryDefaults(_deviceHandle);
+            ResultCode result = _nativeFunctions.TLMC_RestoreFactoryDefaults(_deviceHandle);
             if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_RestoreFactoryDefaults", "Unable to restore factory defaults.");

@@ -1,6 +1,5 @@
 namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
 {
-    using Structs;
     using XA;
     using XA.DeviceFeatures;
 
@@ -23,7 +22,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         {
             RichResponse richResponse = new RichResponse();
             Structs.RichResponse nativeRichResponse = new Structs.RichResponse();
-            ResultCode result = _nativeFunctions.RENBEVIK_GetRichResponse(_deviceHandle, ref nativeRichResponse);
+            ResultCode result = _nativeFunctions.TLMC_GetRichResponse(_deviceHandle, ref nativeRichResponse);
             if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_GetRichResponse", "Unable to get rich response.");

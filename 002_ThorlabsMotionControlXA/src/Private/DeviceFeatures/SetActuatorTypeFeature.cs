@@ -24,7 +24,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         {
             // Negative values or values above 65535 throw OverflowException before any native
             // call.
-            ResultCode result = _nativeFunctions.RENBEVIK_SetActuatorType(_deviceHandle, Convert.ToUInt16(actuatorType));
+            ResultCode result = _nativeFunctions.TLMC_SetActuatorType(_deviceHandle, Convert.ToUInt16(actuatorType));
             if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_SetActuatorType", "Unable to set the actuator type.");

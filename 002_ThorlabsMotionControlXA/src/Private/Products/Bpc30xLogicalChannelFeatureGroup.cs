@@ -2,6 +2,8 @@ using Thorlabs.MotionControl.XA.DeviceFeatures;
 using Thorlabs.MotionControl.XA.Piezo.DeviceFeatures;
 using Thorlabs.MotionControl.XA.Private.DeviceFeatures;
 using Thorlabs.MotionControl.XA.Private.Piezo.DeviceFeatures;
+using IPositionLoopParams = Thorlabs.MotionControl.XA.Piezo.DeviceFeatures.IPositionLoopParams;
+using PositionLoopParamsFeature = Thorlabs.MotionControl.XA.Private.Piezo.DeviceFeatures.PositionLoopParamsFeature;
 
 namespace Thorlabs.MotionControl.XA.Private.Products
 {

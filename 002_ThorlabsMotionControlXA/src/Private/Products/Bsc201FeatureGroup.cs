@@ -1,4 +1,3 @@
-using Thorlabs.MotionControl.XA.PrivateTypes;
 using Thorlabs.MotionControl.XA.Private.DeviceFeatures;
 
 namespace Thorlabs.MotionControl.XA.Private.Products

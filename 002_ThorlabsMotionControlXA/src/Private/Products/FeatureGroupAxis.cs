@@ -77,33 +77,33 @@ namespace Thorlabs.MotionControl.XA.Private.Products
         IFirmwareVersionInfo FirmwareVersionInfoFeature { get; }
         IHardwareInfo HardwareInfoFeature { get; }
         IIdentify IdentifyFeature { get; }
-        Piezo.DeviceFeatures.IKpcIoSettingsParams KpcIoSettingsParamsFeature { get; }
+        XA.Piezo.DeviceFeatures.IKpcIoSettingsParams KpcIoSettingsParamsFeature { get; }
         IKcubeMmiLock KcubeMmiLockFeature { get; }
-        Piezo.DeviceFeatures.IKpcMmiParams KpcMmiParamsFeature { get; }
-        Piezo.DeviceFeatures.IKpcIoTriggerParams KpcIoTriggerParamsFeature { get; }
+        XA.Piezo.DeviceFeatures.IKpcMmiParams KpcMmiParamsFeature { get; }
+        XA.Piezo.DeviceFeatures.IKpcIoTriggerParams KpcIoTriggerParamsFeature { get; }
         ILoadParams LoadParamsFeature { get; }
-        Piezo.DeviceFeatures.IMaxTravel MaxTravelFeature { get; }
+        XA.Piezo.DeviceFeatures.IMaxTravel MaxTravelFeature { get; }
         INotificationSubscription NotificationSubscriptionFeature { get; }
-        Piezo.DeviceFeatures.IOutputVoltage OutputVoltageFeature { get; }
+        XA.Piezo.DeviceFeatures.IOutputVoltage OutputVoltageFeature { get; }
         /// <summary>
         /// Also lacks the "Feature" suffix. Keep the name as is unless every implementer is changed
         /// at the same time.
         /// </summary>
-        Piezo.DeviceFeatures.IOutputVoltageControlSourceParams OutputVoltageControlSourceParams { get; }
-        Piezo.DeviceFeatures.IOutputWaveform OutputWaveformFeature { get; }
-        Piezo.DeviceFeatures.IOutputWaveformParamsGetter OutputWaveformParamsGetterFeature { get; }
+        XA.Piezo.DeviceFeatures.IOutputVoltageControlSourceParams OutputVoltageControlSourceParams { get; }
+        XA.Piezo.DeviceFeatures.IOutputWaveform OutputWaveformFeature { get; }
+        XA.Piezo.DeviceFeatures.IOutputWaveformParamsGetter OutputWaveformParamsGetterFeature { get; }
         IPacketReceived PacketReceivedFeature { get; }
         IPacketWriter PacketWriterFeature { get; }
         IPersistParams PersistParamsFeature { get; }
-        Piezo.DeviceFeatures.IPiezoStatus PiezoStatusFeature { get; }
-        Piezo.DeviceFeatures.IPiezoStatusBits PiezoStatusBitsFeature { get; }
+        XA.Piezo.DeviceFeatures.IPiezoStatus PiezoStatusFeature { get; }
+        XA.Piezo.DeviceFeatures.IPiezoStatusBits PiezoStatusBitsFeature { get; }
         /// <summary>
         /// This is the piezo position loop type. TBD001 uses the unqualified IPositionLoopParams
         /// from DeviceFeatures, which is a different interface, so the two are not interchangeable.
         /// </summary>
-        Piezo.DeviceFeatures.IPositionLoopParams PositionLoopParamsFeature { get; }
-        Piezo.DeviceFeatures.IPosition PositionFeature { get; }
-        Piezo.DeviceFeatures.IPositionControlMode PositionControlModeFeature { get; }
+        XA.Piezo.DeviceFeatures.IPositionLoopParams PositionLoopParamsFeature { get; }
+        XA.Piezo.DeviceFeatures.IPosition PositionFeature { get; }
+        XA.Piezo.DeviceFeatures.IPositionControlMode PositionControlModeFeature { get; }
         IRestoreFactoryDefaults RestoreFactoryDefaultsFeature { get; }
         IRichResponse RichResponseFeature { get; }
         ISettings SettingsFeature { get; }
@@ -111,7 +111,7 @@ namespace Thorlabs.MotionControl.XA.Private.Products
         IStatusMode StatusModeFeature { get; }
         IStatusRequest StatusRequestFeature { get; }
         IUnitConverter UnitConverterFeature { get; }
-        Piezo.DeviceFeatures.IZero ZeroFeature { get; }
+        XA.Piezo.DeviceFeatures.IZero ZeroFeature { get; }
     }
 
     /// <summary>
@@ -127,11 +127,11 @@ namespace Thorlabs.MotionControl.XA.Private.Products
         IIdentify IdentifyFeature { get; }
         ILoadParams LoadParamsFeature { get; }
         INotificationSubscription NotificationSubscriptionFeature { get; }
-        Piezo.DeviceFeatures.IOutputWaveform OutputWaveformFeature { get; }
-        Piezo.DeviceFeatures.IOutputWaveformParamsGetter OutputWaveformParamsGetterFeature { get; }
+        XA.Piezo.DeviceFeatures.IOutputWaveform OutputWaveformFeature { get; }
+        XA.Piezo.DeviceFeatures.IOutputWaveformParamsGetter OutputWaveformParamsGetterFeature { get; }
         IPacketReceived PacketReceivedFeature { get; }
         IPacketWriter PacketWriterFeature { get; }
-        Piezo.DeviceFeatures.IPiezoStatus PiezoStatusFeature { get; }
+        XA.Piezo.DeviceFeatures.IPiezoStatus PiezoStatusFeature { get; }
         IRichResponse RichResponseFeature { get; }
         ISettings SettingsFeature { get; }
         IStatusItems StatusItemFeature { get; }

@@ -1,7 +1,6 @@
 namespace Thorlabs.MotionControl.XA.Private.Products
 {
     using Thorlabs.MotionControl.XA.Private.DeviceFeatures;
-    using Thorlabs.MotionControl.XA.Private.Products.Utilities;
     using DeviceFeatures = Thorlabs.MotionControl.XA.DeviceFeatures;
 
     /// <summary>

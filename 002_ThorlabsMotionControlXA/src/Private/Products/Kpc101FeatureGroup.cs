@@ -4,6 +4,8 @@ namespace Thorlabs.MotionControl.XA.Private.Products
     using Thorlabs.MotionControl.XA.Piezo.DeviceFeatures;
     using Thorlabs.MotionControl.XA.Private.DeviceFeatures;
     using Thorlabs.MotionControl.XA.Private.Piezo.DeviceFeatures;
+    using IPositionLoopParams = Thorlabs.MotionControl.XA.Piezo.DeviceFeatures.IPositionLoopParams;
+    using PositionLoopParamsFeature = Thorlabs.MotionControl.XA.Private.Piezo.DeviceFeatures.PositionLoopParamsFeature;
 
     /// <summary>
     /// Class <see cref="Kpc101FeatureGroup"/> providing <see cref="IFeatureGroup"/> features

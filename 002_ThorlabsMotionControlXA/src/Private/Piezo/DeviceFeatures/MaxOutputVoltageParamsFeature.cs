@@ -24,7 +24,7 @@ namespace Thorlabs.MotionControl.XA.Private.Piezo.DeviceFeatures
             // The timeout goes to the driver in whole milliseconds; Convert.ToInt64 rounds, so 1.6
             // ms becomes 2.
             ResultCode errorCode = _nativeFunctions.TLMC_PZ_GetMaxOutputVoltageParams(_deviceHandle, ref maxOutputVoltageParams, Convert.ToInt64(waitTimeout.TotalMilliseconds));
-            if (errorCode != XA.ResultCode.NoError)
+            if (errorCode != ResultCode.Success)
             {
                 // The result is still built from the struct after this call, so if error
                 // processing returns instead of throwing, the caller gets the default-filled
@@ -44,7 +44,7 @@ namespace Thorlabs.MotionControl.XA.Private.Piezo.DeviceFeatures
             // anything reaches the driver.
             UInt16 maxOutputVoltageUint16 = Convert.ToUInt16(maxOutputVoltage);
             ResultCode errorCode = _nativeFunctions.TLMC_PZ_SetMaxOutputVoltage(_deviceHandle, maxOutputVoltageUint16);
-            if (errorCode != XA.ResultCode.NoError)
+            if (errorCode != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(errorCode, "TLMC_PZ_SetMaxOutputVoltage", "Unable to set maximum output voltage.");
             }

@@ -21,7 +21,7 @@ namespace Thorlabs.MotionControl.XA.Private.Piezo.DeviceFeatures
             UInt16 maxTravel = 0;
             // The value stays 0 if the driver does not fill it.
             ResultCode errorCode = _nativeFunctions.TLMC_PZ_GetMaxTravel(_deviceHandle, ref maxTravel, Convert.ToInt64(waitTimeout.TotalMilliseconds));
-            if (errorCode != XA.ResultCode.NoError)
+            if (errorCode != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(errorCode, "TLMC_PZ_GetMaxTravel", "Unable to get maximum travel.");
             }
@@ -35,7 +35,7 @@ namespace Thorlabs.MotionControl.XA.Private.Piezo.DeviceFeatures
             // Values outside 0 to 65535 throw OverflowException here and the driver is never
             // called.
             ResultCode errorCode = _nativeFunctions.TLMC_PZ_SetMaxTravel(_deviceHandle, Convert.ToUInt16(maxTravel));
-            if (errorCode != XA.ResultCode.NoError)
+            if (errorCode != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(errorCode, "TLMC_PZ_SetMaxTravel", "Unable to set maximum travel.");
             }

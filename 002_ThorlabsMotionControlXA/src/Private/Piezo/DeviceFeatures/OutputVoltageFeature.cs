@@ -21,7 +21,7 @@ namespace Thorlabs.MotionControl.XA.Private.Piezo.DeviceFeatures
             Int16 outputVoltage = 0;
             // The timeout is rounded to whole milliseconds for the driver.
             ResultCode errorCode = _nativeFunctions.TLMC_PZ_GetOutputVoltage(_deviceHandle, ref outputVoltage, Convert.ToInt64(waitTimeout.TotalMilliseconds));
-            if (errorCode != XA.ResultCode.NoError)
+            if (errorCode != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(errorCode, "TLMC_PZ_GetOutputVoltage", "Unable to get output voltage.");
             }
@@ -33,7 +33,7 @@ namespace Thorlabs.MotionControl.XA.Private.Piezo.DeviceFeatures
         public void SetOutputVoltage(short outputVoltage)
         {
             ResultCode errorCode = _nativeFunctions.TLMC_PZ_SetOutputVoltage(_deviceHandle, outputVoltage);
-            if (errorCode != XA.ResultCode.NoError)
+            if (errorCode != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(errorCode, "TLMC_PZ_SetOutputVoltage", "Unable to set output voltage.");
             }

@@ -24,8 +24,8 @@ namespace Thorlabs.MotionControl.XA.Private.Piezo.DeviceFeatures
             (parameters as ITransferNative<Structs.OutputWaveformParams>).PopulateStruct(ref nativeParams);
             // The struct goes by ref. If ProcessDeviceErrors returns instead of throwing, the
             // method simply ends and the failure is not reported any other way.
-            var result = _nativeFunctions.RENBEVIK_PZ_SetOutputWaveformParams(_deviceHandle, ref nativeParams);
-            if (result != ResultCode.NoError)
+            var result = _nativeFunctions.TLMC_PZ_SetOutputWaveformParams(_deviceHandle, ref nativeParams);
+            if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_PZ_SetOutputWaveformParams", "Unable to set output waveform parameters.");
             }
@@ -37,8 +37,8 @@ namespace Thorlabs.MotionControl.XA.Private.Piezo.DeviceFeatures
             // sample.
             var nativeParams = new Structs.OutputWaveformLookupTableSample();
             (sample as ITransferNative<Structs.OutputWaveformLookupTableSample>).PopulateStruct(ref nativeParams);
-            var result = _nativeFunctions.RENBEVIK_PZ_SetOutputWaveformLookupTableSample(_deviceHandle, ref nativeParams);
-            if (result != ResultCode.NoError)
+            var result = _nativeFunctions.TLMC_PZ_SetOutputWaveformLookupTableSample(_deviceHandle, ref nativeParams);
+            if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_PZ_SetOutputWaveformLookupTableSample", "Unable to set output waveform lookup table sample.");
             }
@@ -48,8 +48,8 @@ namespace Thorlabs.MotionControl.XA.Private.Piezo.DeviceFeatures
         {
             // Start and stop take no timeout, so the result shows only whether the driver accepted
             // the command.
-            var result = _nativeFunctions.RENBEVIK_PZ_StartOutputWaveform(_deviceHandle);
-            if (result != ResultCode.NoError)
+            var result = _nativeFunctions.TLMC_PZ_StartOutputWaveform(_deviceHandle);
+            if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_PZ_StartOutputWaveform", "Unable to start output waveform.");
             }
@@ -57,8 +57,8 @@ namespace Thorlabs.MotionControl.XA.Private.Piezo.DeviceFeatures
 
         public void StopOutputWaveform()
         {
-            var result = _nativeFunctions.RENBEVIK_PZ_StopOutputWaveform(_deviceHandle);
-            if (result != ResultCode.NoError)
+            var result = _nativeFunctions.TLMC_PZ_StopOutputWaveform(_deviceHandle);
+            if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_PZ_StopOutputWaveform", "Unable to stop output waveform.");
             }

@@ -23,7 +23,7 @@ namespace Thorlabs.MotionControl.XA.Private.Piezo.DeviceFeatures
             // The driver fills the native struct in place; the timeout is rounded to whole
             // milliseconds.
             ResultCode errorCode = _nativeFunctions.TLMC_PZ_GetOutputWaveformParams(_deviceHandle, ref pOutputWaveformParams, Convert.ToInt64(waitTimeout.TotalMilliseconds));
-            if (errorCode != XA.ResultCode.NoError)
+            if (errorCode != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(errorCode, "TLMC_PZ_GetOutputWaveformParams", "Unable to get output waveform parameters.");
             }

@@ -22,8 +22,8 @@ namespace Thorlabs.MotionControl.XA.Private.Piezo.DeviceFeatures
             // Stays 0 unless the driver writes it, so a failed call that does not throw returns no
             // flags set.
             uint state = 0;
-            var result = _nativeFunctions.RENBEVIK_PZ_GetStatusBits(_deviceHandle, ref state, Convert.ToInt64(waitTimeout.TotalMilliseconds));
-            if (result != ResultCode.NoError)
+            var result = _nativeFunctions.TLMC_PZ_GetStatusBits(_deviceHandle, ref state, Convert.ToInt64(waitTimeout.TotalMilliseconds));
+            if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_PZ_GetStatusBits", "Unable to get Piezo status bits.");
             }

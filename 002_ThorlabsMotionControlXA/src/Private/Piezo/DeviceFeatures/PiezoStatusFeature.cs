@@ -22,8 +22,8 @@ namespace Thorlabs.MotionControl.XA.Private.Piezo.DeviceFeatures
             var nativeParams = new Structs.PiezoStatus();
             // The timeout goes to the driver in whole milliseconds. Convert.ToInt64 rounds the
             // fraction to the nearest even number, so 1.5 ms becomes 2 and 2.5 ms becomes 2.
-            var result = _nativeFunctions.RENBEVIK_PZ_GetStatus(_deviceHandle, ref nativeParams, Convert.ToInt64(waitTimeout.TotalMilliseconds));
-            if (result != ResultCode.NoError)
+            var result = _nativeFunctions.TLMC_PZ_GetStatus(_deviceHandle, ref nativeParams, Convert.ToInt64(waitTimeout.TotalMilliseconds));
+            if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_PZ_GetStatus", "Unable to get piezo status.");
             }

@@ -21,8 +21,8 @@ namespace Thorlabs.MotionControl.XA.Private.Piezo.DeviceFeatures
         {
             // Starts at enum value 0, which is returned if the driver does not write the mode.
             var mode = (PositionControlMode)0;
-            var result = _nativeFunctions.RENBEVIK_PZ_GetPositionControlMode(_deviceHandle, ref mode, Convert.ToInt64(waitTimeout.TotalMilliseconds));
-            if (result != ResultCode.NoError)
+            var result = _nativeFunctions.TLMC_PZ_GetPositionControlMode(_deviceHandle, ref mode, Convert.ToInt64(waitTimeout.TotalMilliseconds));
+            if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_PZ_GetPositionControlMode", "Unable to get position control mode.");
             }
@@ -34,8 +34,8 @@ namespace Thorlabs.MotionControl.XA.Private.Piezo.DeviceFeatures
         {
             // The enum goes to the driver unconverted. The timeout limits how long the driver
             // waits to confirm the new mode, rounded to whole milliseconds.
-            var result = _nativeFunctions.RENBEVIK_PZ_SetPositionControlMode(_deviceHandle, state, Convert.ToInt64(verificationWaitTimeout.TotalMilliseconds));
-            if (result != ResultCode.NoError)
+            var result = _nativeFunctions.TLMC_PZ_SetPositionControlMode(_deviceHandle, state, Convert.ToInt64(verificationWaitTimeout.TotalMilliseconds));
+            if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_PZ_SetPositionControlMode", "Unable to set position control mode.");
             }

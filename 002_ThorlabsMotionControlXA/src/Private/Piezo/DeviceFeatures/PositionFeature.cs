@@ -20,8 +20,8 @@ namespace Thorlabs.MotionControl.XA.Private.Piezo.DeviceFeatures
         {
             // Stays 0 if the driver leaves it untouched after a failure that does not throw.
             short position = 0;
-            var result = _nativeFunctions.RENBEVIK_PZ_GetPosition(_deviceHandle, ref position, Convert.ToInt64(waitTimeout.TotalMilliseconds));
-            if (result != ResultCode.NoError)
+            var result = _nativeFunctions.TLMC_PZ_GetPosition(_deviceHandle, ref position, Convert.ToInt64(waitTimeout.TotalMilliseconds));
+            if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_PZ_GetPosition", "Unable to get output voltage.");
             }
@@ -32,8 +32,8 @@ namespace Thorlabs.MotionControl.XA.Private.Piezo.DeviceFeatures
         public void SetPosition(short position)
         {
             // The value goes to the driver as given. Any range check is left to the native side.
-            var result = _nativeFunctions.RENBEVIK_PZ_SetPosition(_deviceHandle, position);
-            if (result != ResultCode.NoError)
+            var result = _nativeFunctions.TLMC_PZ_SetPosition(_deviceHandle, position);
+            if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_PZ_SetPosition", "Unable to set output voltage.");
             }

@@ -20,8 +20,8 @@ namespace Thorlabs.MotionControl.XA.Private.Piezo.DeviceFeatures
         {
             // The timeout bounds the driver's wait for zeroing to finish and is rounded to whole
             // milliseconds before it is sent.
-            var result = _nativeFunctions.RENBEVIK_PZ_SetZero(_deviceHandle, Convert.ToInt64(waitTimeout.TotalMilliseconds));
-            if (result != ResultCode.NoError)
+            var result = _nativeFunctions.TLMC_PZ_SetZero(_deviceHandle, Convert.ToInt64(waitTimeout.TotalMilliseconds));
+            if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_PZ_SetZero", "Unable to set zero.");
             }

@@ -1,0 +1,10 @@
+// ReSharper disable once CheckNamespace 
+namespace Thorlabs.MotionControl.XA.Private.Products
+{
+    /// <summary>
+    /// Allows retrieval of a subset of the features available to a <see cref="Thorlabs.MotionControl.XA.Products.Bsc201"/>.
+    /// </summary>
+    internal interface IBsc201FeatureGroup : IBsc20xLogicalChannelFeatureGroup
+    {
+    }
+}
