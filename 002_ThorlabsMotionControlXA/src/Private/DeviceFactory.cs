@@ -111,6 +111,12 @@ namespace Thorlabs.MotionControl.XA.Private
                     return new XA.Products.Kpz101(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
                 }
 
+                case DeviceType.Kst101:
+                {
+                    var featureGroup = new Kst101FeatureGroup(_nativeFunctions, deviceHandle, errorUtilities);
+                    return new XA.Products.Kst101(deviceHandle, deviceInfo, featureGroup, _nativeFunctions, errorUtilities);
+                }
+
                 case DeviceType.Kst201:
                 {
                     var featureGroup = new Kst201FeatureGroup(_nativeFunctions, deviceHandle, errorUtilities);

@@ -12,7 +12,7 @@ namespace Thorlabs.MotionControl.XA.Products
     /// Smaller facade than Kpc101: waveform, status, identity and raw traffic only, with no
     /// voltage, position, I/O or parameter-saving calls.
     /// </summary>
-    public sealed class Kpz101 : Device, IDisconnect, IFirmwareVersionInfo, IIdentify, IHardwareInfo, ILoadParams, INotificationRaised, IOutputWaveform, IOutputWaveformParamsGetter, IPacketReceived, IPacketWriter, IPiezoStatus, IRichResponse, IStatusItems, IStatusRequest
+    public sealed class Kpz101 : Device, IDisconnect, IFirmwareVersionInfo, IIdentify, IHardwareInfo, ILoadParams, INotificationRaised, IOutputWaveform, IOutputWaveformParamsGetter, IPacketReceived, IPacketWriter, IPiezoStatus, IRichResponse, ISettingsProvider, IStatusItems, IStatusRequest
     {
         /// <summary>
         /// Set once in the constructor and never null afterwards.
