@@ -18,19 +18,19 @@ namespace DotNet_Windows_UI
     /// </summary>
     public partial class App
     {
-        private static ThemeMode _activeThemeMode;
+        private static Enums.ThemeMode _activeThemeMode;
         private MainWindowViewModel _mainWindowViewModel;
 
         /// <summary>
         /// Returns the <see cref="ThemeMode"/> current being used by the application.
         /// </summary>
-        public static ThemeMode ActiveThemeMode { get { return _activeThemeMode; } }
+        public static Enums.ThemeMode ActiveThemeMode { get { return _activeThemeMode; } }
 
         /// <summary>
         /// Sets the active <see cref="ThemeMode"/> used by the application.
         /// </summary>
         /// <param name="mode">The <see cref="ThemeMode"/> value to set.</param>
-        public static void SetActiveThemeMode(ThemeMode mode) { _activeThemeMode = mode; }
+        public static void SetActiveThemeMode(Enums.ThemeMode mode) { _activeThemeMode = mode; }
 
         public App()
         {
@@ -85,7 +85,7 @@ namespace DotNet_Windows_UI
             ViewModelToViewMap.RegisterTypes(viewLocator);
 
             // Perform necessary UI setup
-            SetDefaultTheme(ThemeMode.Dark);
+            SetDefaultTheme(Enums.ThemeMode.Dark);
 
             // Create the main window...
             _mainWindowViewModel = new MainWindowViewModel(
@@ -135,7 +135,7 @@ namespace DotNet_Windows_UI
         /// Sets the default <see cref="ThemeMode"/>
         /// </summary>
         /// <param name="mode">The <see cref="ThemeMode"/> value to be set.</param>
-        private void SetDefaultTheme(ThemeMode mode)
+        private void SetDefaultTheme(Enums.ThemeMode mode)
         {
             _activeThemeMode = mode;
             ApplicationTheme.SetThemeMode(mode);

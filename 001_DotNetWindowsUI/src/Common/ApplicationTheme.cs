@@ -13,12 +13,12 @@ namespace DotNet_Windows_UI.Common
         private static string _darkThemeUri = "Styles/DarkTheme.xaml";
         private static string _lightThemeUri = "Styles/LightTheme.xaml";
 
-        public static ThemeMode GetThemeMode()
+        public static Enums.ThemeMode GetThemeMode()
         {
             return App.ActiveThemeMode;
         }
 
-        public static void SetThemeMode(ThemeMode theme)
+        public static void SetThemeMode(Enums.ThemeMode theme)
         {
             Dictionary<int, Uri> mergedDictionaries = new Dictionary<int, Uri>();
             string themeStyleUri = string.Empty;
@@ -41,10 +41,10 @@ namespace DotNet_Windows_UI.Common
 
             switch (theme)
             {
-                case ThemeMode.Dark:
+                case Enums.ThemeMode.Dark:
                     themeStyleUri = _darkThemeUri;
                     break;
-                case ThemeMode.Light:
+                case Enums.ThemeMode.Light:
                     themeStyleUri = _lightThemeUri;
                     break;
             }

@@ -10,12 +10,12 @@ namespace DotNet_Windows_UI.Common
     public static class DoubleValueRounder
     {
         /// <summary>
-        /// Returns -1 for scale types not listed, while Round uses 0 for the same types. The two
-        /// switches carry the same table and must be changed together.
+        /// Returns 0 for scale types not listed, as Round uses. The two switches carry the same
+        /// table and must be changed together.
         /// </summary>
         public static int DecimalPlaces(this Thorlabs.MotionControl.XA.ScaleType scaleType)
         {
-            int decPlace = -1;
+            int decPlace = 0;
             switch (scaleType)
             {
                 case ScaleType.MilliSeconds:

@@ -217,7 +217,7 @@ namespace DotNet_Windows_UI.ViewModels
       return CustomMessageBox.Show(
         string.Join(Environment.NewLine, displayMessages),
         error ? ErrorTitleDescription : WarningTitleDescription,
-        showConfirmation ? MessageBoxButtonType.OkCancel : MessageBoxButtonType.Ok,
+        showConfirmation ? MessageBoxButtonType.OKCancel : MessageBoxButtonType.OK,
         error ? MessageBoxImage.Error : MessageBoxImage.Warning)
         == MessageBoxResult.OK;
     }
