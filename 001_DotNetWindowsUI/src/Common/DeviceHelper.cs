@@ -196,8 +196,9 @@ namespace DotNet_Windows_UI.Common
         /// <param name="deviceType">The XA.DeviceType</param>
         public static bool IsIntegratedProduct(Thorlabs.MotionControl.XA.DeviceType deviceType)
         {
-            // Integrated products are matched by device type alone; XtT7 is the only one.
-            if (deviceType == Thorlabs.MotionControl.XA.DeviceType.XtT7)
+            // Integrated products are matched by device type alone; LinearTranslationStage is the
+            // only one.
+            if (deviceType == Thorlabs.MotionControl.XA.DeviceType.LinearTranslationStage)
             {
                 return true;
             }

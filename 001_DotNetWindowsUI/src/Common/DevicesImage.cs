@@ -28,19 +28,17 @@ namespace DotNet_Windows_UI.Common
         //Dictionary of <DeviceType, Unformatted Part Number> that is used to lookup the resource name of the image and icon
         private static readonly Dictionary<Thorlabs.MotionControl.XA.DeviceType, string> _unformattedPartNumbersByDeviceType = new Dictionary<Thorlabs.MotionControl.XA.DeviceType, string>
             {
-                { Thorlabs.MotionControl.XA.DeviceType.BbdTeensy, "BBD30{0}" },  // Brushless Motor Controller
-                { Thorlabs.MotionControl.XA.DeviceType.BpcMono, "BPC301" },      // 1 Channel High Voltage Piezo Controller
-                { Thorlabs.MotionControl.XA.DeviceType.BpcEvo, "BPC30{0}" },     // High Voltage Piezo Controller
-                { Thorlabs.MotionControl.XA.DeviceType.BsclegEvo, "BSC20{0}" },  // T-Cube Stepper Motor Controller
-                { Thorlabs.MotionControl.XA.DeviceType.BsclegMono, "BSC201" },   // 1 Channel T-cube Stepper Motor Controller
-                { Thorlabs.MotionControl.XA.DeviceType.BsclegRack, "BSC201" },   // 1 Channel T-cube Stepper Motor Controller (rack version)
-                { Thorlabs.MotionControl.XA.DeviceType.CageRotator, "KBD101" },  // Brushless DC Rotator Stage
-                { Thorlabs.MotionControl.XA.DeviceType.KcubePCBrushed, "KDC101" },       // 1 Channel Brushed DC Motor Controller
-                { Thorlabs.MotionControl.XA.DeviceType.KcubeMono, "KST201" },    // 1 Channel T-cube Stepper Motor Controller
-                { Thorlabs.MotionControl.XA.DeviceType.KcubeMonoRack, "KST201" },    // 1 Channel T-cube Stepper Motor Controller (rack version)
-                { Thorlabs.MotionControl.XA.DeviceType.XtT7, "LTS" },            // Integrated Stepper Motor Series (LabJack T7 version)
-                { Thorlabs.MotionControl.XA.DeviceType.TduModularNoDio, "TBD001" }, // Brushless Motor Controller (T-Cube)
-                { Thorlabs.MotionControl.XA.DeviceType.KcubePCPiezo, "KPC101" }      // T-Cube Precision Piezo Controller
+                { Thorlabs.MotionControl.XA.DeviceType.Bbd30xBaseUnit, "BBD30{0}" },  // Brushless Motor Controller
+                { Thorlabs.MotionControl.XA.DeviceType.Bpc301, "BPC301" },      // 1 Channel High Voltage Piezo Controller
+                { Thorlabs.MotionControl.XA.DeviceType.Bpc30xBaseUnit, "BPC30{0}" },     // High Voltage Piezo Controller
+                { Thorlabs.MotionControl.XA.DeviceType.Bsc20xBaseUnit, "BSC20{0}" },  // T-Cube Stepper Motor Controller
+                { Thorlabs.MotionControl.XA.DeviceType.Bsc201, "BSC201" },   // 1 Channel T-cube Stepper Motor Controller
+                { Thorlabs.MotionControl.XA.DeviceType.Kbd101, "KBD101" },  // Brushless DC Rotator Stage
+                { Thorlabs.MotionControl.XA.DeviceType.Kdc101, "KDC101" },       // 1 Channel Brushed DC Motor Controller
+                { Thorlabs.MotionControl.XA.DeviceType.Kst201, "KST201" },    // 1 Channel T-cube Stepper Motor Controller
+                { Thorlabs.MotionControl.XA.DeviceType.LinearTranslationStage, "LTS" },            // Integrated Stepper Motor Series (LabJack T7 version)
+                { Thorlabs.MotionControl.XA.DeviceType.Tbd001, "TBD001" }, // Brushless Motor Controller (T-Cube)
+                { Thorlabs.MotionControl.XA.DeviceType.Kpc101, "KPC101" }      // T-Cube Precision Piezo Controller
             };
 
         /// <summary>
@@ -69,7 +67,7 @@ namespace DotNet_Windows_UI.Common
             if (DeviceHelper.IsIntegratedProduct(deviceType))
             {
                 // Integrated products use the reported part number, so part "X" gives "X.png". The
-                // table entry for XtT7 is therefore only reached by GetIcon.
+                // table entry for LinearTranslationStage is therefore only reached by GetIcon.
                 resourceName = partNumber + ".png";
             }
             else

@@ -12,36 +12,28 @@ namespace DotNet_Windows_UI.Common
         //Dictionary of <Unit, DisplayText>
         private static readonly Dictionary<Thorlabs.MotionControl.XA.Unit, string> _displayTextForUnits = new Dictionary<Thorlabs.MotionControl.XA.Unit, string>
                                                                         {
-                                                                            { Thorlabs.MotionControl.XA.Unit.mm                     , SIUnitHelper.GetSIUnitDisplayText(SIUnitHelper.SIUnitPrefix.Milli, SIUnitHelper.SIUnitQuantity.Metre, true)},
-                                                                            { Thorlabs.MotionControl.XA.Unit.deg                   , SIUnitHelper.GetSIUnitDisplayText(null, SIUnitHelper.SIUnitQuantity.PlaneAngleDegree, true)},
-                                                                            { Thorlabs.MotionControl.XA.Unit.rad                     , SIUnitHelper.GetSIUnitDisplayText(null, SIUnitHelper.SIUnitQuantity.Radian, true)},
-                                                                            { Thorlabs.MotionControl.XA.Unit.cycle                    , "cycles" },
-                                                                            { Thorlabs.MotionControl.XA.Unit.µm                    , SIUnitHelper.GetSIUnitDisplayText(SIUnitHelper.SIUnitPrefix.Micro, SIUnitHelper.SIUnitQuantity.Metre, true)},
-                                                                            { Thorlabs.MotionControl.XA.Unit.V                     , SIUnitHelper.GetSIUnitDisplayText(null, SIUnitHelper.SIUnitQuantity.Volt, true)},
-                                                                            { Thorlabs.MotionControl.XA.Unit.min                    , SIUnitHelper.GetSIUnitDisplayText(null, SIUnitHelper.SIUnitQuantity.TimeMinute, true)},
-                                                                            { Thorlabs.MotionControl.XA.Unit.µstep                  , SIUnitHelper.GetSIUnitDisplayText(SIUnitHelper.SIUnitPrefix.Micro, SIUnitHelper.SIUnitQuantity.TimeSecond, true)},
-                                                                            { Thorlabs.MotionControl.XA.Unit.mum                    , SIUnitHelper.GetSIUnitDisplayText(SIUnitHelper.SIUnitPrefix.Milli, SIUnitHelper.SIUnitQuantity.Metre, true)},
-                                                                            { Thorlabs.MotionControl.XA.Unit.percent                , UnicodeHelper.GetUnicodeChar(DotNet_Windows_UI.Enums.UnicodeChar.Percentage).ToString()},
-                                                                            { Thorlabs.MotionControl.XA.Unit.ms                     , SIUnitHelper.GetSIUnitDisplayText(SIUnitHelper.SIUnitPrefix.Milli, SIUnitHelper.SIUnitQuantity.TimeSecond, true)},
-                                                                            { Thorlabs.MotionControl.XA.Unit.Hz                     , SIUnitHelper.GetSIUnitDisplayText(null, SIUnitHelper.SIUnitQuantity.Hertz, true)},
-                                                                            { Thorlabs.MotionControl.XA.Unit.N                      , SIUnitHelper.GetSIUnitDisplayText(null, SIUnitHelper.SIUnitQuantity.Newton, true)},
-                                                                            { Thorlabs.MotionControl.XA.Unit.None                   , string.Empty}
+                                                                            { Thorlabs.MotionControl.XA.Unit.Millimetres            , SIUnitHelper.GetSIUnitDisplayText(SIUnitHelper.SIUnitPrefix.Milli, SIUnitHelper.SIUnitQuantity.Metre, true)},
+                                                                            { Thorlabs.MotionControl.XA.Unit.Degrees                , SIUnitHelper.GetSIUnitDisplayText(null, SIUnitHelper.SIUnitQuantity.PlaneAngleDegree, true)},
+                                                                            { Thorlabs.MotionControl.XA.Unit.Radians                , SIUnitHelper.GetSIUnitDisplayText(null, SIUnitHelper.SIUnitQuantity.Radian, true)},
+                                                                            { Thorlabs.MotionControl.XA.Unit.Cycles                 , "cycles" },
+                                                                            { Thorlabs.MotionControl.XA.Unit.Micrometres            , SIUnitHelper.GetSIUnitDisplayText(SIUnitHelper.SIUnitPrefix.Micro, SIUnitHelper.SIUnitQuantity.Metre, true)},
+                                                                            { Thorlabs.MotionControl.XA.Unit.Volts                  , SIUnitHelper.GetSIUnitDisplayText(null, SIUnitHelper.SIUnitQuantity.Volt, true)},
+                                                                            { Thorlabs.MotionControl.XA.Unit.Minutes                , SIUnitHelper.GetSIUnitDisplayText(null, SIUnitHelper.SIUnitQuantity.TimeMinute, true)},
+                                                                            { Thorlabs.MotionControl.XA.Unit.Microseconds           , SIUnitHelper.GetSIUnitDisplayText(SIUnitHelper.SIUnitPrefix.Micro, SIUnitHelper.SIUnitQuantity.TimeSecond, true)},
+                                                                            { Thorlabs.MotionControl.XA.Unit.Percentage             , UnicodeHelper.GetUnicodeChar(DotNet_Windows_UI.Enums.UnicodeChar.Percentage).ToString()},
+                                                                            { Thorlabs.MotionControl.XA.Unit.Milliseconds           , SIUnitHelper.GetSIUnitDisplayText(SIUnitHelper.SIUnitPrefix.Milli, SIUnitHelper.SIUnitQuantity.TimeSecond, true)},
+                                                                            { Thorlabs.MotionControl.XA.Unit.Hertz                  , SIUnitHelper.GetSIUnitDisplayText(null, SIUnitHelper.SIUnitQuantity.Hertz, true)},
+                                                                            { Thorlabs.MotionControl.XA.Unit.Newtons                , SIUnitHelper.GetSIUnitDisplayText(null, SIUnitHelper.SIUnitQuantity.Newton, true)},
+                                                                            { Thorlabs.MotionControl.XA.Unit.Unspecified            , string.Empty}
                                                                         };
 
         //Dictionary to return a string based on the Scale type to be added to Displayed Unit to select [unit][Square]/[Second] which cannot be achieved by simply converting Enums
         private static readonly Dictionary<Thorlabs.MotionControl.XA.ScaleType, string> _displayTextForScaleTypes = new Dictionary<Thorlabs.MotionControl.XA.ScaleType, string>
                                                                         {
-                                                                            { ScaleType.DistanceDisplay             , "" },
-                                                                            { ScaleType.AngleDisplay                , "" },
                                                                             { ScaleType.Velocity                    , "/" + SIUnitHelper.GetSIUnitSymbol(SIUnitHelper.SIUnitQuantity.TimeSecond)},
                                                                             { ScaleType.Acceleration                , "/" + SIUnitHelper.GetSIUnitSymbol(SIUnitHelper.SIUnitQuantity.TimeSecond) + UnicodeHelper.GetUnicodeChar(DotNet_Windows_UI.Enums.UnicodeChar.SuperscriptTwo)},
-                                                                            { ScaleType.JerkAcceleration            , "/" + SIUnitHelper.GetSIUnitSymbol(SIUnitHelper.SIUnitQuantity.TimeSecond) + UnicodeHelper.GetUnicodeChar(DotNet_Windows_UI.Enums.UnicodeChar.SuperscriptTwo)},
-                                                                            { ScaleType.GeneralAcceleration         , "/" + SIUnitHelper.GetSIUnitSymbol(SIUnitHelper.SIUnitQuantity.TimeSecond) + UnicodeHelper.GetUnicodeChar(DotNet_Windows_UI.Enums.UnicodeChar.SuperscriptThree)},
-                                                                            { ScaleType.MilliSeconds                , ""},
-                                                                            { ScaleType.StepsPerSecond              , UnicodeHelper.GetUnicodeChar(DotNet_Windows_UI.Enums.UnicodeChar.Percentage).ToString()},
-                                                                            { ScaleType.AbsoluteVoltage             , ""},
-                                                                            { ScaleType.MicroSeconds                , ""},
-                                                                            { ScaleType.Hertz                       , ""},
+                                                                            { ScaleType.Jerk                        , "/" + SIUnitHelper.GetSIUnitSymbol(SIUnitHelper.SIUnitQuantity.TimeSecond) + UnicodeHelper.GetUnicodeChar(DotNet_Windows_UI.Enums.UnicodeChar.SuperscriptTwo)},
+                                                                            { ScaleType.Time                        , ""},
                                                                             { ScaleType.Force                       , ""}
 
                                                                         };
@@ -54,12 +46,12 @@ namespace DotNet_Windows_UI.Common
         public static string GetScaleUnitString(Thorlabs.MotionControl.XA.ScaleType scaleType, Thorlabs.MotionControl.XA.Unit unit)
         {
             // The result is the unit text followed directly by the scale suffix, with no
-            // separator. For example, Unit.mm with ScaleType.Velocity gives the millimetre text,
+            // separator. For example, Unit.Millimetres with ScaleType.Velocity gives the millimetre text,
             // then "/", then the seconds symbol. Acceleration appends a superscript two after
             // that.
             string unitPrefix;
             // Units missing from _displayTextForUnits contribute an empty string, the same as
-            // Unit.None.
+            // Unit.Unspecified.
             if (_displayTextForUnits.TryGetValue(unit, out unitPrefix))
             {
                 unitPrefix = _displayTextForUnits[unit];
@@ -69,31 +61,18 @@ namespace DotNet_Windows_UI.Common
                 unitPrefix = "";
             }
 
-            // AbsoluteVoltage returns only the seconds symbol and drops the unit text, except for
-            // min, µstep and ms. Those fall through to the general path, where AbsoluteVoltage
-            // adds no suffix. So AbsoluteVoltage with Unit.V gives just the seconds symbol, and
-            // with Unit.ms gives just the ms text.
-            if ( ( scaleType == ScaleType.AbsoluteVoltage ) &&
-                    !(unit == Unit.min || unit == Unit.µstep || unit == Unit.ms))
+            // Scale types absent from _displayTextForScaleTypes, such as Distance or
+            // Voltage, add no suffix, leaving only the unit text.
+            string scaleTypeString;
+            if (_displayTextForScaleTypes.TryGetValue(scaleType, out scaleTypeString))
             {
-                //Special case for ScaleType.AbsoluteVoltage, not handled below
-                return SIUnitHelper.GetSIUnitSymbol(SIUnitHelper.SIUnitQuantity.TimeSecond).ToString();
+                scaleTypeString = _displayTextForScaleTypes[scaleType];
             }
             else
             {
-                // Scale types absent from _displayTextForScaleTypes, such as Distance or
-                // Temperature, add no suffix, leaving only the unit text.
-                string scaleTypeString;
-                if (_displayTextForScaleTypes.TryGetValue(scaleType, out scaleTypeString))
-                {
-                    scaleTypeString = _displayTextForScaleTypes[scaleType];
-                }
-                else
-                {
-                    scaleTypeString = "";
-                }
-                return unitPrefix + scaleTypeString;
+                scaleTypeString = "";
             }
+            return unitPrefix + scaleTypeString;
         }
     
         #endregion

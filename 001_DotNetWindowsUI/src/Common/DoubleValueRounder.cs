@@ -18,27 +18,20 @@ namespace DotNet_Windows_UI.Common
             int decPlace = 0;
             switch (scaleType)
             {
-                case ScaleType.MilliSeconds:
+                case ScaleType.Time:
                     decPlace = 2;
                     break;
-                case ScaleType.Hertz:
-                    decPlace = 3;
-                    break;
-                case ScaleType.AngleDisplay:
                 case ScaleType.Distance:
                     decPlace = 3;
                     break;
                 case ScaleType.Acceleration:
-                case ScaleType.JerkAcceleration:
+                case ScaleType.Jerk:
                     decPlace = 1;
                     break;
                 case ScaleType.Velocity:
                     decPlace = 1;
                     break;
                 case ScaleType.Force:
-                    decPlace = 1;
-                    break;
-                case ScaleType.Temperature:
                     decPlace = 1;
                     break;
             }
@@ -54,27 +47,20 @@ namespace DotNet_Windows_UI.Common
             int decPlace = 0;
             switch (scaleType)
             {
-                case ScaleType.MilliSeconds:
+                case ScaleType.Time:
                     decPlace = 2;
                     break;
-                case ScaleType.Hertz:
-                    decPlace = 3;
-                    break;
-                case ScaleType.AngleDisplay:
                 case ScaleType.Distance:
                     decPlace = 3;
                     break;
                 case ScaleType.Acceleration:
-                case ScaleType.JerkAcceleration:
+                case ScaleType.Jerk:
                     decPlace = 1;
                     break;
                 case ScaleType.Velocity:
                     decPlace = 1;
                     break;
                 case ScaleType.Force:
-                    decPlace = 1;
-                    break;
-                case ScaleType.Temperature:
                     decPlace = 1;
                     break;
             }

@@ -8,5 +8,7 @@ namespace DotNet_Windows_UI.Interfaces
     public interface IDeviceSettingUserErrorsProvider : ISettingUserErrorsProvider
     {
         void RegisterDevice(IDevice device);
+
+        void UnregisterDevice(IDevice device);
     }
 }

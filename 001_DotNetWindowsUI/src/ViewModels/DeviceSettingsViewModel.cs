@@ -468,7 +468,7 @@ namespace DotNet_Windows_UI.ViewModels
     private void OnNotificationRaised(object sender, NotificationRaisedEventArgs e)
     {
       //Update "this" device's settings first as a result of SettingChanged raising... 
-      if (e.NotificationId == NotificationId.SettingChanged)
+      if (e.NotificationId == NotificationId.SettingItemChanged)
       {
         //...but only if it's "this" device raising the notification!
         var settingChangedEventArgs = e as SettingChangedEventArgs;
@@ -513,12 +513,12 @@ namespace DotNet_Windows_UI.ViewModels
         // sees a single generic message.
         try
         {
-          var format = SettingsStringFormat.Plain;
+          var format = SettingsStringFormat.SemiStructured;
           // Case-sensitive check, so ".JSON", ".txt" or any other name is saved as plain text.
           if (saveFileDialog.FileName.EndsWith(".json"))
           {
             //Save as JSON
-            format = SettingsStringFormat.JSON;
+            format = SettingsStringFormat.Json;
           }
           //This call is blocking and may take a while due to 
           //it requesting all settings from that device.

@@ -96,12 +96,11 @@ namespace DotNet_Windows_UI.ViewModels
             }
 
             var allMovementStatus = new StatusItemId[] {
-                StatusItemId.MoveBusyStatus,
-                StatusItemId.HomeBusyStatus,
-                StatusItemId.MovingForwards,
-                StatusItemId.MovingReverse,
-                StatusItemId.ContinuousJogForwardBusyStatus,
-                StatusItemId.ContinuousJogReverseBusyStatus
+                StatusItemId.Homing,
+                StatusItemId.MovingClockwise,
+                StatusItemId.MovingCounterclockwise,
+                StatusItemId.JoggingClockwise,
+                StatusItemId.JoggingCounterclockwise
             };
 
             // Keeps the fixed order of the movement list above, limited to the items the device
@@ -199,15 +198,15 @@ namespace DotNet_Windows_UI.ViewModels
                     {
                         // These are the items counted for the busy state. A start and its matching
                         // stop raise the count and then lower it again.
-                        case StatusItemId.MovingForwards:
-                        case StatusItemId.MovingReverse:
-                        case StatusItemId.HomeBusyStatus:
-                        case StatusItemId.ContinuousJogForwardBusyStatus:
-                        case StatusItemId.ContinuousJogReverseBusyStatus:
+                        case StatusItemId.MovingClockwise:
+                        case StatusItemId.MovingCounterclockwise:
+                        case StatusItemId.Homing:
+                        case StatusItemId.JoggingClockwise:
+                        case StatusItemId.JoggingCounterclockwise:
                             UpdateIsBusy(statusItemId);
                             break;
 
-                        case StatusItemId.MotorSettledPositionState:
+                        case StatusItemId.Settled:
                             {
                                 var isSettled = _statusItems.GetStatusItem(statusItemId).GetBoolean();
                                 // The settled state of the motor is passed on as the enable state.
@@ -217,32 +216,32 @@ namespace DotNet_Windows_UI.ViewModels
 
                         #region Status item updates
 
-                        case StatusItemId.DeviceError:             UpdateStatus(StatusItemId.DeviceError, ErrorStr);                                        break;
-                        case StatusItemId.HallSensorError:         UpdateStatus(StatusItemId.HallSensorError, EncoderFaultStr);                             break;
-                        case StatusItemId.PhaseInitializationError:UpdateStatus(StatusItemId.PhaseInitializationError, PhaseInitializationFailureStr);     break;
-                        case StatusItemId.F2InstructionError:      UpdateStatus(StatusItemId.F2InstructionError, CommutationErrorStr);                      break;
-                        case StatusItemId.MotorOvercurrentError:   UpdateStatus(StatusItemId.MotorOvercurrentError, MotorOvercurrentStr);                   break;
-                        case StatusItemId.BusOvercurrentError:     UpdateStatus(StatusItemId.BusOvercurrentError, BusOvercurrentStr);                       break;
+                        case StatusItemId.Error:                   UpdateStatus(StatusItemId.Error, ErrorStr);                                              break;
+                        case StatusItemId.EncoderFault:            UpdateStatus(StatusItemId.EncoderFault, EncoderFaultStr);                                break;
+                        case StatusItemId.PhaseInitializationFailure:UpdateStatus(StatusItemId.PhaseInitializationFailure, PhaseInitializationFailureStr);  break;
+                        case StatusItemId.CommutationError:        UpdateStatus(StatusItemId.CommutationError, CommutationErrorStr);                        break;
+                        case StatusItemId.MotorOvercurrent:        UpdateStatus(StatusItemId.MotorOvercurrent, MotorOvercurrentStr);                        break;
+                        case StatusItemId.BusOvercurrent:          UpdateStatus(StatusItemId.BusOvercurrent, BusOvercurrentStr);                            break;
                         case StatusItemId.BusVoltageFault:         UpdateStatus(StatusItemId.BusVoltageFault, BusVoltageFaultStr);                          break;
                         case StatusItemId.BusCurrentFault:         UpdateStatus(StatusItemId.BusCurrentFault, BusCurrentFaultStr);                          break;
-                        case StatusItemId.PowerOvertempError:      UpdateStatus(StatusItemId.PowerOvertempError, OvertemperatureStr);                       break;
-                        case StatusItemId.NoOpHallSensorError:     UpdateStatus(StatusItemId.NoOpHallSensorError, OverloadStr);                             break;
-                        case StatusItemId.E2PROMFlashError:        UpdateStatus(StatusItemId.E2PROMFlashError, E2PROMFailureStr);                           break;
-                        case StatusItemId.MotorOvercurrentWarning: UpdateStatus(StatusItemId.MotorOvercurrentWarning, OvercurrentStr);                        break;
+                        case StatusItemId.Overtemperature:         UpdateStatus(StatusItemId.Overtemperature, OvertemperatureStr);                          break;
+                        case StatusItemId.Overload:                UpdateStatus(StatusItemId.Overload, OverloadStr);                                        break;
+                        case StatusItemId.E2PROMFailure:           UpdateStatus(StatusItemId.E2PROMFailure, E2PROMFailureStr);                              break;
+                        case StatusItemId.Overcurrent:             UpdateStatus(StatusItemId.Overcurrent, OvercurrentStr);                                  break;
                         case StatusItemId.PositionError:           UpdateStatus(StatusItemId.PositionError, PositionErrorStr);                              break;
                         case StatusItemId.InstrumentError:         UpdateStatus(StatusItemId.InstrumentError, InstrumentErrorStr);                          break;
-                        case StatusItemId.PositionExceededMaxTravelError: UpdateStatus(StatusItemId.PositionExceededMaxTravelError, PositionOverTravelErrorStr);        break;
-                        case StatusItemId.PositionExceededMinTravelError: UpdateStatus(StatusItemId.PositionExceededMinTravelError, PositionUnderTravelErrorStr);       break;
-                        case StatusItemId.HomingError:             UpdateStatus(StatusItemId.HomingError, ZeroingFailureErrorStr);                          break;
+                        case StatusItemId.PositionOverTravel:      UpdateStatus(StatusItemId.PositionOverTravel, PositionOverTravelErrorStr);               break;
+                        case StatusItemId.PositionUnderTravel:     UpdateStatus(StatusItemId.PositionUnderTravel, PositionUnderTravelErrorStr);             break;
+                        case StatusItemId.ZeroingFailure:          UpdateStatus(StatusItemId.ZeroingFailure, ZeroingFailureErrorStr);                       break;
 
                         #endregion // Status item updates
 
                         // Unrecognized errors arrive as a single integer item, not as one flag per
                         // fault.
-                        case StatusItemId.UnrecognizedError:
+                        case StatusItemId.UnrecognisedError:
                             {
                                 // get the value of the unrecognized error
-                                var unrecognizedInteger = _statusItems.GetStatusItem(StatusItemId.UnrecognizedError).GetInteger();
+                                var unrecognizedInteger = _statusItems.GetStatusItem(StatusItemId.UnrecognisedError).GetInteger();
 
                                 // if the error code is 0 it means that the error is rectified so we should remove this error
                                 if (unrecognizedInteger == 0)

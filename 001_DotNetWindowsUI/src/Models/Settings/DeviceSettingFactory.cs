@@ -13,13 +13,7 @@ namespace DotNet_Windows_UI.Models.Settings
         {
             return scaleType == ScaleType.Distance ||
                 scaleType == ScaleType.Velocity ||
-                scaleType == ScaleType.Acceleration ||
-                scaleType == ScaleType.RotationDistance ||
-                scaleType == ScaleType.FlexFocalDistance ||
-                scaleType == ScaleType.FlexFlatDistance ||
-                scaleType == ScaleType.FlexSwivelAngle ||
-                scaleType == ScaleType.FlexSwivelRotationDistance ||
-                scaleType == ScaleType.FlexSwivelRotationVelocity;
+                scaleType == ScaleType.Acceleration;
         }
 
         /// <summary>

@@ -40,7 +40,7 @@ namespace DotNet_Windows_UI.Models.Settings
          }
 
          // A null event forces a refresh, whatever the notification type.
-         if (e == null || e.NotificationId == NotificationId.IoSettingsParamsChanged)
+         if (e == null || e.NotificationId == NotificationId.PiezoKpcIoSettingsChanged)
          {
             this.RefreshJoystickVoltageSettingStates(device, deviceSettings);
          }

@@ -38,7 +38,7 @@ namespace DotNet_Windows_UI.Models.Settings
          {
             Int64 user_IOLimit = (Int64)newValue;
             // The closed-loop status is queried only for a value of zero.
-            if (user_IOLimit == 0 && settings.GetStatusItem(StatusItemId.ClosedLoop).GetBoolean())
+            if (user_IOLimit == 0 && settings.GetStatusItem(StatusItemId.ClosedLoopPositionControl).GetBoolean())
             {
                errorsList.Add("You must be in open loop mode to set maximum travel to zero.");
             }

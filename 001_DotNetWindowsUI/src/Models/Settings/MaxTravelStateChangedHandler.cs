@@ -51,7 +51,7 @@ namespace DotNet_Windows_UI.Models.Settings
          }
 
          // A null event forces a refresh, whatever the notification type.
-         if (e == null || e.NotificationId == NotificationId.MaximumTravelChanged)
+         if (e == null || e.NotificationId == NotificationId.PiezoMaxTravelChanged)
          {
             this.RefreshJoystickPositionSettingStates(device, deviceSettings);
          }

@@ -52,7 +52,7 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Buttons
 
             // The state is read once here. After that it changes only when an IsEnabled status
             // item change notification arrives.
-            _isEnabled = _statusItems.GetStatusItem(StatusItemId.IsEnabled).GetBoolean();
+            _isEnabled = _statusItems.GetStatusItem(StatusItemId.Enabled).GetBoolean();
 
             // Dispose must remove this handler, or the device's event keeps this view model alive.
             _notificationRaised.NotificationRaised += OnNotificationRaised;
@@ -111,8 +111,8 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Buttons
                 {
                     switch (item)
                     {
-                        case StatusItemId.IsEnabled:
-                            _isEnabled = _statusItems.GetStatusItem(StatusItemId.IsEnabled).GetBoolean();
+                        case StatusItemId.Enabled:
+                            _isEnabled = _statusItems.GetStatusItem(StatusItemId.Enabled).GetBoolean();
                             OnPropertyChanged("IsEnabled");
                             break;
                     }

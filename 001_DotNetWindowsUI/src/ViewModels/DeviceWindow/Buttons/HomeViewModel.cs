@@ -56,7 +56,7 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Buttons
             }
 
             // The enable state starts from the device, while _isMoving starts false.
-            _isDeviceEnabled = _statusItems.GetStatusItem(StatusItemId.IsEnabled).GetBoolean();
+            _isDeviceEnabled = _statusItems.GetStatusItem(StatusItemId.Enabled).GetBoolean();
 
             HomeCommand = new DelegateCommand(HomeDevice, CanHomeDevice);
             // These subscriptions are removed in Dispose, or the shared aggregator keeps this view

@@ -73,8 +73,8 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Buttons
                 throw new ArgumentNullException("_iPositionControlMode cannot be null.");
             }
 
-            _isEnabled = _statusItems.GetStatusItem(StatusItemId.IsEnabled).GetBoolean();
-            _isInClosedLoop = _statusItems.GetStatusItem(StatusItemId.IsInClosedLoop).GetBoolean();
+            _isEnabled = _statusItems.GetStatusItem(StatusItemId.Enabled).GetBoolean();
+            _isInClosedLoop = _statusItems.GetStatusItem(StatusItemId.ClosedLoopPositionControl).GetBoolean();
 
             _notificationRaised.NotificationRaised += OnNotificationRaised;
 
@@ -164,13 +164,13 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Buttons
                 {
                     switch (item)
                     {
-                        case StatusItemId.IsInClosedLoop:
-                            _isInClosedLoop = _statusItems.GetStatusItem(StatusItemId.IsInClosedLoop).GetBoolean();
+                        case StatusItemId.ClosedLoopPositionControl:
+                            _isInClosedLoop = _statusItems.GetStatusItem(StatusItemId.ClosedLoopPositionControl).GetBoolean();
                             OnPropertyChanged("IsInCloseLoop");
                             OnPropertyChanged("CanSwitchControlMode");
                             break;
-                        case StatusItemId.IsEnabled:
-                            _isEnabled = _statusItems.GetStatusItem(StatusItemId.IsEnabled).GetBoolean();
+                        case StatusItemId.Enabled:
+                            _isEnabled = _statusItems.GetStatusItem(StatusItemId.Enabled).GetBoolean();
                             OnPropertyChanged("IsEnabled");
                             OnPropertyChanged("CanSwitchControlMode");
                             break;
@@ -181,7 +181,7 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Buttons
             {
                 // A new max travel can allow or forbid switching to closed loop, so both dependent
                 // properties are refreshed.
-                if (e.NotificationId == NotificationId.MaximumTravelUpdated)
+                if (e.NotificationId == NotificationId.PiezoMaxTravelChanged)
                 {
                     RefreshMaxTravel();
                 }
@@ -191,14 +191,14 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Buttons
         private void SwitchControlModeCommandExecute()
         {
             // This picks the opposite of the cached loop state. The cache changes only when the
-            // device reports IsInClosedLoop.
+            // device reports ClosedLoopPositionControl.
             if (IsInCloseLoop)
             {
-                _iPositionControlMode.SetPositionControlMode(Thorlabs.MotionControl.XA.Piezo.PositionControlMode.Open_Loop, TimeSpan.Zero);
+                _iPositionControlMode.SetPositionControlMode(Thorlabs.MotionControl.XA.Piezo.PositionControlMode.OpenLoop, TimeSpan.Zero);
             }
             else
             {
-                _iPositionControlMode.SetPositionControlMode(Thorlabs.MotionControl.XA.Piezo.PositionControlMode.Closed_Loop, TimeSpan.Zero);
+                _iPositionControlMode.SetPositionControlMode(Thorlabs.MotionControl.XA.Piezo.PositionControlMode.ClosedLoop, TimeSpan.Zero);
             }
         }
         #endregion

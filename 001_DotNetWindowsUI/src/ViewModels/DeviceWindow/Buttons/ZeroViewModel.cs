@@ -48,7 +48,7 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Buttons
                 throw new NullReferenceException("_statusItems cannot be null.");
             }
 
-            _isDeviceEnabled = _statusItems.GetStatusItem(StatusItemId.IsEnabled).GetBoolean();
+            _isDeviceEnabled = _statusItems.GetStatusItem(StatusItemId.Enabled).GetBoolean();
 
             ZeroCommand = new DelegateCommand(ZeroDevice, CanZeroDevice);
             _eventAggregator.GetEvent<Events.MoveStatusChangedEvent>().Subscribe(OnMoveStatusChanged);

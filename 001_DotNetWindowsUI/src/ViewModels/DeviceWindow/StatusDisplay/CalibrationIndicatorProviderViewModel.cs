@@ -45,9 +45,9 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.StatusDisplay
             _uncalibratedBrush = Application.Current.FindResource("OffIndicatorBrush") as Brush;
             _calibratedBrush = Application.Current.FindResource("NormalIndicatorBrush") as Brush;
 
-            // The state is read once here; after that, only Generic_CalibrationChanged
+            // The state is read once here; after that, only CalibrationStateChanged
             // notifications query the device again.
-            _isCalibrated = _iCalibration.GetCalibrationState() == CalibrationState.Calibrated;
+            _isCalibrated = _iCalibration.GetCalibrationState() == CalibrationState.Active;
         }
         #endregion
 
@@ -84,9 +84,9 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.StatusDisplay
 
         private void OnNotificationRaised(object sender, NotificationRaisedEventArgs e)
         {
-            if (e.NotificationId == NotificationId.Generic_CalibrationChanged)
+            if (e.NotificationId == NotificationId.CalibrationStateChanged)
             {
-                _isCalibrated = _iCalibration.GetCalibrationState() == CalibrationState.Calibrated;
+                _isCalibrated = _iCalibration.GetCalibrationState() == CalibrationState.Active;
             }
 
             // These are raised for every notification, not only calibration changes; the bound

@@ -83,8 +83,8 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.StatusDisplay
         
             // The initial state is read here so both indicators show the right colour before any
             // change notification arrives.
-            _isClockwiseActive = _iStatusItems.GetStatusItem(StatusItemId.ClockwiseHardwareLimitActive).GetBoolean();
-            _isCounterclockwiseActive = _iStatusItems.GetStatusItem(StatusItemId.AnticlockwiseHardwareLimitActive).GetBoolean();
+            _isClockwiseActive = _iStatusItems.GetStatusItem(StatusItemId.ClockwiseHardLimit).GetBoolean();
+            _isCounterclockwiseActive = _iStatusItems.GetStatusItem(StatusItemId.CounterclockwiseHardLimit).GetBoolean();
 
             UpdateStatusIndicators();
         }
@@ -115,12 +115,12 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.StatusDisplay
             {
                 switch (statusItemId)
                 {
-                    case StatusItemId.ClockwiseHardwareLimitActive:
-                        _isClockwiseActive = _iStatusItems.GetStatusItem(StatusItemId.ClockwiseHardwareLimitActive).GetBoolean();
+                    case StatusItemId.ClockwiseHardLimit:
+                        _isClockwiseActive = _iStatusItems.GetStatusItem(StatusItemId.ClockwiseHardLimit).GetBoolean();
                         break;
 
-                    case StatusItemId.AnticlockwiseHardwareLimitActive:
-                        _isCounterclockwiseActive = _iStatusItems.GetStatusItem(StatusItemId.AnticlockwiseHardwareLimitActive).GetBoolean();
+                    case StatusItemId.CounterclockwiseHardLimit:
+                        _isCounterclockwiseActive = _iStatusItems.GetStatusItem(StatusItemId.CounterclockwiseHardLimit).GetBoolean();
                         break;
                 }
             }

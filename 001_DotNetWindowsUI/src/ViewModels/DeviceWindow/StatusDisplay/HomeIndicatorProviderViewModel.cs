@@ -59,8 +59,8 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.StatusDisplay
 
             // Both flags are read up front so the first binding sees correct text and colour
             // without waiting for a notification.
-            _isHomed = _iStatusItems.GetStatusItem(StatusItemId.DeviceIsHomed).GetBoolean();
-            _isHoming = _iStatusItems.GetStatusItem(StatusItemId.DeviceIsHoming).GetBoolean();
+            _isHomed = _iStatusItems.GetStatusItem(StatusItemId.Homed).GetBoolean();
+            _isHoming = _iStatusItems.GetStatusItem(StatusItemId.Homing).GetBoolean();
         }
 
         /// <summary>
@@ -111,13 +111,13 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.StatusDisplay
             // flags in one pass.
             foreach (StatusItemId statusItemId in args.StatusItemIds)
             {
-                if (statusItemId == StatusItemId.DeviceIsHomed)
+                if (statusItemId == StatusItemId.Homed)
                 {
-                    _isHomed = _iStatusItems.GetStatusItem(StatusItemId.DeviceIsHomed).GetBoolean();
+                    _isHomed = _iStatusItems.GetStatusItem(StatusItemId.Homed).GetBoolean();
                 }
-                else if (statusItemId == StatusItemId.DeviceIsHoming)
+                else if (statusItemId == StatusItemId.Homing)
                 {
-                    _isHoming = _iStatusItems.GetStatusItem(StatusItemId.DeviceIsHoming).GetBoolean();
+                    _isHoming = _iStatusItems.GetStatusItem(StatusItemId.Homing).GetBoolean();
                 }
             }
 

@@ -14,7 +14,7 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.StatusDisplay
         /// <param name="device">The device, must not be null.</param>
         /// <param name="eventAggregator">The event aggregator, must not be null.</param>
         public MotorCurrentStatusViewModel(IDevice device, IEventAggregator eventAggregator)
-            : base(device, eventAggregator, StatusItemId.MotorCurrentMilliamp)
+            : base(device, eventAggregator, StatusItemId.MotorCurrent)
         {
             StatusName = "Motor Current";
             // The unit text is milliamps, matching the status item id, so the raw value is shown

@@ -32,7 +32,7 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.StatusDisplay
             : base(device, eventAggregator, StatusItemId.OutputVoltage)
         {
             StatusName = OutputVoltageStatusName;
-            StatusUnit = DisplayUnitsHelper.GetScaleUnitString(ScaleType.Voltage, Unit.Voltage);
+            StatusUnit = DisplayUnitsHelper.GetScaleUnitString(ScaleType.Voltage, Unit.Volts);
 
             // This builds a fixed-point format from the voltage decimal places. For example, 3
             // places gives "F3", which shows 12.5 as "12.500".
@@ -44,12 +44,12 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.StatusDisplay
             // initialize the status
             OnStatusChanged();
 
-            // override the IsPrimary flag with the channel ID, because interally it was set when the 
+            // override the IsPrimary flag with the closed-loop flag, because interally it was set when the 
             // monitor was first created, but in fact, Control Center fires another IsPrimary notification
-            StatusItem channelIdItem = DeviceHelper.GetStatusItems(device).FirstOrDefault(item => item.Id == StatusItemId.DeviceChannelId);
+            StatusItem channelIdItem = DeviceHelper.GetStatusItems(device).FirstOrDefault(item => item.Id == StatusItemId.ClosedLoopPositionControl);
             if (channelIdItem != null)
             {
-                // Output voltage is primary when the channel-id flag is false. This is the inverse
+                // Output voltage is primary when the closed-loop flag is false. This is the inverse
                 // of the position monitor, so for a given flag only one of the two is primary.
                 IsPrimary = !channelIdItem.GetBoolean();
             }
@@ -98,9 +98,9 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.StatusDisplay
         /// </summary>
         protected override void OnStatusItemChanged(StatusItemChangedEventArgs args)
         {
-            // This override reacts only to channel-id changes, inverting the flag the same way as
+            // This override reacts only to closed-loop changes, inverting the flag the same way as
             // the constructor.
-            foreach (StatusItemId statusItem in args.StatusItemIds.Where(s => s == StatusItemId.DeviceChannelId))
+            foreach (StatusItemId statusItem in args.StatusItemIds.Where(s => s == StatusItemId.ClosedLoopPositionControl))
             {
                 IsPrimary = !_iStatusItems.GetStatusItem(statusItem).GetBoolean();
             }

@@ -70,7 +70,7 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.StatusDisplay
         /// Constructor.
         /// </summary>
         public PositionStatusViewModel(IDevice device, IEventAggregator eventAggregator)
-            : base(device, eventAggregator, StatusItemId.PiezoPosition)
+            : base(device, eventAggregator, StatusItemId.Position)
         {
             // Each capability is optional apart from the unit converter, which OnStatusChanged
             // uses for position display whenever the device is ready and the position is valid.
@@ -82,12 +82,12 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.StatusDisplay
             // shown.
             _hasStrainGauge = device is IKpcIoSettingsParams;
 
-            // override the IsPrimary flag with the channel ID, because interally it was set when the 
+            // override the IsPrimary flag with the closed-loop flag, because interally it was set when the 
             // monitor was first created, but in fact, Control Center fires another IsPrimary notification
-            StatusItem channelIdItem = DeviceHelper.GetStatusItems(device).FirstOrDefault(item => item.Id == StatusItemId.DeviceChannelId);
+            StatusItem channelIdItem = DeviceHelper.GetStatusItems(device).FirstOrDefault(item => item.Id == StatusItemId.ClosedLoopPositionControl);
             if (channelIdItem != null)
             {
-                // Position is primary when the channel-id flag is true, the opposite of the output
+                // Position is primary when the closed-loop flag is true, the opposite of the output
                 // voltage monitor.
                 IsPrimary = channelIdItem.GetBoolean();
             }
@@ -166,21 +166,21 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.StatusDisplay
         /// </summary>
         protected override void HandleNotification(NotificationRaisedEventArgs e)
         {
-            // The base handling runs first, before the strain-gauge and realtime refreshes below.
+            // The base handling runs first, before the strain-gauge and piezo status refreshes below.
             base.HandleNotification(e);
 
             // when a strain gauge notification comes-in, the position status should update
             // to reflect the new mode, and the new max force value.
-            if (e.NotificationId == NotificationId.StrainGaugeConfigurationChanged)
+            if (e.NotificationId == NotificationId.PiezoKpcIoSettingsChanged)
             {
                 // Passing false means the status is recomputed only when the display mode or max
                 // force actually changed.
                 RefreshForce(false);
             }
-            else if (e.NotificationId == NotificationId.RealtimeUpdated)
+            else if (e.NotificationId == NotificationId.PiezoStatusChanged)
             {
                 // Position is valid when there is no max travel feature or the max travel is above
-                // 0. It is rechecked on each realtime update because max travel can become known
+                // 0. It is rechecked on each piezo status update because max travel can become known
                 // after construction.
                 RefreshIsPositionValid();
             }
@@ -206,13 +206,13 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.StatusDisplay
             // negative raw value gives a negative force.
             if (ShowForce)
             {
-                StatusUnit = DisplayUnitsHelper.GetScaleUnitString(ScaleType.Force, Unit.mN);
+                StatusUnit = DisplayUnitsHelper.GetScaleUnitString(ScaleType.Force, Unit.Newtons);
                 StatusValue = ((statusValue / (double)MaxPositionStatusUpdateValue_FromProtocol) * _maxForce).ToString(string.Format("F{0}", DoubleValueRounder.DecimalPlaces(ScaleType.Force)));
                 return;
             }
 
             // A null conversion result leaves the previous value and unit on screen.
-            UnitConversionResult result = _unitConverter.FromDeviceUnitToPhysical(ScaleType.Position, statusValue);
+            UnitConversionResult result = _unitConverter.FromDeviceUnitToPhysical(ScaleType.Distance, statusValue);
             if (result == null)
             {
                 return;
@@ -220,8 +220,8 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.StatusDisplay
 
             // The unit comes from the conversion result, so it follows whatever unit the converter
             // returns.
-            StatusUnit = DisplayUnitsHelper.GetScaleUnitString(ScaleType.Position, result.UnitType);
-            StatusValue = result.Value.ToString(string.Format("F{0}", DoubleValueRounder.DecimalPlaces(ScaleType.Position)));
+            StatusUnit = DisplayUnitsHelper.GetScaleUnitString(ScaleType.Distance, result.UnitType);
+            StatusValue = result.Value.ToString(string.Format("F{0}", DoubleValueRounder.DecimalPlaces(ScaleType.Distance)));
         }
 
         /// <summary>
@@ -229,9 +229,9 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.StatusDisplay
         /// </summary>
         protected override void OnStatusItemChanged(StatusItemChangedEventArgs args)
         {
-            // This reacts only to channel-id changes, and unlike the voltage monitor the flag is
+            // This reacts only to closed-loop changes, and unlike the voltage monitor the flag is
             // not inverted.
-            foreach (StatusItemId statusItem in args.StatusItemIds.Where(s => s == StatusItemId.DeviceChannelId))
+            foreach (StatusItemId statusItem in args.StatusItemIds.Where(s => s == StatusItemId.ClosedLoopPositionControl))
             {
                 IsPrimary = _iStatusItems.GetStatusItem(statusItem).GetBoolean();
             }

@@ -82,8 +82,8 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.StatusDisplay
 
             // The current limit state is read now so the indicators are right before the first
             // change notification.
-            _isClockwiseActive = _iStatusItems.GetStatusItem(StatusItemId.ClockwiseSoftwareLimitActive).GetBoolean();
-            _isCounterclockwiseActive = _iStatusItems.GetStatusItem(StatusItemId.AnticlockwiseSoftwareLimitActive).GetBoolean();
+            _isClockwiseActive = _iStatusItems.GetStatusItem(StatusItemId.ClockwiseSoftLimit).GetBoolean();
+            _isCounterclockwiseActive = _iStatusItems.GetStatusItem(StatusItemId.CounterclockwiseSoftLimit).GetBoolean();
 
             UpdateStatusIndicators();
         }
@@ -114,12 +114,12 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.StatusDisplay
             {
                 switch (statusItemId)
                 {
-                    case StatusItemId.ClockwiseSoftwareLimitActive:
-                        _isClockwiseActive = _iStatusItems.GetStatusItem(StatusItemId.ClockwiseSoftwareLimitActive).GetBoolean();
+                    case StatusItemId.ClockwiseSoftLimit:
+                        _isClockwiseActive = _iStatusItems.GetStatusItem(StatusItemId.ClockwiseSoftLimit).GetBoolean();
                         break;
 
-                    case StatusItemId.AnticlockwiseSoftwareLimitActive:
-                        _isCounterclockwiseActive = _iStatusItems.GetStatusItem(StatusItemId.AnticlockwiseSoftwareLimitActive).GetBoolean();
+                    case StatusItemId.CounterclockwiseSoftLimit:
+                        _isCounterclockwiseActive = _iStatusItems.GetStatusItem(StatusItemId.CounterclockwiseSoftLimit).GetBoolean();
                         break;
                 }
             }

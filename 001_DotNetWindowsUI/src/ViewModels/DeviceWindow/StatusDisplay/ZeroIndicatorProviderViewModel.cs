@@ -58,8 +58,8 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.StatusDisplay
             }
 
             // Both flags are read up front so the first binding shows correct text and colour.
-            _isZeroed = _iStatusItems.GetStatusItem(StatusItemId.DeviceIsZeroed).GetBoolean();
-            _isZering = _iStatusItems.GetStatusItem(StatusItemId.DeviceIsZeroing).GetBoolean();
+            _isZeroed = _iStatusItems.GetStatusItem(StatusItemId.Zeroed).GetBoolean();
+            _isZering = _iStatusItems.GetStatusItem(StatusItemId.Zeroing).GetBoolean();
         }
 
         /// <summary>
@@ -109,13 +109,13 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.StatusDisplay
             // notification.
             foreach (StatusItemId statusItemId in args.StatusItemIds)
             {
-                if (statusItemId == StatusItemId.DeviceIsZeroed)
+                if (statusItemId == StatusItemId.Zeroed)
                 {
-                    _isZeroed = _iStatusItems.GetStatusItem(StatusItemId.DeviceIsZeroed).GetBoolean();
+                    _isZeroed = _iStatusItems.GetStatusItem(StatusItemId.Zeroed).GetBoolean();
                 }
-                else if (statusItemId == StatusItemId.DeviceIsZeroing)
+                else if (statusItemId == StatusItemId.Zeroing)
                 {
-                    _isZering = _iStatusItems.GetStatusItem(StatusItemId.DeviceIsZeroing).GetBoolean();
+                    _isZering = _iStatusItems.GetStatusItem(StatusItemId.Zeroing).GetBoolean();
                 }
             }
 

@@ -167,8 +167,8 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Tabs
                     IsActiveChecked = false;
                     IsDownloadMode = false;
                     break;
-                case CalibrationState.Unavailable:
-                    // IsDownloadMode is set only for Unavailable. The message reflects the folder
+                case CalibrationState.FileNotPresent:
+                    // IsDownloadMode is set only for FileNotPresent. The message reflects the folder
                     // check made in the constructor.
                     if (IsDownloadAvailable)
                     {

@@ -86,7 +86,7 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Tabs
             var iStatusItems = device as IStatusItems;
             // The device must also implement IStatusItems. Later changes arrive through
             // EnableStatusChangedEvent.
-            _isDeviceEnabled = iStatusItems.GetStatusItem(StatusItemId.DeviceEnabled).GetBoolean();
+            _isDeviceEnabled = iStatusItems.GetStatusItem(StatusItemId.Enabled).GetBoolean();
 
             JogForwardCommand = new DelegateCommand(JogForwardCommandExecute);
             JogReverseCommand = new DelegateCommand(JogReverseCommandExecute);
@@ -137,7 +137,7 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Tabs
                 // other mode the setter only records the flag.
                 if (_jogMode.Value == _jogStepDisableMode && value)
                 {
-                    _iMove.Move(MoveMode.Continuous, 0, TimeSpan.Zero);
+                    _iMove.Move(MoveMode.ContinuousForward, 0, TimeSpan.Zero);
                 }
                 else if (_jogMode.Value == _jogStepDisableMode && !value)
                 {
@@ -294,7 +294,7 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Tabs
 
         private void JogForwardCommandExecute()
         {
-            _iMove.Move(MoveMode.Continuous, 0, TimeSpan.Zero);
+            _iMove.Move(MoveMode.ContinuousForward, 0, TimeSpan.Zero);
             // Publishes the moving state itself so IsEnabled turns false at once. _iMove as
             // IDevice is the same object as the device, so the filter in OnMoveStatusChanged
             // matches.
@@ -309,8 +309,8 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Tabs
 
         private void NotificationRaise_NotificationRaised(object sender, NotificationRaisedEventArgs e)
         {
-            // Both notifications reload every jog setting and then refresh the UI.
-            if (e.NotificationId == NotificationId.SettingsChanged || e.NotificationId == NotificationId.SettingChanged)
+            // A setting change reloads every jog setting and then refreshes the UI.
+            if (e.NotificationId == NotificationId.SettingItemChanged)
             {
                 _maxVelocitySetting = _iSettingsProvider.Settings.GetSetting("jog.maxVelocity", TimeSpan.Zero) as EditableIntegerSetting;
                 _accelerationSetting = _iSettingsProvider.Settings.GetSetting("jog.acceleration", TimeSpan.Zero) as EditableIntegerSetting;

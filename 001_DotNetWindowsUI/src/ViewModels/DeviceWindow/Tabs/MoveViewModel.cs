@@ -79,7 +79,7 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Tabs
             var statusItems = device as IStatusItems;
             // This is only the starting state; later changes arrive through
             // EnableStatusChangedEvent.
-            _isDeviceEnabled = (statusItems.GetStatusItem(StatusItemId.GenericDeviceStatusItems_IsEnabled)).GetBoolean();
+            _isDeviceEnabled = (statusItems.GetStatusItem(StatusItemId.Enabled)).GetBoolean();
 
             MoveAbsoluteCommand = new Common.DelegateCommand(MoveAbsoluteCommandExecute);
 
@@ -307,10 +307,9 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Tabs
 
         private void NotificationRaise_NotificationRaised(object sender, NotificationRaisedEventArgs e)
         {
-            // A change to either limit re-reads both settings, so later setter calls write into
-            // the current objects.
-            if (e.NotificationId == NotificationId.MoveProfiledSettings_MaxVelocityLimitChanged ||
-                e.NotificationId == NotificationId.MoveProfiledSettings_AccelerationLimitChanged)
+            // A setting change re-reads both settings, so later setter calls write into the current
+            // objects.
+            if (e.NotificationId == NotificationId.SettingItemChanged)
             {
                 _maxVelocitySetting =
                     _iSettingsProvider.Settings.GetSetting("move.maxVelocity", TimeSpan.Zero) as EditableIntegerSetting;

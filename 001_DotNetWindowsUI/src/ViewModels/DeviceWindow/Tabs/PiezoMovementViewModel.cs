@@ -68,10 +68,10 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Tabs
             if (_unitConverter == null) throw new ArgumentNullException("_unitConverter cannot be null.");
             if (_statusItems == null) throw new ArgumentNullException("_statusItems cannot be null.");
 
-            _isDeviceEnabled = _statusItems.GetStatusItem(StatusItemId.GenericDeviceStatusItems_IsEnabled).GetBoolean();
+            _isDeviceEnabled = _statusItems.GetStatusItem(StatusItemId.Enabled).GetBoolean();
             // True is shown as closed loop. The value is read again whenever a status-item
-            // notification lists BenchTop_ChannelMode.
-            _isInClosedLoop = _statusItems.GetStatusItem(StatusItemId.BenchTop_ChannelMode).GetBoolean();
+            // notification lists ClosedLoopPositionControl.
+            _isInClosedLoop = _statusItems.GetStatusItem(StatusItemId.ClosedLoopPositionControl).GetBoolean();
 
             SetOutputVoltageCommand = new Common.DelegateCommand(SetOutputVoltageCommandExecute);
 
@@ -256,11 +256,11 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Tabs
             {
                 foreach (var statusItemId in args.StatusItemIds)
                 {
-                    if (statusItemId == StatusItemId.BenchTop_ChannelMode)
+                    if (statusItemId == StatusItemId.ClosedLoopPositionControl)
                     {
                         // The state is read again from the device, because the notification only
                         // lists which items changed.
-                        _isInClosedLoop = _statusItems.GetStatusItem(StatusItemId.BenchTop_ChannelMode).GetBoolean();
+                        _isInClosedLoop = _statusItems.GetStatusItem(StatusItemId.ClosedLoopPositionControl).GetBoolean();
                         OnPropertyChanged("IsInCloseLoop");
                     }
                 }
@@ -268,7 +268,7 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Tabs
                 return;
             }
 
-            if (e.NotificationId == NotificationId.Generic_PositionChanged)
+            if (e.NotificationId == NotificationId.PiezoPositionChanged)
             {
                 RefreshIsPositionValid();
             }

@@ -17,7 +17,7 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Creators.StatusMonitors
         {
             // Presence is tested by the clockwise item alone, while the view model also reads the
             // anticlockwise item. Null means no hardware limit indicator for this device.
-            if (DeviceHelper.GetStatusItems(device).Any(s => s.Id == StatusItemId.ClockwiseHardwareLimitActive))
+            if (DeviceHelper.GetStatusItems(device).Any(s => s.Id == StatusItemId.ClockwiseHardLimit))
             {
                 return new HardwareLimitIndicatorProviderViewModel(device);
             }

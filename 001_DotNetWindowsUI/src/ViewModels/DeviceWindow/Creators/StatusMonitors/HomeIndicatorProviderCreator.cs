@@ -17,7 +17,7 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Creators.StatusMonitors
         {
             // Only the homed item is tested, although the view model also reads the homing item.
             // Null means no home indicator.
-            if (DeviceHelper.GetStatusItems(device).Any(s => s.Id == StatusItemId.DeviceIsHomed))
+            if (DeviceHelper.GetStatusItems(device).Any(s => s.Id == StatusItemId.Homed))
             {
                 return new HomeIndicatorProviderViewModel(device);
             }

@@ -33,7 +33,7 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Creators.StatusMonitors
         {
             // The view is built only when the device reports a motor current item. Null means no
             // motor current monitor for this device.
-            if (DeviceHelper.GetStatusItems(device).Any(item => item.Id == StatusItemId.MotorCurrentMilliamp))
+            if (DeviceHelper.GetStatusItems(device).Any(item => item.Id == StatusItemId.MotorCurrent))
             {
                 GeneralStatusView statusView = new GeneralStatusView();
                 // Each view gets its own view model, built with the aggregator passed to this

@@ -40,7 +40,7 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Creators.StatusMonitors
 
                 statusView.DataContext = context;
                 // A Binding with no source resolves against the DataContext. The view's IsPrimary
-                // therefore follows the view model's IsPrimary, which changes with channel-id
+                // therefore follows the view model's IsPrimary, which changes with closed-loop
                 // notifications.
                 Binding isPrimaryBinding = new Binding("IsPrimary");
                 statusView.SetBinding(GeneralStatusView.IsPrimaryProperty, isPrimaryBinding);

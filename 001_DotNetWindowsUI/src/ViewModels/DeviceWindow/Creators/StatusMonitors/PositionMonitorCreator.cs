@@ -37,9 +37,9 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Creators.StatusMonitors
         public GeneralStatusView CreateView(IDevice device)
         {
             var statusItems = device.GetStatusItems();
-            // A device without the PositionAsSingle status item gets null, which means no position
+            // A device without the Position status item gets null, which means no position
             // monitor is shown.
-            if (!statusItems.Any(item => item.Id == StatusItemId.PositionAsSingle))
+            if (!statusItems.Any(item => item.Id == StatusItemId.Position))
             {
                 return null;
             }

@@ -14,9 +14,9 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Creators.StatusMonitors
         public IStatusIndicatorProvider CreateIndicatorProvider(IDevice device)
         {
             var statusItems = device.GetStatusItems();
-            // A device that does not report MoveSoftLimitForEncoder gets null, so no software
+            // A device that does not report ClockwiseSoftLimit gets null, so no software
             // limit indicator is shown.
-            if (!statusItems.Any(s => s.Id == StatusItemId.MoveSoftLimitForEncoder))
+            if (!statusItems.Any(s => s.Id == StatusItemId.ClockwiseSoftLimit))
             {
                 return null;
             }

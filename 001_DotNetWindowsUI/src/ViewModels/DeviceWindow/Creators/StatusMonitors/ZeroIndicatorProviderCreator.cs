@@ -14,9 +14,9 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Creators.StatusMonitors
         public IStatusIndicatorProvider CreateIndicatorProvider(IDevice device)
         {
             var statusItems = device.GetStatusItems();
-            // Only a device that reports a ZeroState status item gets a zero indicator; any other
+            // Only a device that reports a Zeroed status item gets a zero indicator; any other
             // device gets null.
-            if (!statusItems.Any(s => s.Id == StatusItemId.ZeroState))
+            if (!statusItems.Any(s => s.Id == StatusItemId.Zeroed))
             {
                 return null;
             }
