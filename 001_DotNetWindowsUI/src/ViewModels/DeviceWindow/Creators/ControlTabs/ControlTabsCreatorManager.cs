@@ -26,7 +26,8 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Creators.ControlTabs
                                           new MoveControlCreator(_eventAggregator), 
                                           new JogControlCreator(_eventAggregator), 
                                           new PiezoMovementControlCreator(_eventAggregator),
-                                          new CalibrationControlCreator(_eventAggregator)
+                                          new CalibrationControlCreator(_eventAggregator),
+                                          new PacketWriterControlCreator()
                                       };
         }
 
