@@ -49,7 +49,7 @@ namespace DotNet_Windows_UI.ViewModels
 
             ConnectCommand = new DelegateCommand(ConnectCommandExecute, () => !_isBusy).ObservesProperty(() => IsBusy);
             RefreshCommand = new DelegateCommand(RefreshCommandExecute, () => !_isBusy).ObservesProperty(() => IsBusy);
-            CancelCommand = new DelegateCommand(() => CloseRequest?.Invoke(this, EventArgs.Empty));
+            CancelCommand = new DelegateCommand(Close);
 
             // The manager starts the system, so the list is read only after it exists.
             _deviceManager = new DeviceManager(_systemManager, OnAvailableDeviceListChanged);
@@ -138,6 +138,13 @@ namespace DotNet_Windows_UI.ViewModels
                 IsBusy = false;
             }
 
+            Close();
+        }
+
+        private void Close()
+        {
+            // The next showing starts with nothing selected, as its new list does.
+            SelectedDevices.Clear();
             CloseRequest?.Invoke(this, EventArgs.Empty);
         }
 
