@@ -426,9 +426,10 @@ namespace DotNet_Windows_UI.ViewModels
                 }
 
                 // StatusMonitors leaves out the primary, so both lists change whenever the primary
-                // moves.
-                OnPropertyChanged("StatusMonitors");
+                // moves. The main one goes first: a view can host a monitor in one place only, so
+                // the old main monitor is released before the list takes it back.
                 OnPropertyChanged("MainStatusMonitor");
+                OnPropertyChanged("StatusMonitors");
             }
         }
     }
