@@ -13,20 +13,43 @@ namespace DotNet_Windows_UI.Views.DeviceWindow.ControlTabs
       }
 
       /// <summary>
-      /// The view model acts on these flags only in continuous mode. The button captures the
-      /// mouse on press, so the release reaches it even off the button.
+      /// In continuous mode a press starts the move, and the button does not click. This control,
+      /// not the button, holds the mouse, so the release still arrives once the move has disabled
+      /// the buttons. In step mode the button clicks and runs its jog command.
       /// </summary>
-      private void JogButton_Pressed(object sender, MouseButtonEventArgs e)
+      private void JogButton_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
       {
-         this.SetButtonPressed(sender, true);
+         var viewModel = this.DataContext as JogViewModel;
+         if (viewModel == null || viewModel.IsJogStepEnabled)
+         {
+            return;
+         }
+
+         e.Handled = true;
+         this.CaptureMouse();
+         if (sender == this.ForwardButton)
+         {
+            viewModel.IsForwardButtonPressed = true;
+         }
+         else
+         {
+            viewModel.IsReverseButtonPressed = true;
+         }
       }
 
-      private void JogButton_Released(object sender, MouseButtonEventArgs e)
+      private void OnPreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
       {
-         this.SetButtonPressed(sender, false);
+         if (this.IsMouseCaptured)
+         {
+            this.ReleaseMouseCapture();
+         }
       }
 
-      private void SetButtonPressed(object button, bool isPressed)
+      /// <summary>
+      /// The release, or any other loss of the mouse, ends a continuous move. Only a pressed flag
+      /// is cleared, since clearing it stops the device.
+      /// </summary>
+      private void OnLostMouseCapture(object sender, MouseEventArgs e)
       {
          var viewModel = this.DataContext as JogViewModel;
          if (viewModel == null)
@@ -34,13 +57,14 @@ namespace DotNet_Windows_UI.Views.DeviceWindow.ControlTabs
             return;
          }
 
-         if (button == this.ForwardButton)
+         if (viewModel.IsForwardButtonPressed)
          {
-            viewModel.IsForwardButtonPressed = isPressed;
+            viewModel.IsForwardButtonPressed = false;
          }
-         else
+
+         if (viewModel.IsReverseButtonPressed)
          {
-            viewModel.IsReverseButtonPressed = isPressed;
+            viewModel.IsReverseButtonPressed = false;
          }
       }
    }
