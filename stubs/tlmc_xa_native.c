@@ -463,7 +463,7 @@ static Handle *handle(uint32_t h)
 static void info(const Dev *d, DeviceInfo *o)
 {
     memset(o, 0, sizeof *o);
-    o->DeviceType = d->type; /* Family 0: ThorlabsMotionControl */
+    o->DeviceType = d->type; /* Family 0 */
     copy(o->PartNumber, 8, d->k->part);
     copy(o->Device, 63, d->id);
     copy(o->Transport, 127, "Simulation");
