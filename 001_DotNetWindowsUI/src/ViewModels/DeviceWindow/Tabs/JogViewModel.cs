@@ -137,7 +137,7 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Tabs
                 // other mode the setter only records the flag.
                 if (_jogMode.Value == _jogStepDisableMode && value)
                 {
-                    _iMove.Move(MoveMode.ContinuousForward, 0, TimeSpan.Zero);
+                    _iMove.Move(MoveMode.JogForward, 0, TimeSpan.Zero);
                 }
                 else if (_jogMode.Value == _jogStepDisableMode && !value)
                 {
@@ -169,7 +169,7 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Tabs
 
                 if (_jogMode.Value == _jogStepDisableMode && value)
                 {
-                    _iMove.Move(MoveMode.ContinuousReverse, 0, TimeSpan.Zero);
+                    _iMove.Move(MoveMode.JogReverse, 0, TimeSpan.Zero);
                 }
                 else if (_jogMode.Value == _jogStepDisableMode && !value)
                 {
@@ -294,7 +294,7 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Tabs
 
         private void JogForwardCommandExecute()
         {
-            _iMove.Move(MoveMode.ContinuousForward, 0, TimeSpan.Zero);
+            _iMove.Move(MoveMode.JogForward, 0, TimeSpan.Zero);
             // Publishes the moving state itself so IsEnabled turns false at once. _iMove as
             // IDevice is the same object as the device, so the filter in OnMoveStatusChanged
             // matches.
@@ -303,7 +303,7 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Tabs
 
         private void JogReverseCommandExecute()
         {
-            _iMove.Move(MoveMode.ContinuousReverse, 0, TimeSpan.Zero);
+            _iMove.Move(MoveMode.JogReverse, 0, TimeSpan.Zero);
             _eventAggregator.GetEvent<MoveStatusChangedEvent>().Publish(new MoveStatusChangedEventArgs(_iMove as IDevice, true));
         }
 
