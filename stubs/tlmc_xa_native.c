@@ -670,7 +670,7 @@ API TLMC_SetAuxIoPortMode(uint32_t h, uint16_t port, uint16_t mode) { return pse
 API TLMC_GetIoPositionTriggerEnableState(uint32_t h, uint8_t *s, int64_t w) { return pget(h, T(BBDC), F(ioTriggerArmed), 1, 0, 1, s); }
 API TLMC_SetIoPositionTriggerEnableState(uint32_t h, uint8_t s, int64_t w) { return pset(h, T(BBDC), F(ioTriggerArmed), 1, 0, 1, &s, 13); }
 API TLMC_PZ_GetMaxOutputVoltageParams(uint32_t h, MaxOutputVoltageParams *p, int64_t w) { return pget(h, BPCX, F(p.maxv), sizeof *p, 0, 1, p); }
-API TLMC_GetDigitalInputStates(uint32_t h, uint32_t *s, int64_t w) { return pget(h, T(BBD), F(din), 4, 0, 1, s); }
+API TLMC_GetDigitalInputStates(uint32_t h, uint32_t *s, int64_t w) { return pget(h, T(BBD) | T(BSC), F(din), 4, 0, 1, s); }
 API TLMC_GetAdcInputs(uint32_t h, AdcInputs *a, int64_t w) { return pget(h, STEP, F(adc), sizeof *a, 0, 1, a); }
 API TLMC_GetRichResponse(uint32_t h, RichResponse *r) { return pget(h, CHAN, F(rich), sizeof *r, 0, 1, r); }
 
