@@ -150,7 +150,7 @@ namespace MotionControlXA.Tests
                 Assert.Equal(bits, device.GetPiezoStatusBits(Wait));
             });
             With<Bsc20xLogicalChannel>("BSC202 43000050", device => Assert.Equal((0, 0), (device.GetAdcInputs(Wait).AdcInput1, device.GetAdcInputs(Wait).AdcInput2)), 1);
-            With<Bbd30x>("BBD302 43000051", device => Assert.Equal(DigitalInputStates.InputNoneSet, device.GetDigitalInputStates(Wait)));
+            With<Bsc20x>("BSC202 43000051", device => Assert.Equal(DigitalInputStates.InputNoneSet, device.GetDigitalInputStates(Wait)));
         }
     }
 }
