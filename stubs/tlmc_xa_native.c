@@ -5,8 +5,9 @@
  * simulations made by TLMC_CreateSimulation("<PartNumber> <SerialNumber>"): each keeps its own
  * state; moves, homing and zeroing complete at once, except continuous moves, which run until
  * Stop; what is set is kept and read back; status items are computed from that state and every
- * change is announced with StatusItemChanged (50), every setting change with SettingItemChanged
- * (51). An export that a device of its kind would not have answers FunctionNotSupported.
+ * change is announced with StatusItemChanged (50), a piezo's also with PiezoStatusChanged (36),
+ * every setting change with SettingItemChanged (51). An export that a device of its kind would not
+ * have answers FunctionNotSupported.
  * Build: see stubs/build.sh. */
 #define _GNU_SOURCE
 #include <math.h>
@@ -237,7 +238,7 @@ static const struct { uint8_t id, isInt; uint32_t mask, universalBit, stepperBit
     {9, 0, CHAN, 0x100}, {21, 0, CHAN, 0x80000000, 0x80000000, 0x80000000}, {54, 0, CHAN, 0x2000}, {0, 0, CHAN, 0x20000000, 0, 0x20000000},
     {24, 0, CHAN, 0x40000000}, {56, 1, CHAN}, {51, 1, MOT | PZ}, {57, 1, MOT}, {26, 0, MOT, 0x200, 0x200}, {28, 0, MOT, 0x400, 0x400},
     {44, 0, MOT, 0x10, 0x10}, {45, 0, MOT, 0x20, 0x20}, {40, 0, MOT, 0x40, 0x40}, {41, 0, MOT, 0x80, 0x80},
-    {5, 0, MOT, 0x1, 0x1}, {6, 0, MOT, 0x2, 0x2}, {7, 0, MOT, 0x4}, {10, 0, MOT, 0x8}, {22, 1, STEP | KSTX | T(LTS)},
+    {5, 0, MOT, 0x1, 0x1}, {6, 0, MOT, 0x2, 0x2}, {7, 0, MOT, 0x4}, {10, 0, MOT, 0x8}, {22, 1, STEP | KSTX | T(LTS)}, {42, 1, BL | T(KDC)},
     {46, 1, PZA}, {1, 0, PZA, 0, 0, 0x1}, {11, 0, PZ, 0, 0, 0x400}, {25, 0, PZ, 0, 0, 0x100}, {59, 0, PZ, 0, 0, 0x10}, {60, 0, PZ, 0, 0, 0x20},
 };
 #define NSI (int)(sizeof SI / sizeof *SI)
@@ -272,7 +273,7 @@ static int64_t status(const Dev *d, int id)
     case 57: return d->dir * (int64_t)speed(d);
     case 59: return d->zeroed;
     case 60: return d->zeroing;
-    default: return 0;                                                    /* Error, UnrecognisedError: none */
+    default: return 0;                                                    /* Error, UnrecognisedError, MotorCurrent (no load): none */
     }
 }
 
@@ -288,7 +289,8 @@ static uint32_t statusBits(const Dev *d, int column)
 }
 
 /* ---- settings: each one names a field of the device, so blocks and settings stay one ---- */
-typedef struct { const char *name, *display; uint32_t mask; uint32_t off; int8_t width; uint8_t scaleType, readOnly; const char *discrete; } SettingDef;
+/* nid: the notification the field's parameter block raises when it changes (0: none given) */
+typedef struct { const char *name, *display; uint32_t mask; uint32_t off; int8_t width; uint8_t scaleType, readOnly; const char *discrete; uint8_t nid; } SettingDef;
 #define F(f) offsetof(Dev, f)
 static const SettingDef S[] = {
     {"hardware.serialNumber", "Hardware/Serial Number", ALL, F(serial), 4, 0, 1},
@@ -304,14 +306,14 @@ static const SettingDef S[] = {
     {"home.offsetDistance", "Home/Offset Distance", MOT, F(p.home.OffsetDistance), -4, 1},
     {"limits.clockwiseSoftLimit", "Limits/Clockwise Soft Limit", MOT, F(p.lim.ClockwiseSoftLimit), -4, 1},
     {"limits.counterclockwiseSoftLimit", "Limits/Counterclockwise Soft Limit", MOT, F(p.lim.CounterclockwiseSoftLimit), -4, 1},
-    {"travelRange.maximumTravel", "Travel Range/Maximum Travel", PZ, F(p.maxTravel), 2, 14},
+    {"travelRange.maximumTravel", "Travel Range/Maximum Travel", PZ, F(p.maxTravel), 2, 14, .nid = 28},
     {"outputVoltage.controlSource", "Output Voltage/Control Source", PZA, F(p.vsrc.Source), 2, 0, 0, "{\"SoftwareOnly\": 0, \"ExternalSignal\": 1, \"Knob\": 2}"},
     {"outputVoltage.maximum", "Output Voltage/Maximum", BPCX | T(KPZ), F(p.maxv.MaxOutputVoltage), 2, 13},
-    {"outputVoltage.hardwareVoltageMode", "Output Voltage/Hardware Voltage Mode", T(KPC), F(p.kpcio.VoltageRange), 2, 0, 0, "{\"75V\": 75, \"150V\": 150}"},
+    {"outputVoltage.hardwareVoltageMode", "Output Voltage/Hardware Voltage Mode", T(KPC), F(p.kpcio.VoltageRange), 2, 0, 0, "{\"75V\": 75, \"150V\": 150}", .nid = 60},
     {"slewRate.openLoop", "Slew Rate/Open Loop", BPCX, F(p.slew.OpenLoopSlewRate), 2, 10},
     {"slewRate.closedLoop", "Slew Rate/Closed Loop", BPCX, F(p.slew.ClosedLoopSlewRate), 2, 10},
-    {"strainGauge.displayMode", "Strain Gauge/Display Mode", T(KPC), F(p.kpcio.StrainGaugeOption), 2, 0, 0, "{\"Position\": 0, \"Force\": 1}"},
-    {"strainGauge.forceCalibration", "Strain Gauge/Force Calibration", T(KPC), F(p.kpcio.ForceSense), 2, 11},
+    {"strainGauge.displayMode", "Strain Gauge/Display Mode", T(KPC), F(p.kpcio.StrainGaugeOption), 2, 0, 0, "{\"Position\": 0, \"Force\": 1}", .nid = 60},
+    {"strainGauge.forceCalibration", "Strain Gauge/Force Calibration", T(KPC), F(p.kpcio.ForceSense), 2, 11, .nid = 60},
     {"joystick.presetPosition1", "Joystick/Preset Position 1", T(KPC), F(p.kpcmmi.PresetPosition1), 2, 1},
     {"joystick.presetPosition2", "Joystick/Preset Position 2", T(KPC), F(p.kpcmmi.PresetPosition2), 2, 1},
     {"joystick.positionStepSize", "Joystick/Position Step Size", T(KPC), F(p.kpcmmi.JoystickPositionStepSize), 2, 1},
@@ -418,6 +420,8 @@ static void sync(Dev *d, int quiet)
     if (n) {
         StatusItemChangedData data = {(uint16_t)n, ids};
         notify(d, 50, &data);
+        if (has(d, PZA))
+            notify(d, 36, NULL); /* PiezoStatusChanged: a piezo's status block holds its items */
     }
     for (int j = 0; j < m; j++) {
         char name[128] = {0};
@@ -1216,7 +1220,8 @@ API TLMC_GetPreferredPhysicalUnit(uint32_t h, uint16_t measure, uint16_t *unit)
     return leave(d, rc);
 }
 
-/* ---- connected product: piezo cubes drive whatever actuator is wired and have no list ---- */
+/* ---- connected product: piezo cubes drive whatever actuator is wired and have no list; the
+ * strain-gauge cube still tells of the one it reads, unnamed ---- */
 static uint16_t text(const char *s, uint8_t *buffer, uint32_t length, uint32_t *result)
 {
     uint32_t n = strlen(s);
@@ -1254,8 +1259,8 @@ API TLMC_SetConnectedProduct(uint32_t h, const char *name)
 
 API TLMC_GetConnectedProductInfo(uint32_t h, ConnectedProductInfo *o)
 {
-    BEGIN(MOT);
-    if (!d->productSet)
+    BEGIN(MOT | T(KPC));
+    if (!d->productSet && has(d, MOT))
         rc = PRODNOTSET;
     else
         *o = d->cpi;
@@ -1328,6 +1333,15 @@ API TLMC_PZ_StartOutputWaveform(uint32_t h) { return flag(h, PZA, F(waveform), 1
 API TLMC_PZ_StopOutputWaveform(uint32_t h) { return flag(h, PZA, F(waveform), 0); }
 
 /* ---- settings ---- */
+/* A setting set is announced as SettingItemChanged when the call returns, and at once as a change
+ * of its parameter block where that has a notification. */
+static void sset(Dev *d, const SettingDef *s, int64_t x)
+{
+    sput(d, s, x);
+    if (s->nid)
+        notify(d, s->nid, NULL);
+}
+
 API TLMC_GetSettingCount(uint32_t h, uint16_t *count)
 {
     BEGIN(ALL);
@@ -1366,7 +1380,7 @@ API TLMC_SetSetting(uint32_t h, const char *name, Value *value)
     memcpy(&v, value->b, 8);
     rc = !s ? BADARG : s->readOnly ? READONLY : !sallowed(d, s, v) ? BADARG : OK;
     if (!rc)
-        sput(d, s, v); /* announced as SettingItemChanged when the call returns */
+        sset(d, s, v);
     return leave(d, rc);
 }
 
@@ -1416,7 +1430,7 @@ API TLMC_SetSettingsFromString(uint32_t h, const char *settings)
             else if (s->readOnly && v != sget(d, s))
                 rc = READONLY;
             else if (pass && !s->readOnly)
-                sput(d, s, v);
+                sset(d, s, v);
         }
     return leave(d, rc);
 }
