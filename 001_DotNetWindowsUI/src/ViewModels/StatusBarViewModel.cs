@@ -128,6 +128,8 @@ namespace DotNet_Windows_UI.ViewModels
             // Detaches in the reverse order of the constructor.
             _notificationRaised.NotificationRaised -= OnNotificationRaised;
             _eventAggregator.GetEvent<Events.MoveStatusChangedEvent>().Unsubscribe(OnMoveStatusChanged);
+            // Ends the manager's rolling thread, which otherwise outlives the device window.
+            _statusBarManager.Dispose();
         }
 
         /// <summary>
