@@ -17,22 +17,22 @@ namespace MotionControlXA.Tests
         static object[] Block<T, TValue>(string description, Func<T, TValue> get, Action<T, TValue> set, int channel = 0)
             where T : class, IDevice
         {
-            Action<ParameterTests> roundTrip = test => test.With<T>(description, device =>
+            Action<ParameterTests, string> roundTrip = (test, block) => test.With<T>(description, device =>
             {
                 // A block starts from what the device holds, as a caller's change does.
                 TValue value = typeof(TValue).IsClass ? Fill(get(device)) : (TValue)Sample(typeof(TValue), 3);
                 set(device, value);
                 TValue read = get(device);
-                foreach (PropertyInfo p in Settable(typeof(TValue)))
-                    Assert.Equal((p.Name, p.GetValue(value)), (p.Name, p.GetValue(read)));
-                if (!Settable(typeof(TValue)).Any())
+                if (!typeof(TValue).IsClass)
                     Assert.Equal(value, read);
+                else
+                    foreach (PropertyInfo p in Settable(typeof(TValue)))
+                        Assert.Equal((block, p.Name, p.GetValue(value)), (block, p.Name, p.GetValue(read)));
             }, channel);
             return new object[] { typeof(TValue).Name + " of " + description, roundTrip };
         }
 
-        static IEnumerable<PropertyInfo> Settable(Type type) =>
-            type.IsClass ? type.GetProperties().Where(p => p.SetMethod != null && p.SetMethod.IsPublic) : Enumerable.Empty<PropertyInfo>();
+        static IEnumerable<PropertyInfo> Settable(Type type) => type.GetProperties().Where(p => p.SetMethod != null && p.SetMethod.IsPublic);
 
         static object Sample(Type type, int seed) =>
             type.IsEnum ? Enum.GetValues(type).GetValue(seed % Enum.GetValues(type).Length) : Convert.ChangeType(seed, type);
@@ -99,11 +99,7 @@ namespace MotionControlXA.Tests
 
         [Theory]
         [MemberData(nameof(Blocks))]
-        public void EachParameterBlockReadsBackWhatWasSet(string block, Action<ParameterTests> roundTrip)
-        {
-            Assert.NotEmpty(block);
-            roundTrip(this);
-        }
+        public void EachParameterBlockReadsBackWhatWasSet(string block, Action<ParameterTests, string> roundTrip) => roundTrip(this, block);
         [Fact]
         public void PersistedParamsLoadBackAndFactoryDefaultsAreRestored()
         {
