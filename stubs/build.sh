@@ -2,7 +2,7 @@
 # Builds the native stand-ins into the folder given (default: the current one):
 #   libtlmc_xa_native.so  the driver and its simulated devices; the library embeds it as
 #                         tlmc_xa_native.dll. Its soname is the name the library's imports use, and
-#                         -z nodelete keeps it loaded through the library's two FreeLibrary calls.
+#                         -z nodelete keeps it mapped after FreeLibrary, as the imports bound to it stay.
 #   libkernel32.so        LoadLibrary/FreeLibrary; copy it next to the assemblies as Kernel32.dll
 #                         and libkernel32.so.
 set -e
