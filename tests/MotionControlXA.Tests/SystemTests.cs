@@ -14,14 +14,8 @@ namespace MotionControlXA.Tests
     /// <summary>
     /// The system jobs, through SystemManager.Create() and the real P/Invoke path to the stand-in.
     /// </summary>
-    public class SystemTests
+    public class SystemTests : DeviceTests
     {
-        readonly SystemManager _system = SystemManager.Create();
-
-        public SystemTests()
-        {
-            _system.Startup();
-        }
 
         [Fact]
         public void StartupTwiceIsAcceptedAndShutdownStopsTheSystem()
@@ -119,21 +113,13 @@ namespace MotionControlXA.Tests
         [Fact]
         public void StatusItemsRead()
         {
-            _system.CreateSimulation("KST201 26000100");
-            try
+            With<Kst201>("KST201 26000100", device =>
             {
-                using (var device = _system.OpenDevice<Kst201>("26000100", null, OperatingModes.Default))
-                {
-                    IList<StatusItem> items = device.GetStatusItems(0, device.GetStatusItemCount());
-                    Assert.Contains(items, i => i.Id == StatusItemId.Homed);
-                    Assert.False(device.GetStatusItem(StatusItemId.Enabled).GetBoolean());
-                    Assert.Equal(0, device.GetStatusItem(StatusItemId.Position).GetInteger());
-                }
-            }
-            finally
-            {
-                _system.RemoveSimulation("KST201 26000100");
-            }
+                IList<StatusItem> items = device.GetStatusItems(0, device.GetStatusItemCount());
+                Assert.Contains(items, i => i.Id == StatusItemId.Homed);
+                Assert.False(device.GetStatusItem(StatusItemId.Enabled).GetBoolean());
+                Assert.Equal(0, device.GetStatusItem(StatusItemId.Position).GetInteger());
+            });
         }
 
         [Theory]
