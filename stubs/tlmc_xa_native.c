@@ -176,8 +176,8 @@ static int has(const Dev *d, uint32_t mask) { return (T(d->type) & mask) != 0; }
 /* Fixed-size text fields: the C# side reads up to the first NUL or the field's end. */
 static void copy(char *dst, size_t n, const char *src)
 {
-    size_t l = strnlen(src ? src : "", n);
-    memcpy(dst, src ? src : "", l);
+    size_t l = strnlen(src, n);
+    memcpy(dst, src, l);
     if (l < n)
         dst[l] = 0;
 }
@@ -451,7 +451,7 @@ static void go(Dev *d, double target)
 /* Brings a continuous move up to now: device velocity units are per VelocityScaleFactor. */
 static void tick(Dev *d)
 {
-    if (d->cont && d->cpi.VelocityScaleFactor > 0)
+    if (d->cont)
         go(d, d->pos0 + d->dir * (double)speed(d) * d->cpi.DistanceScaleFactor / d->cpi.VelocityScaleFactor * (now() - d->t0));
 }
 
@@ -528,10 +528,8 @@ static void defaults(Dev *d)
 static int newDevice(const Kind *k, uint8_t type, uint32_t serial, int ch)
 {
     int i = 0;
-    while (i < MAXD && D[i].used)
+    while (D[i].used) /* the caller made sure of a free slot */
         i++;
-    if (i == MAXD)
-        return -1;
     Dev *d = &D[i];
     memset(d, 0, sizeof *d);
     d->used = 1, d->k = k, d->type = type, d->serial = serial, d->ch = ch;
@@ -556,7 +554,7 @@ static int parseDescription(const char *desc, const Kind **k, uint32_t *serial)
 {
     char part[16], digits[12];
     int n = 0;
-    if (!desc || sscanf(desc, " %15s %11[0-9] %n", part, digits, &n) != 2 || desc[n] || strlen(digits) > 10)
+    if (sscanf(desc, " %15s %11[0-9] %n", part, digits, &n) != 2 || desc[n])
         return SIMERR;
     unsigned long long s = strtoull(digits, NULL, 10);
     *k = NULL;
@@ -592,7 +590,7 @@ static uint16_t leave(Dev *d, uint16_t rc)
 static uint16_t pget(uint32_t h, uint32_t mask, size_t off, size_t n, unsigned key, unsigned keys, void *out)
 {
     BEGIN(mask);
-    if (!out || key >= keys)
+    if (key >= keys)
         rc = BADARG;
     else
         memcpy(out, (char *)d + off + key * n, n);
@@ -602,7 +600,7 @@ static uint16_t pset(uint32_t h, uint32_t mask, size_t off, size_t n, unsigned k
 {
     BEGIN(mask);
     uint16_t k = key;
-    if (!in || key >= keys)
+    if (key >= keys)
         rc = BADARG;
     else {
         memcpy((char *)d + off + key * n, in, n);
@@ -718,7 +716,7 @@ API TLMC_AddUserMessageToLog(const char *message)
 API TLMC_RegisterLoggingHandler(LoggingHandler fn, uint16_t level, uint32_t filter, uintptr_t data)
 {
     lock();
-    for (int i = 0; fn && i < 32; i++)
+    for (int i = 0; i < 32; i++)
         if (!logHandlers[i].fn) {
             logHandlers[i].fn = fn, logHandlers[i].level = level, logHandlers[i].filter = filter, logHandlers[i].data = data;
             return unlock(OK);
@@ -729,7 +727,7 @@ API TLMC_RegisterLoggingHandler(LoggingHandler fn, uint16_t level, uint32_t filt
 API TLMC_UnregisterLoggingHandler(LoggingHandler fn)
 {
     lock();
-    for (int i = 0; fn && i < 32; i++)
+    for (int i = 0; i < 32; i++)
         if (logHandlers[i].fn == fn) {
             logHandlers[i].fn = NULL;
             return unlock(OK);
@@ -741,7 +739,7 @@ API TLMC_UnregisterLoggingHandler(LoggingHandler fn)
 API TLMC_RegisterDeviceListChangeHandler(DeviceListChangeHandler fn, uintptr_t data)
 {
     lock();
-    for (int n = 0; fn && n < 8; n++)
+    for (int n = 0; n < 8; n++)
         if (!listHandlers[n].fn) {
             listHandlers[n].fn = fn, listHandlers[n].data = data;
             for (int i = 0; i < MAXD; i++)
@@ -758,7 +756,7 @@ API TLMC_RegisterDeviceListChangeHandler(DeviceListChangeHandler fn, uintptr_t d
 API TLMC_UnregisterDeviceListChangeHandler(DeviceListChangeHandler fn)
 {
     lock();
-    for (int n = 0; fn && n < 8; n++)
+    for (int n = 0; n < 8; n++)
         if (listHandlers[n].fn == fn) {
             listHandlers[n].fn = NULL;
             return unlock(OK);
@@ -841,10 +839,10 @@ API TLMC_Open(const char *device, const char *transport, uint32_t modes, uint32_
     if (!started)
         return unlock(STARTREQ);
     int i = 0, slot = 0;
-    while (i < MAXD && !(D[i].used && device && !strcmp(D[i].id, device)))
+    while (i < MAXD && !(D[i].used && !strcmp(D[i].id, device)))
         i++;
-    if (i == MAXD || !handleOut)
-        return unlock(i == MAXD ? NOTFOUND : BADARG);
+    if (i == MAXD)
+        return unlock(NOTFOUND);
     while (slot < MAXH && H[slot].id)
         slot++;
     if (slot == MAXH)
@@ -939,8 +937,6 @@ API TLMC_UnregisterPacketHandler(uint32_t h, PacketHandler fn)
 API TLMC_WritePacket(uint32_t h, const uint8_t *buffer, uint32_t count)
 {
     BEGIN(ALL);
-    if (!buffer && count)
-        return leave(d, BADARG);
     say(5, 4, "%s: %u bytes written, echoed back.", d->id, count);
     d->rich.MessageId = count >= 2 ? buffer[0] | buffer[1] << 8 : 0;
     d->rich.Code = 0;
