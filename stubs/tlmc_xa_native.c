@@ -182,10 +182,9 @@ static void copy(char *dst, size_t n, const char *src)
         dst[l] = 0;
 }
 
-/* ---- logging: JSON items with timestamp, level, category and message ---- */
-static void say(int level, uint32_t category, const char *fmt, ...)
+/* ---- logging: JSON items with timestamp, level, category and message; all at Information (5) ---- */
+static void say(uint32_t category, const char *fmt, ...)
 {
-    static const char *levels[] = {"", "", "Critical", "Error", "Warning", "Information"};
     char msg[512], esc[1024], json[1400], stamp[40], *o = esc;
     va_list a;
     va_start(a, fmt);
@@ -200,11 +199,11 @@ static void say(int level, uint32_t category, const char *fmt, ...)
     gmtime_r(&t.tv_sec, &tm);
     size_t n = strftime(stamp, sizeof stamp, "%Y-%m-%dT%H:%M:%S", &tm);
     snprintf(stamp + n, sizeof stamp - n, ".%03ldZ", t.tv_nsec / 1000000);
-    const char *cat = category == 1 ? "User" : category == 2 ? "Internal" : category == 4 ? "Communication" : "NativeApi";
-    n = snprintf(json, sizeof json, "{\"timestamp\": \"%s\", \"level\": \"%s\", \"category\": \"%s\", \"message\": \"%s\"}",
-                 stamp, levels[level], cat, esc);
+    const char *cat = category == 1 ? "User" : category == 4 ? "Communication" : "NativeApi";
+    n = snprintf(json, sizeof json, "{\"timestamp\": \"%s\", \"level\": \"Information\", \"category\": \"%s\", \"message\": \"%s\"}",
+                 stamp, cat, esc);
     for (int i = 0; i < 32; i++)
-        if (logHandlers[i].fn && (logHandlers[i].filter & category) && level <= logHandlers[i].level)
+        if (logHandlers[i].fn && (logHandlers[i].filter & category) && logHandlers[i].level >= 5)
             logHandlers[i].fn((const uint8_t *)json, n, logHandlers[i].data);
 }
 
@@ -693,7 +692,7 @@ API TLMC_Startup(const char *settings)
     if (started)
         return unlock(ALREADY);
     started = 1;
-    say(5, 8, "Started up.");
+    say(8, "Started up.");
     return unlock(OK);
 }
 
@@ -702,14 +701,14 @@ API TLMC_Shutdown(void)
 {
     lock();
     started = 0;
-    say(5, 8, "Shut down.");
+    say(8, "Shut down.");
     return unlock(OK);
 }
 
 API TLMC_AddUserMessageToLog(const char *message)
 {
     lock();
-    say(5, 1, "%s", message ? message : "");
+    say(1, "%s", message ? message : "");
     return unlock(OK);
 }
 
@@ -784,7 +783,7 @@ API TLMC_CreateSimulation(const char *description)
     listChanged(&D[newDevice(k, k->type, serial, 0)], 0);
     for (int c = 1; c <= k->nch; c++)
         listChanged(&D[newDevice(k, k->chtype, serial, c)], 0);
-    say(5, 8, "Created the simulation %s %u.", k->part, serial);
+    say(8, "Created the simulation %s %u.", k->part, serial);
     return unlock(OK);
 }
 
@@ -806,7 +805,7 @@ API TLMC_RemoveSimulation(const char *description)
             D[i].used = 0;
         }
     if (found)
-        say(5, 8, "Removed the simulation %s %u.", k->part, serial);
+        say(8, "Removed the simulation %s %u.", k->part, serial);
     return unlock(found ? OK : NOTFOUND);
 }
 
@@ -851,7 +850,7 @@ API TLMC_Open(const char *device, const char *transport, uint32_t modes, uint32_
     *handleOut = H[slot].id;
     D[i].disconnected = 0;
     D[i].statusMode = (int32_t)modes;
-    say(5, 8, "Opened %s.", D[i].id);
+    say(8, "Opened %s.", D[i].id);
     return leave(&D[i], OK);
 }
 
@@ -862,7 +861,7 @@ API TLMC_Close(uint32_t h)
     if (!x)
         return unlock(BADHANDLE);
     if (x->dev >= 0)
-        say(5, 8, "Closed %s.", D[x->dev].id);
+        say(8, "Closed %s.", D[x->dev].id);
     memset(x, 0, sizeof *x);
     return unlock(OK);
 }
@@ -937,7 +936,7 @@ API TLMC_UnregisterPacketHandler(uint32_t h, PacketHandler fn)
 API TLMC_WritePacket(uint32_t h, const uint8_t *buffer, uint32_t count)
 {
     BEGIN(ALL);
-    say(5, 4, "%s: %u bytes written, echoed back.", d->id, count);
+    say(4, "%s: %u bytes written, echoed back.", d->id, count);
     d->rich.MessageId = count >= 2 ? buffer[0] | buffer[1] << 8 : 0;
     d->rich.Code = 0;
     snprintf(d->rich.Notes, sizeof d->rich.Notes, "echoed %u bytes", count);
@@ -952,7 +951,7 @@ API TLMC_WritePacket(uint32_t h, const uint8_t *buffer, uint32_t count)
 API TLMC_Identify(uint32_t h)
 {
     BEGIN(CHAN);
-    say(5, 4, "%s: identify (the front panel flashes).", d->id);
+    say(4, "%s: identify (the front panel flashes).", d->id);
     return leave(d, rc);
 }
 
@@ -962,7 +961,7 @@ API TLMC_RackIdentify(uint32_t h, uint8_t channel)
     if (channel > d->k->nch)
         rc = BADARG;
     else
-        say(5, 4, "%s: identify channel %u (its front panel flashes).", d->id, channel);
+        say(4, "%s: identify channel %u (its front panel flashes).", d->id, channel);
     return leave(d, rc);
 }
 
@@ -987,7 +986,7 @@ API TLMC_Disconnect(uint32_t h)
 {
     BEGIN(ALL);
     d->disconnected = 1;
-    say(5, 4, "%s: disconnected.", d->id);
+    say(4, "%s: disconnected.", d->id);
     return leave(d, rc);
 }
 
