@@ -325,9 +325,9 @@ _Static_assert(NSET <= MAXSET, "settings");
 
 static int64_t sget(const Dev *d, const SettingDef *s)
 {
-    union { uint8_t u8; uint16_t u16; int16_t i16; uint32_t u32; int32_t i32; } v;
+    union { uint16_t u16; uint32_t u32; int32_t i32; } v;
     memcpy(&v, (const char *)d + s->off, abs(s->width));
-    return s->width == 1 ? v.u8 : s->width == 2 ? v.u16 : s->width == -2 ? v.i16 : s->width == 4 ? (int64_t)v.u32 : v.i32;
+    return s->width == 2 ? v.u16 : s->width == 4 ? (int64_t)v.u32 : v.i32;
 }
 static void sput(Dev *d, const SettingDef *s, int64_t x) { memcpy((char *)d + s->off, &x, abs(s->width)); } /* little-endian */
 
