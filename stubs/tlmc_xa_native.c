@@ -127,7 +127,7 @@ static const struct { const char *name; uint32_t mask; double travel; uint8_t ro
 #define NPRODUCTS (int)(sizeof PRODUCTS / sizeof *PRODUCTS)
 
 #define NK 5      /* keys of keyed blocks: scenario, port or monitor number */
-#define LUTN 8000 /* output waveform lookup-table samples */
+#define LUTN 8000 /* output waveform lookup-table samples; nothing reads them back, so none are kept */
 /* What PersistParams saves, LoadParams reads back and RestoreFactoryDefaults resets. */
 typedef struct {
     VelocityParams vel; JogParams jog; HomeParams home; LimitSwitchParams lim; int32_t backlash, absPos, relDist;
@@ -146,16 +146,15 @@ typedef struct {
 typedef struct {
     int used, ch;                 /* ch: channel number of a logical channel, else 0 */
     const Kind *k; uint8_t type; uint32_t serial; char id[64], parent[64];
-    uint8_t enabled, homed, homing, zeroed, zeroing, disconnected, calib, waveform, productSet, endOfMove, noFlash;
+    uint8_t enabled, homed, homing, zeroed, zeroing, disconnected, calib, waveform, productSet;
     uint8_t pzmode, dout, mmilock, ioTriggerArmed;
     int8_t dir, hit;              /* direction of the move under way; hard limit reached (+1 cw, -1 ccw) */
     uint8_t cont, jog;            /* the move runs until Stop; the move is a jog */
-    int32_t pos, pos0, enc, statusMode; double t0;
-    int16_t volt, pzpos; uint16_t auxsw, actuator; uint32_t din; AdcInputs adc;
+    int32_t pos, pos0, enc; double t0;
+    int16_t volt, pzpos; uint16_t auxsw; uint32_t din; AdcInputs adc;
     ConnectedProductInfo cpi; RichResponse rich;
     Params p, saved;
     int64_t snap[MAXSI], ssnap[MAXSET]; /* last values announced */
-    int16_t lut[LUTN];
 } Dev;
 
 typedef struct { uint32_t id; int dev; NotificationHandler notify; uintptr_t notifyData; PacketHandler packet; uintptr_t packetData; } Handle;
@@ -535,7 +534,7 @@ static int newDevice(const Kind *k, uint8_t type, uint32_t serial, int ch)
     snprintf(d->id, sizeof d->id, ch ? "%u-%d" : "%u", serial, ch);
     if (ch)
         snprintf(d->parent, sizeof d->parent, "%u", serial);
-    d->enabled = 2, d->pzmode = 1, d->calib = 3, d->mmilock = 2, d->endOfMove = 1, d->ioTriggerArmed = 2;
+    d->enabled = 2, d->pzmode = 1, d->calib = 3, d->mmilock = 2, d->ioTriggerArmed = 2;
     ConnectedProductInfo *c = &d->cpi;
     c->UnitType = 1;
     c->DistanceScaleFactor = c->VelocityScaleFactor = c->AccelerationScaleFactor = k->cpu;
@@ -849,7 +848,6 @@ API TLMC_Open(const char *device, const char *transport, uint32_t modes, uint32_
     H[slot] = (Handle){nextHandle++, i};
     *handleOut = H[slot].id;
     D[i].disconnected = 0;
-    D[i].statusMode = (int32_t)modes;
     say(8, "Opened %s.", D[i].id);
     return leave(&D[i], OK);
 }
@@ -996,36 +994,25 @@ static uint16_t flag(uint32_t h, uint32_t mask, size_t off, uint8_t value)
     *((uint8_t *)d + off) = value;
     return leave(d, rc);
 }
-API TLMC_SendNoFlashProgramming(uint32_t h) { return flag(h, STEP, F(noFlash), 1); }
-API TLMC_SendYesFlashProgramming(uint32_t h) { return flag(h, STEP, F(noFlash), 0); }
+/* Requests and modes that change nothing a caller can read back: the device accepts them. A
+ * status request needs no more, as the status is brought up to date, and changes announced, on
+ * every call. */
+static uint16_t accept(uint32_t h, uint32_t mask)
+{
+    BEGIN(mask);
+    return leave(d, rc);
+}
+API TLMC_SendNoFlashProgramming(uint32_t h) { return accept(h, STEP); }
+API TLMC_SendYesFlashProgramming(uint32_t h) { return accept(h, STEP); }
+API TLMC_SetStatusMode(uint32_t h, int32_t mode) { return accept(h, CHAN); }
+API TLMC_SetActuatorType(uint32_t h, uint16_t type) { return accept(h, T(BSC4C) | T(BSC14)); }
+API TLMC_RequestStatus(uint32_t h, int64_t w) { return accept(h, CHAN); }
 
 API TLMC_SetEndOfMoveMessagesMode(uint32_t h, uint8_t mode)
 {
     BEGIN(MOT);
     if (mode != 1 && mode != 2) /* Enabled, Disabled */
         rc = BADARG;
-    else
-        d->endOfMove = mode;
-    return leave(d, rc);
-}
-
-API TLMC_SetStatusMode(uint32_t h, int32_t mode)
-{
-    BEGIN(CHAN);
-    d->statusMode = mode;
-    return leave(d, rc);
-}
-
-API TLMC_SetActuatorType(uint32_t h, uint16_t type)
-{
-    BEGIN(T(BSC4C) | T(BSC14));
-    d->actuator = type;
-    return leave(d, rc);
-}
-
-API TLMC_RequestStatus(uint32_t h, int64_t w)
-{
-    BEGIN(CHAN); /* the status is brought up to date, and changes announced, on every call */
     return leave(d, rc);
 }
 
@@ -1322,7 +1309,10 @@ API TLMC_PZ_SetZero(uint32_t h, int64_t w)
 
 API TLMC_PZ_SetOutputWaveformLookupTableSample(uint32_t h, OutputWaveformLookupTableSample *s)
 {
-    return pset(h, PZA, F(lut), 2, s->Index, LUTN, &s->Voltage, -1);
+    BEGIN(PZA);
+    if (s->Index >= LUTN)
+        rc = BADARG;
+    return leave(d, rc);
 }
 API TLMC_PZ_StartOutputWaveform(uint32_t h) { return flag(h, PZA, F(waveform), 1); }
 API TLMC_PZ_StopOutputWaveform(uint32_t h) { return flag(h, PZA, F(waveform), 0); }
