@@ -56,7 +56,6 @@ typedef struct { uint16_t MessageId, Code; char Notes[64]; } RichResponse;
 typedef struct { int32_t Position; int16_t Velocity, MotorCurrent; uint32_t StatusBits; } UniversalStatus;
 typedef struct { int32_t Position, EncoderCount; uint32_t StatusBits; } StepperStatus;
 typedef struct { int16_t OutputVoltage, Position; uint32_t StatusBits; } PiezoStatus;
-typedef struct { uint16_t AdcInput1, AdcInput2; } AdcInputs;
 typedef struct { uint32_t MinVelocity, Acceleration, MaxVelocity; } VelocityParams;
 typedef struct { uint16_t Mode; uint32_t StepSize, MinVelocity, Acceleration, MaxVelocity; uint16_t StopMode; } JogParams;
 typedef struct { uint16_t Direction, LimitSwitch; uint32_t Velocity; int32_t OffsetDistance; } HomeParams;
@@ -67,7 +66,6 @@ typedef struct { uint16_t VoltageLimit, AnalogInputSource, FilterCutOffFrequency
 typedef struct { uint16_t JoystickMode, JoystickGear, JoystickVoltageStepSize, JoystickPositionStepSize, JoystickDirectionSense, PresetVoltage1, PresetVoltage2, PresetPosition1, PresetPosition2, DisplayBrightness, DisplayTimeout, DisplayDimLevel; uint8_t Reserved[8]; } KpcMmiParams;
 typedef struct { uint16_t OpenLoopSlewRate, ClosedLoopSlewRate; } SlewRateParams;
 typedef struct { uint16_t Source; } OutputVoltageControlSourceParams;
-typedef struct { uint16_t Mode, NumberOfSamplesPerCycle; int32_t NumberOfCycles, InterSampleDelay, PreCycleDelay, PostCycleDelay; uint16_t OutputTriggerStartIndex; int32_t OutputTriggerWidth; uint16_t NumberOfSamplesBetweenTriggerRepetition; } OutputWaveformParams;
 typedef struct { uint16_t Index; int16_t Voltage; } OutputWaveformLookupTableSample;
 /* Blocks the devices only keep and hand back: their layouts are in ../shared/native-api.md. */
 #define BLOB(name, size) typedef struct { uint8_t b[size]; } name
@@ -78,9 +76,10 @@ BLOB(LcdDisplayParams, 28); BLOB(LcdMoveParams, 48); BLOB(IoConfigurationParams,
 BLOB(AnalogMonitorConfigurationParams, 12); BLOB(StepperLoopParams, 34); BLOB(MotorOutputParams, 12);
 BLOB(TrackSettleParams, 10); BLOB(ProfileModeParams, 10); BLOB(TriggerParamsForDcBrushless, 1);
 BLOB(TriggerParamsForStepper, 1); BLOB(KpcIoTriggerParams, 30); BLOB(PZ_PositionLoopParams, 4);
+BLOB(OutputWaveformParams, 28); BLOB(AdcInputs, 4);
 #pragma pack(pop)
 _Static_assert(sizeof(DeviceInfo) == 525 && sizeof(HardwareInfo) == 84 && sizeof(Setting) == 338 && sizeof(StatusItem) == 29
-               && sizeof(ConnectedProductInfo) == 142 && sizeof(StageAxisParams) == 72 && sizeof(OutputWaveformParams) == 28
+               && sizeof(ConnectedProductInfo) == 142 && sizeof(StageAxisParams) == 72
                && sizeof(JogParams) == 20 && sizeof(KpcMmiParams) == 32 && sizeof(Notification) == 4 + sizeof(void *), "layout");
 
 typedef void (*DeviceListChangeHandler)(uint8_t change, DeviceInfo *info, uintptr_t userData);
