@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Thorlabs.MotionControl.XA;
 using Thorlabs.MotionControl.XA.Products;
@@ -37,7 +38,7 @@ namespace MotionControlXA.Tests
         }
 
         [Fact]
-        public void StatusProgrammingAndEndOfMoveModesAreAccepted()
+        public void ModesAndProgrammingAreAcceptedAndAnUnknownEndOfMoveModeIsRefused()
         {
             With<Bsc20xv4LogicalChannel>("BSC203V4 46000003", device =>
             {
@@ -47,7 +48,12 @@ namespace MotionControlXA.Tests
                 device.SendYesFlashProgramming();
                 device.SetActuatorType(1);
             }, 2);
-            With<Kst201>("KST201 46000004", device => device.SetEndOfMoveMessagesMode(EndOfMoveMessageMode.Disabled));
+            With<Kst201>("KST201 46000004", device =>
+            {
+                device.SetEndOfMoveMessagesMode(EndOfMoveMessageMode.Disabled);
+                var refused = Assert.Throws<ArgumentException>(() => device.SetEndOfMoveMessagesMode((EndOfMoveMessageMode)3));
+                Assert.StartsWith("Unable to set end of move messages mode.", refused.Message);
+            });
         }
     }
 }

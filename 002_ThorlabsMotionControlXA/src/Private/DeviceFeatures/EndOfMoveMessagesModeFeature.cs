@@ -21,7 +21,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
             ResultCode resultCode = _nativeFunctions.TLMC_SetEndOfMoveMessagesMode(_deviceHandle, (byte)mode);
             if (resultCode != ResultCode.Success)
             {
-                _errorUtilities.ProcessDeviceErrors(resultCode, @"TLMC_SetEndOfMoveMessagesMode", "Unable to set status mode.");
+                _errorUtilities.ProcessDeviceErrors(resultCode, @"TLMC_SetEndOfMoveMessagesMode", "Unable to set end of move messages mode.");
             }
         }
         #endregion
