@@ -112,11 +112,10 @@ namespace DotNet_Windows_UI
                 DeviceEventRepository.RecordException(xaException);
             }
 
-            // Device errors and argument errors (the library's for a value the device refuses,
-            // ArgumentNullException included) are only shown, and the application keeps running.
-            // Any other exception is recorded as fatal.
+            // Device errors and ArgumentNullException are only shown, and the application keeps
+            // running. Any other exception is recorded as fatal.
             if (e.Exception is XADeviceTimeoutException || e.Exception is XADeviceNotFoundException ||
-                e.Exception is XADeviceException || e.Exception is ArgumentException)
+                e.Exception is XADeviceException || e.Exception is ArgumentNullException)
             {
                 MessageBox.Show(e.Exception.ToString(), "Error", MessageBoxButton.OK, MessageBoxImage.Stop);
             }
