@@ -1,7 +1,7 @@
 /* Stand-in for the native motion-control driver (the library's embedded tlmc_xa_native.dll) and
  * for the devices it talks to. It exports every TLMC_* function that
  * 002_ThorlabsMotionControlXA/src/Private/NativeFunctions.cs imports, with the C signatures, Pack=1
- * structs, callbacks and string formats of ../shared/native-api.md. The devices are plain
+ * structs, callbacks and string formats that the library marshals. The devices are plain
  * simulations made by TLMC_CreateSimulation("<PartNumber> <SerialNumber>"): each keeps its own
  * state; moves, homing and zeroing complete at once, except continuous moves, which run until
  * Stop; what is set is kept and read back; status items are computed from that state and every
@@ -67,7 +67,7 @@ typedef struct { uint16_t JoystickMode, JoystickGear, JoystickVoltageStepSize, J
 typedef struct { uint16_t OpenLoopSlewRate, ClosedLoopSlewRate; } SlewRateParams;
 typedef struct { uint16_t Source; } OutputVoltageControlSourceParams;
 typedef struct { uint16_t Index; int16_t Voltage; } OutputWaveformLookupTableSample;
-/* Blocks the devices only keep and hand back: their layouts are in ../shared/native-api.md. */
+/* Blocks the devices only keep and hand back, sized as the library's Structs. */
 #define BLOB(name, size) typedef struct { uint8_t b[size]; } name
 BLOB(GeneralMoveParams, 4); BLOB(PowerParams, 4); BLOB(MoveAbsoluteParams, 4); BLOB(MoveRelativeParams, 4); BLOB(DcPidParams, 18);
 BLOB(CurrentLoopParams, 12); BLOB(PositionLoopParams, 22); BLOB(PotentiometerParams, 24); BLOB(ButtonParams, 14);
@@ -130,7 +130,7 @@ static const struct { const char *name; uint32_t mask; double travel; uint8_t ro
 /* What PersistParams saves, LoadParams reads back and RestoreFactoryDefaults resets. */
 typedef struct {
     VelocityParams vel; JogParams jog; HomeParams home; LimitSwitchParams lim; int32_t backlash, absPos, relDist;
-    uint16_t bow, stepperTrigger; PowerParams power; StageAxisParams axis; DcPidParams pid; CurrentLoopParams cloop[NK];
+    uint16_t bow; PowerParams power; StageAxisParams axis; DcPidParams pid; CurrentLoopParams cloop[NK];
     PositionLoopParams ploop[NK]; PotentiometerParams pot; ButtonParams button; JoystickParams joy; KcubeMmiParams kmmi;
     KcubePositionTriggerParams kpos; KcubeIoTriggerParams kio; LcdDisplayParams lcd; LcdMoveParams lcdmove;
     IoConfigurationParams ioconf[NK]; IoTriggerParams iotrig; AnalogMonitorConfigurationParams amon[NK];
@@ -601,8 +601,7 @@ static uint16_t pset(uint32_t h, uint32_t mask, size_t off, size_t n, unsigned k
         rc = BADARG;
     else {
         memcpy((char *)d + off + key * n, in, n);
-        if (nid >= 0)
-            notify(d, nid, &k); /* keyed blocks' notifications carry the key */
+        notify(d, nid, &k); /* keyed blocks' notifications carry the key */
     }
     return leave(d, rc);
 }
@@ -656,7 +655,6 @@ KEYED(PositionLoopParams, PositionLoopParams, p.ploop, BL, 39)
 KEYED(IoConfigurationParams, IoConfigurationParams, p.ioconf, T(BBD), 12)
 KEYED(AnalogMonitorConfigurationParams, AnalogMonitorConfigurationParams, p.amon, T(BBD), 0)
 VALUE(, BowIndex, uint16_t, p.bow, STEP | KSTX, 3)
-VALUE(, StepperTriggerParams, uint16_t, p.stepperTrigger, STEP, -1)
 VALUE(, DigitalOutputStates, uint8_t, dout, ALL, 7)
 VALUE(, KcubeMmiLockState, uint8_t, mmilock, KCM | T(KPC), 18)
 VALUE(, AuxIoSoftwareStates, uint16_t, auxsw, T(BBD), 2)
