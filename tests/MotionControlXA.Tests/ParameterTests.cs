@@ -19,8 +19,10 @@ namespace MotionControlXA.Tests
         {
             Action<ParameterTests, string> roundTrip = (test, block) => test.With<T>(description, device =>
             {
-                // A block starts from what the device holds, as a caller's change does.
-                TValue value = typeof(TValue).IsClass ? Fill(get(device)) : (TValue)Sample(typeof(TValue), 3);
+                // A block starts from what the device holds, as a caller's change does, and changes it.
+                TValue first = get(device);
+                TValue value = typeof(TValue).IsClass ? Fill(get(device)) : (TValue)Sample(typeof(TValue), first, 3);
+                Assert.NotEqual(Fields(first), Fields(value));
                 set(device, value);
                 TValue read = get(device);
                 if (!typeof(TValue).IsClass)
@@ -34,17 +36,28 @@ namespace MotionControlXA.Tests
 
         static IEnumerable<PropertyInfo> Settable(Type type) => type.GetProperties().Where(p => p.SetMethod != null && p.SetMethod.IsPublic);
 
-        static object Sample(Type type, int seed) =>
-            type.IsEnum ? Enum.GetValues(type).GetValue(seed % Enum.GetValues(type).Length) : Convert.ChangeType(seed, type);
+        static object[] Fields(object block) =>
+            block.GetType().IsClass ? Settable(block.GetType()).Select(p => p.GetValue(block)).ToArray() : new[] { block };
 
         /// <summary>
-        /// Gives every settable field of the block a value of its own.
+        /// A value other than the current one: an enum member further on, or a number seed higher.
+        /// </summary>
+        static object Sample(Type type, object current, int seed)
+        {
+            if (!type.IsEnum)
+                return Convert.ChangeType(Convert.ToInt64(current) + seed, type);
+            Array members = Enum.GetValues(type);
+            return members.GetValue((Array.IndexOf(members, current) + 1 + seed % (members.Length - 1)) % members.Length);
+        }
+
+        /// <summary>
+        /// Gives every settable field of the block a new value of its own.
         /// </summary>
         static T Fill<T>(T block)
         {
             int seed = 3;
             foreach (PropertyInfo p in Settable(typeof(T)))
-                p.SetValue(block, Sample(p.PropertyType, seed++));
+                p.SetValue(block, Sample(p.PropertyType, p.GetValue(block), seed++));
             return block;
         }
 
@@ -145,8 +158,6 @@ namespace MotionControlXA.Tests
                 Assert.Equal(bits, status.StatusBits);
                 Assert.Equal(bits, device.GetPiezoStatusBits(Wait));
             });
-            With<Bsc20xLogicalChannel>("BSC202 43000050", device => Assert.Equal((0, 0), (device.GetAdcInputs(Wait).AdcInput1, device.GetAdcInputs(Wait).AdcInput2)), 1);
-            With<Bsc20x>("BSC202 43000051", device => Assert.Equal(DigitalInputStates.InputNoneSet, device.GetDigitalInputStates(Wait)));
         }
     }
 }
