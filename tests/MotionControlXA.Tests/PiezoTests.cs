@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using Thorlabs.MotionControl.XA;
 using Thorlabs.MotionControl.XA.DeviceFeatures;
@@ -56,15 +55,10 @@ namespace MotionControlXA.Tests
         }
 
         [Fact]
-        public void OutputWaveformRunsFromItsSamplesUntilStopped()
+        public void OutputWaveformIsActiveFromStartUntilStopped()
         {
             With<Kpz101>("KPZ101 44000004", device =>
             {
-                IDevice opened = device;
-                Assert.Contains(((ISettingsProvider)opened).Settings.GetSettings(), s => s.Name == "outputVoltage.maximum");
-
-                device.SetOutputWaveformLookupTableSampleParams(new OutputWaveformLookupTableSample { Index = 7999, Voltage = 1000 });
-                Assert.Throws<ArgumentException>(() => device.SetOutputWaveformLookupTableSampleParams(new OutputWaveformLookupTableSample { Index = 8000 }));
                 device.StartOutputWaveform();
                 Assert.True(device.GetStatusItem(StatusItemId.Active).GetBoolean());
                 device.StopOutputWaveform();

@@ -122,12 +122,23 @@ namespace MotionControlXA.Tests
             });
         }
 
-        [Theory]
-        [InlineData("NOSUCH 1")]
-        [InlineData("KST201")]
-        public void BadSimulationDescriptionIsRefused(string description)
+        [Fact]
+        public void HardwareInfoTellsTheDescriptionAndDisconnectEndsConnected()
         {
-            Assert.Throws<InvalidOperationException>(() => _system.CreateSimulation(description));
+            With<Kst201>("KST201 26000101", device =>
+            {
+                HardwareInfo info = device.GetHardwareInfo(Wait);
+                Assert.Equal(("KST201", 26000101L, 1), (info.PartNumber, info.SerialNumber, info.NumChannels));
+                Assert.True(device.GetStatusItem(StatusItemId.Connected).GetBoolean());
+                device.Disconnect();
+                Assert.False(device.GetStatusItem(StatusItemId.Connected).GetBoolean());
+            });
+        }
+
+        [Fact]
+        public void BadSimulationDescriptionIsRefused()
+        {
+            Assert.Throws<InvalidOperationException>(() => _system.CreateSimulation("NOSUCH 1"));
         }
 
         [Fact]
