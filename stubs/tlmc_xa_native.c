@@ -1,6 +1,6 @@
 /* Stand-in for the native motion-control driver (the library's embedded tlmc_xa_native.dll) and
- * for the devices it talks to. It exports every TLMC_* function that
- * 002_ThorlabsMotionControlXA/src/Private/NativeFunctions.cs imports, with the C signatures, Pack=1
+ * for the devices it talks to. It exports every TLMC_* function that the library calls through
+ * 002_ThorlabsMotionControlXA/src/Private/NativeFunctions.cs, with the C signatures, Pack=1
  * structs, callbacks and string formats that the library marshals. The devices are plain
  * simulations made by TLMC_CreateSimulation("<PartNumber> <SerialNumber>"): each keeps its own
  * state; moves, homing and zeroing complete at once, except continuous moves, which run until
