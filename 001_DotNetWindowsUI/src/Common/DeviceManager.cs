@@ -33,7 +33,7 @@ namespace DotNet_Windows_UI.Common
         /// only to itself. It is sent under the lock and only if at least one device is open.
         /// </summary>
         public event EventHandler<OpenDevicesChangedEventArgs> OpenDevicesChanged { add { _openDevicesChanged += value; lock (_openDevicesLock) { if (_openDevices.Count > 0) { List<Thorlabs.MotionControl.XA.IDevice> eventList = new List<Thorlabs.MotionControl.XA.IDevice>(); foreach (var device in _openDevices) { eventList.Add(device); } value(this, new OpenDevicesChangedEventArgs(eventList, null)); } }  } remove { _openDevicesChanged -= value; } }
-        public IReadOnlyCollection<Thorlabs.MotionControl.XA.IDevice> OpenDevices { get { lock (_openDevicesLock) { return _openDevices; } } }
+        public IReadOnlyCollection<Thorlabs.MotionControl.XA.IDevice> OpenDevices { get { lock (_openDevicesLock) { return _openDevices.ToList(); } } }
 
         public void CloseDevice(Thorlabs.MotionControl.XA.IDevice device)
         {
@@ -73,7 +73,7 @@ namespace DotNet_Windows_UI.Common
                 }
             }
             // Handle OpenDevicesChanged.
-            if (_openDevicesChanged != null)
+            if (device != null && _openDevicesChanged != null)
             {
                 List<Thorlabs.MotionControl.XA.IDevice> eventList = new List<Thorlabs.MotionControl.XA.IDevice>(); eventList.Add(device);
                 _openDevicesChanged(this, new OpenDevicesChangedEventArgs(eventList, null));
