@@ -194,6 +194,10 @@ namespace DotNet_Windows_UI.Common.StatusBar
                             _tailNode = _linkNode;
                             _linkNode = _linkNode.Next;
                         }
+                        else if (_linkNode == _tailNode)
+                        {
+                            _linkNode = _tailNode = null;
+                        }
                         else
                         {
                             _tailNode.Next = _linkNode.Next;
@@ -250,6 +254,15 @@ namespace DotNet_Windows_UI.Common.StatusBar
             {
                 if (_linkNode != null && _linkNode.StatusMessage.StatusChronergy == StatusChronergy.Abiding)
                 {
+                    if (_linkNode.StatusMessage.Status == Status.Error)
+                    {
+                        _errorCount--;
+                    }
+                    else if (_linkNode.StatusMessage.Status == Status.Warning)
+                    {
+                        _warningCount--;
+                    }
+
                     if (_linkNode == _tailNode)
                     {
                         _linkNode = _tailNode = null;
