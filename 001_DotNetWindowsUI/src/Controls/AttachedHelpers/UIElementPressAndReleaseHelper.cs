@@ -120,6 +120,14 @@ namespace DotNet_Windows_UI.Controls.AttachedHelpers
                     _UIElementPressedCommandHelperDic.Add(element, helper);
 
                     newCommand.CanExecuteChanged += helper.OnPressedCommandCanExecuteChanged;
+
+                    if (element is FrameworkElement frameworkElement)
+                    {
+                        frameworkElement.Loaded -= Element_Loaded;
+                        frameworkElement.Loaded += Element_Loaded;
+                        frameworkElement.Unloaded -= Element_Unloaded;
+                        frameworkElement.Unloaded += Element_Unloaded;
+                    }
                 }
 
                 // Removing before adding leaves exactly one subscription however often the
@@ -135,8 +143,40 @@ namespace DotNet_Windows_UI.Controls.AttachedHelpers
             UIElement element = d as UIElement;
             if (element is not null)
             {
+                element.MouseLeftButtonDown -= Element_MouseLeftButtonDown;
+                element.MouseLeftButtonDown += Element_MouseLeftButtonDown;
                 element.MouseLeftButtonUp -= Element_MouseLeftButtonUp;
                 element.MouseLeftButtonUp += Element_MouseLeftButtonUp;
+            }
+        }
+
+        private static void Element_Loaded(object sender, RoutedEventArgs e)
+        {
+            UIElement element = sender as UIElement;
+            ICommand pressedCommand = GetPressedCommand(element);
+            if ((pressedCommand != null) && !_UIElementPressedCommandHelperDic.ContainsKey(element))
+            {
+                UIElementPressedCommandHelper helper = new UIElementPressedCommandHelper()
+                {
+                    Source = element
+                };
+                _UIElementPressedCommandHelperDic.Add(element, helper);
+                pressedCommand.CanExecuteChanged += helper.OnPressedCommandCanExecuteChanged;
+                helper.OnPressedCommandCanExecuteChanged(pressedCommand, EventArgs.Empty);
+            }
+        }
+
+        private static void Element_Unloaded(object sender, RoutedEventArgs e)
+        {
+            UIElement element = sender as UIElement;
+            if (_UIElementPressedCommandHelperDic.TryGetValue(element, out UIElementPressedCommandHelper helper))
+            {
+                ICommand pressedCommand = GetPressedCommand(element);
+                if (pressedCommand != null)
+                {
+                    pressedCommand.CanExecuteChanged -= helper.OnPressedCommandCanExecuteChanged;
+                }
+                _UIElementPressedCommandHelperDic.Remove(element);
             }
         }
 
