@@ -213,6 +213,7 @@ namespace DotNet_Windows_UI.Controls.CustomMessageBox
 		{
 			// A fresh view model per call. Its CloseRequest is the only route from the buttons
 			// back to _result.
+			_result = MessageBoxResult.Cancel;
 			_viewModel = new CustomMessageBoxViewModel(message, caption, details, buttonType, icon);
 			if (_viewModel != null)
 			{
