@@ -17,6 +17,7 @@ namespace DotNet_Windows_UI
         /// </summary>
         private readonly Dictionary<Window, object> _viewMap = new Dictionary<Window, object>();
         private Dictionary<Type, Type> _typeMap = new Dictionary<Type, Type>();
+        private bool? _lastDialogResult;
 
         /// <summary>
         /// After Dispose the type map is null, so Register and every show method throw from then
@@ -137,11 +138,10 @@ namespace DotNet_Windows_UI
         /// <param name="viewModel"> The view model. </param>
         public bool? ShowDialogOfMainWindow(object viewModel)
         {
-            // ShowDialog blocks until the window closes. The dialog's own result is not passed on,
-            // so this always returns true.
+            // ShowDialog blocks until the window closes. The dialog's own result is passed on.
             AddView(viewModel, true, Application.Current.MainWindow);
 
-            return true;
+            return _lastDialogResult;
         }
 
         public bool? ShowDialogOfCurrentWindow(object viewModel)
@@ -149,7 +149,7 @@ namespace DotNet_Windows_UI
             var ownWindow = Application.Current.Windows.OfType<Window>().FirstOrDefault(w => w.IsActive);
             AddView(viewModel, true, ownWindow);
 
-            return true;
+            return _lastDialogResult;
         }
 
         /// <summary>
@@ -177,7 +177,7 @@ namespace DotNet_Windows_UI
 
             if (showDialog)
             {
-                view.ShowDialog();
+                _lastDialogResult = view.ShowDialog();
             }
             else
             {
@@ -250,7 +250,7 @@ namespace DotNet_Windows_UI
                     closable.CloseRequest -= OnClosing;
                 }
 
-                if (model is IDisposable disposableModel)
+                if (model is IDisposable disposableModel && _viewMap.Values.Count(v => v == model) == 1)
                 {
                     disposableModel.Dispose();
                 }
