@@ -371,8 +371,16 @@ namespace DotNet_Windows_UI.ViewModels
       {
         // Pushes the file to the device, then rebuilds the tree from the device, so the view shows
         // what the device now holds.
-        _settingsProvider.Settings.SetSettings(File.ReadAllText(openFileDialog.FileName));
-        GetSettings();
+        try
+        {
+          _settingsProvider.Settings.SetSettings(File.ReadAllText(openFileDialog.FileName));
+          GetSettings();
+        }
+        catch
+        {
+          CustomMessageBox.Show(
+            "Unable to load the device settings from file.");
+        }
       }
     }
 
