@@ -180,10 +180,13 @@ namespace DotNet_Windows_UI.ViewModels
 
         private void ClearCommandExecute()
         {
-            lock (_logsLockObj)
+            Task.Run(() =>
             {
-                Logs.Clear();
-            }
+                lock (_logsLockObj)
+                {
+                    _dispatcher.Invoke(() => { Logs.Clear(); });
+                }
+            });
         }
 
         /// <summary>
@@ -196,14 +199,27 @@ namespace DotNet_Windows_UI.ViewModels
             CopyCommand.RaiseCanExecuteChanged();
             SaveCommand.RaiseCanExecuteChanged();
 
+            var copied = false;
             await Task.Run(() =>
             {
-                var source = SelectedItems.Count == 0 ? Logs : SelectedItems;
+                List<LogViewModel> source;
+                lock (_logsLockObj)
+                {
+                    source = SelectedItems.Count == 0 ? Logs.ToList() : SelectedItems.ToList();
+                }
                 // Clipboard access needs an STA thread, so a dedicated STA thread is started and
                 // joined inside the pool task.
                 var clipboardThread = new Thread(() =>
                 {
-                    Clipboard.SetText(string.Join("\n", source.Select(s => s.ToSemiStructuredString())));
+                    try
+                    {
+                        Clipboard.SetText(string.Join("\n", source.Select(s => s.ToSemiStructuredString())));
+                        copied = true;
+                    }
+                    catch (Exception)
+                    {
+                        copied = false;
+                    }
                 });
                 clipboardThread.SetApartmentState(ApartmentState.STA);
                 clipboardThread.Start();
@@ -213,7 +229,7 @@ namespace DotNet_Windows_UI.ViewModels
             _canCopySaveExecute = true;
             CopyCommand.RaiseCanExecuteChanged();
             SaveCommand.RaiseCanExecuteChanged();
-            CustomMessageBox.Show(Application.Current.MainWindow, "Log entries copied to clipboard.");
+            CustomMessageBox.Show(Application.Current.MainWindow, copied ? "Log entries copied to clipboard." : "Unable to copy log entries to clipboard.");
         }
 
         private bool CopySaveCommandCanExecute()
@@ -278,11 +294,17 @@ namespace DotNet_Windows_UI.ViewModels
         {
             _maxLogCount = maxLogCount;
 
-            lock (_logsLockObj)
+            Task.Run(() =>
             {
-                while (Logs.Count > maxLogCount)
-                    Logs.RemoveAt(Logs.Count - 1);
-            }
+                lock (_logsLockObj)
+                {
+                    _dispatcher.Invoke(() =>
+                    {
+                        while (Logs.Count > maxLogCount)
+                            Logs.RemoveAt(Logs.Count - 1);
+                    });
+                }
+            });
         }
 
         private void PauseCommandExecute()
