@@ -75,13 +75,18 @@ namespace DotNet_Windows_UI.ViewModels
     public string ToJSONString()
     {
       // Produces one tab-indented object with CRLF breaks and no brackets or trailing comma.
-      // Values are inserted verbatim.
+      // String values are escaped for JSON.
       return string.Format(
         "\t{{\r\n\t\t\"timestamp\": \"{0}\",\r\n\t\t\"level\": \"{1}\",\r\n\t\t\"category\": \"{2}\",\r\n\t\t\"message\": \"{3}\"\r\n\t}}",
-        Timestamp,
+        EscapeJson(Timestamp),
         LogLevel,
-        Category,
-        Message);
+        EscapeJson(Category),
+        EscapeJson(Message));
+    }
+
+    private static string EscapeJson(string value)
+    {
+      return value == null ? null : System.Text.Json.JsonEncodedText.Encode(value, System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping).ToString();
     }
 
     /// <summary>
