@@ -279,8 +279,10 @@ namespace DotNet_Windows_UI.ViewModels
             {
                 DisposeViewModel( viewModel );
             }
+            var isPrimaryDescriptor = System.ComponentModel.DependencyPropertyDescriptor.FromProperty(GeneralStatusView.IsPrimaryProperty, typeof(GeneralStatusView));
             foreach ( GeneralStatusView view in _statusMonitors )
             {
+                isPrimaryDescriptor.RemoveValueChanged(view, StatusMonitor_IsPrimaryChanged);
                 DisposeView( view );
             }
             foreach ( FrameworkElement view in _controlButtons )
