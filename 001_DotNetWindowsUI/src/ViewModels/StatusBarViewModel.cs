@@ -260,7 +260,7 @@ namespace DotNet_Windows_UI.ViewModels
                                     // remove all unrecognized error record
                                     _unrecognizedToMessageDic.Clear();
                                 }
-                                else
+                                else if (!_unrecognizedToMessageDic.ContainsKey(unrecognizedInteger))
                                 {
                                     // The message text includes the numeric code, for example
                                     // "Unrecognised error: 42.".
@@ -287,7 +287,7 @@ namespace DotNet_Windows_UI.ViewModels
             {
                 _busyStatusCount++;
             }
-            else
+            else if (_busyStatusCount > 0)
             {
                 _busyStatusCount--;
             }
@@ -322,7 +322,7 @@ namespace DotNet_Windows_UI.ViewModels
                     _statusIdToMessageDic.Remove(statusItemId);
                 }
             }
-            else
+            else if (_statusItems.GetStatusItem(statusItemId).GetBoolean())
             {
                 // The returned handle is stored so that this exact message can be removed later.
                 var statusMessage = _statusBarManager.ShowMessageAbiding(Status.Error, message);
