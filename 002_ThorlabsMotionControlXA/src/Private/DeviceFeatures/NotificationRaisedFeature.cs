@@ -60,17 +60,20 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
             {
                 // Registration runs before the handler is stored, so a failing native registration
                 // leaves the handler out of the list.
-                EnsureNativeHandlerRegistered();
-                lock (_notificationEventLock)
+                lock (_nativeRegistrationLock)
                 {
-                    _notificationEvent += value;
+                    EnsureNativeHandlerRegistered();
+                    lock (_notificationEventLock)
+                    {
+                        _notificationEvent += value;
+                    }
                 }
             }
 
             remove
             {
                 // Only the emptiness check is done under the event lock; the unregister call runs
-                // outside it so the two locks are never held together.
+                // outside it.
                 bool eventEmpty = false;
                 lock (_notificationEventLock)
                 {
@@ -270,7 +273,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         {
             lock( _nativeRegistrationLock)
             {
-                if (_notificationHandlerGCHandle.IsAllocated)
+                if (_notificationHandlerGCHandle.IsAllocated && _notificationEvent == null)
                 {
                     ResultCode result = _nativeFunctions.TLMC_UnregisterNotificationHandler(_deviceHandle, _nativeCallbackPtr);
                     if (result != ResultCode.Success)
