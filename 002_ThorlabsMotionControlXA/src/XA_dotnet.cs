@@ -283,8 +283,8 @@ namespace Thorlabs.MotionControl.XA
         {
             lock (ValueLock)
             {
-                // The native read replaces the cached value. This is the only place after
-                // construction where InternalValue changes.
+                // The native read replaces the cached value. Apart from construction, only this
+                // and a successful editable set change InternalValue.
                 InternalValue = _iInternalSettings.GetBoolSettingValue(this);
             }
         }
@@ -318,10 +318,10 @@ namespace Thorlabs.MotionControl.XA
                 {
                     lock (ValueLock)
                     {
-                        // Only the native side is written. InternalValue keeps its old value until
-                        // RefreshValue runs, so the getter can return the previous value straight
-                        // after a set.
+                        // The native side is written first. InternalValue is then updated, so the
+                        // getter returns the new value straight after a set.
                         _iInternalSettings.SetBoolSettingValue(this, value);
+                        InternalValue = value;
                     }
                 }
             }
@@ -356,8 +356,9 @@ namespace Thorlabs.MotionControl.XA
                     lock (ValueLock)
                     {
                         // The new value goes to the device through the internal settings
-                        // interface. The cached value is updated only by a later RefreshValue.
+                        // interface. The cached value is updated once the native call succeeds.
                         _iInternalSettings.SetIntSettingValue(this, value);
+                        InternalValue = value;
                     }
                 }
             }
@@ -392,9 +393,10 @@ namespace Thorlabs.MotionControl.XA
                 {
                     lock (ValueLock)
                     {
-                        // Only the device is written. The getter keeps returning the old string
-                        // until a refresh.
+                        // The device is written first, then the cached string is updated so the
+                        // getter returns the new string.
                         _iInternalSettings.SetStringSettingValue(this, value);
+                        InternalValue = value;
                     }
                 }
             }

@@ -45,6 +45,13 @@ namespace MotionControlXA.Tests
                 Assert.Equal(40000, ((EditableIntegerSetting)device.Settings.GetSetting("jog.stepSize", Wait)).Value);
                 Assert.Equal(40000, device.GetJogParams(Wait).StepSize);
             });
+            With<Kst201>("KST201 42000006", device =>
+            {
+                var stepSize = (EditableIntegerSetting)device.Settings.GetSetting("jog.stepSize", Wait);
+                stepSize.Value = 40000;
+                stepSize.Value = 20000;
+                Assert.Equal(20000, device.GetJogParams(Wait).StepSize);
+            });
         }
 
         [Fact]
