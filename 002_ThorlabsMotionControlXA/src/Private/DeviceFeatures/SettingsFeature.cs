@@ -60,7 +60,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
             var resultCode = _nativeFunctions.TLMC_GetSetting(_deviceHandle, name, ref setting,
                 Convert.ToInt64(waitTimeout.TotalMilliseconds));
 
-            if (resultCode != (ushort) ResultCode.Success)
+            if (resultCode != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(resultCode, "TLMC_GetSetting", "Unable to get setting.");
             }
@@ -123,7 +123,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         {
             ushort totalNumberOfParameters = 0;
             ResultCode resultCode = _nativeFunctions.TLMC_GetSettingCount(_deviceHandle, ref totalNumberOfParameters);
-            if (resultCode != (ushort)ResultCode.Success)
+            if (resultCode != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(resultCode, "TLMC_SetSetting", "Unable to get setting count.");
             }
@@ -155,7 +155,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
                     ushort numberOfSettings = 0; 
                     ResultCode resultCode = _nativeFunctions.TLMC_GetSettings(_deviceHandle, Convert.ToUInt16(first), Convert.ToUInt16(second), settings, 
                         ref numberOfSettings);
-                    if (resultCode != (ushort)ResultCode.Success)
+                    if (resultCode != ResultCode.Success)
                     {
                         _errorUtilities.ProcessDeviceErrors(resultCode, "TLMC_GetSetting", "Unable to get settings.");
                     }
@@ -179,7 +179,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
 
             ResultCode resultCode = _nativeFunctions.TLMC_GetSettingDiscreteValues(_deviceHandle, settingName,
                 out discreteValues);
-            if (resultCode != (ushort) ResultCode.Success)
+            if (resultCode != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(resultCode, "TLMC_GetSettingDiscreteValues",
                     "Unable to get discrete value for setting.");
@@ -290,7 +290,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         {
             var setterValue = new Structs.Value {BoolValue = value};
             var resultCode = _nativeFunctions.TLMC_SetSetting(_deviceHandle, setting.Name, ref setterValue);
-            if (resultCode != (ushort)ResultCode.Success)
+            if (resultCode != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(resultCode, "TLMC_SetSetting", "Unable to set settings.");
             }
@@ -300,7 +300,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         {
             var setterValue = new Structs.Value {Int64Value = value};
             var resultCode = _nativeFunctions.TLMC_SetSetting(_deviceHandle, setting.Name, ref setterValue);
-            if (resultCode != (ushort)ResultCode.Success)
+            if (resultCode != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(resultCode, "TLMC_SetSetting", "Unable to set settings.");
             }
@@ -311,7 +311,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
             // The string is encoded into a 24-byte C-string buffer for the native value union.
             var setterValue = new Structs.Value { ValueBytes = _stringUtilities.GetCString(value, 24) };
             var resultCode = _nativeFunctions.TLMC_SetSetting(_deviceHandle, setting.Name, ref setterValue);
-            if (resultCode != (ushort)ResultCode.Success)
+            if (resultCode != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(resultCode, "TLMC_SetSetting", "Unable to set settings.");
             }

@@ -26,7 +26,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
             var nativeStructure = new Structs.StatusItem();
             ResultCode resultCode = _nativeFunctions.TLMC_GetStatusItem(_deviceHandle, (ushort)statusItemId,
                 ref nativeStructure);
-            if (resultCode != (ushort) ResultCode.Success)
+            if (resultCode != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(resultCode, "TLMC_GetStatusItem", "Unable to get status item.");
             }
@@ -43,7 +43,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         {
             ushort totalNoOfStatusItems = 0;
             ResultCode resultCode = _nativeFunctions.TLMC_GetStatusItemCount(_deviceHandle, ref totalNoOfStatusItems);
-            if (resultCode != (ushort)ResultCode.Success)
+            if (resultCode != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(resultCode, "TLMC_GetStatusItem", "Unable to get status item count.");
             }
@@ -64,7 +64,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
             ushort amountOfStatusItemsReturned = 0;
             ResultCode resultCode = _nativeFunctions.TLMC_GetStatusItems(_deviceHandle, Convert.ToUInt16(startIndex), 
                 Convert.ToUInt16(numberOfItems), structArray, ref amountOfStatusItemsReturned);
-            if (resultCode != (ushort)ResultCode.Success)
+            if (resultCode != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(resultCode, "TLMC_GetStatusItem", "Unable to get status items.");
             }

@@ -15,7 +15,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         public void SetStatusMode(OperatingModes statusMode)
         {
             ResultCode resultCode = _nativeFunctions.TLMC_SetStatusMode(_deviceHandle, statusMode);
-            if (resultCode != (ushort)ResultCode.Success)
+            if (resultCode != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(resultCode, "TLMC_SetStatusMode", "Unable to set status mode.");
             }

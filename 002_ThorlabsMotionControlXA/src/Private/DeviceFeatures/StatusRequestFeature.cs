@@ -16,7 +16,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         public void RequestStatus(TimeSpan waitTimeout)
         {
             var resultCode= _nativeFunctions.TLMC_RequestStatus(_deviceHandle, Convert.ToInt64(waitTimeout.TotalMilliseconds));
-            if (resultCode != (ushort)ResultCode.Success)
+            if (resultCode != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(resultCode, "TLMC_RequestStatus", "Failed to Request Status.");
             }

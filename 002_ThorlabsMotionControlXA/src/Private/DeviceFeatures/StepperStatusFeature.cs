@@ -19,7 +19,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
             var nativeStructure = new Structs.StepperStatus();
             ResultCode resultCode = _nativeFunctions.TLMC_GetStepperStatus(_deviceHandle, ref nativeStructure,
                 Convert.ToInt64(waitTimeout.TotalMilliseconds));
-            if (resultCode != (ushort)ResultCode.Success)
+            if (resultCode != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(resultCode, "TLMC_GetStepperStatus", "Unable to get stepper status.");
             }

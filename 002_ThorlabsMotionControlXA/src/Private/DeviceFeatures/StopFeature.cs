@@ -24,7 +24,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
             // The wait timeout is sent as whole milliseconds.
             var resultCode = _nativeFunctions.TLMC_Stop(_deviceHandle, nativeMode,
                 Convert.ToInt64(waitTimeout.TotalMilliseconds));
-            if (resultCode != (ushort) ResultCode.Success)
+            if (resultCode != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(resultCode, "TLMC_Stop", "Unable to stop.");
             }

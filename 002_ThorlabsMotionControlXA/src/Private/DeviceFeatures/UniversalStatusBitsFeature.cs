@@ -14,7 +14,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         {
             uint statusBits = 0;
             ResultCode resultCode = _nativeFunctions.TLMC_GetUniversalStatusBits(_deviceHandle, ref statusBits, Convert.ToInt64(waitTimeout.TotalMilliseconds));
-            if (resultCode != (ushort) ResultCode.Success)
+            if (resultCode != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(resultCode, "TLMC_GetUniversalStatusBits", "Unable to get universal status bits.");
             }

@@ -18,7 +18,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         {
             var nativeStructure = new Structs.UniversalStatus();
             ResultCode resultCode = _nativeFunctions.TLMC_GetUniversalStatus(_deviceHandle, ref nativeStructure, Convert.ToInt64(waitTimeout.TotalMilliseconds));
-            if (resultCode != (ushort) ResultCode.Success)
+            if (resultCode != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(resultCode, "TLMC_GetUniversalStatus", "Unable to get universal status.");
             }

@@ -15,7 +15,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         public void SendYesFlashProgramming()
         {
             ResultCode resultCode = _nativeFunctions.TLMC_SendYesFlashProgramming(_deviceHandle);
-            if (resultCode != (ushort)ResultCode.Success)
+            if (resultCode != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(resultCode, "TLMC_SendYesFlashProgramming", "Unable to send YesFlashProgramming.");
             }
