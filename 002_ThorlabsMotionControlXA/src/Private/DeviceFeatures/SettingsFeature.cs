@@ -145,15 +145,15 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
             {
                 lock (_settingsDictionaryLock)
                 {
-                    var first = 0;
+                    var startIndex = 0;
                     // The array is sized to the device's reported count, which is then passed as
                     // the number of settings to fetch, starting at index 0.
-                    var second = GetSettingsCount();
+                    var settingsCount = GetSettingsCount();
 
                     // Get settings as structs.
-                    var settings = new Structs.Setting[second];
+                    var settings = new Structs.Setting[settingsCount];
                     ushort numberOfSettings = 0; 
-                    ResultCode resultCode = _nativeFunctions.TLMC_GetSettings(_deviceHandle, Convert.ToUInt16(first), Convert.ToUInt16(second), settings, 
+                    ResultCode resultCode = _nativeFunctions.TLMC_GetSettings(_deviceHandle, Convert.ToUInt16(startIndex), Convert.ToUInt16(settingsCount), settings, 
                         ref numberOfSettings);
                     if (resultCode != ResultCode.Success)
                     {
@@ -309,7 +309,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         public void SetStringSettingValue(IIdentifiableSetting setting, string value)
         {
             // The string is encoded into a 24-byte C-string buffer for the native value union.
-            var setterValue = new Structs.Value { ValueBytes = _stringUtilities.GetCString(value, 24) };
+            var setterValue = new Structs.Value { ValueBytes = _stringUtilities.GetCString(value, ValueConstants.ValueArrayLength) };
             var resultCode = _nativeFunctions.TLMC_SetSetting(_deviceHandle, setting.Name, ref setterValue);
             if (resultCode != ResultCode.Success)
             {

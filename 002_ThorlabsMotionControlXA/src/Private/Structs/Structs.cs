@@ -671,7 +671,7 @@ namespace Thorlabs.MotionControl.XA.Private.Structs
         /// struct is passed to native code, so allocate new byte[128] rather than leaving it null
         /// or sized otherwise.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = SettingConstants.SettingNameArrayLength)]
         public byte[] Name;
 
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
@@ -703,7 +703,7 @@ namespace Thorlabs.MotionControl.XA.Private.Structs
         /// Same 128-byte width as Setting.Name, so a name from a notice can be compared against a
         /// setting's name bytes.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = SettingConstants.SettingNameArrayLength)]
         public byte[] settingName;
     }
 

@@ -4,10 +4,10 @@ using System.Runtime.InteropServices;
 namespace Thorlabs.MotionControl.XA.Private.Structs
 {
     /// <summary>
-    /// Size 24 must equal ValueConstants.ValueArrayLength so the native value slot and the managed
-    /// array agree.
+    /// Size is ValueConstants.ValueArrayLength, so the native value slot and the managed array
+    /// agree.
     /// </summary>
-    [StructLayout( LayoutKind.Explicit, Size = 24 )]
+    [StructLayout( LayoutKind.Explicit, Size = ValueConstants.ValueArrayLength )]
     internal struct Value
     {
         [FieldOffset(0)]
