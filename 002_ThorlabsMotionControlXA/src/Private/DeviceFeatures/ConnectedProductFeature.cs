@@ -14,7 +14,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         /// Product info reads and writes go through the shared getter and setter. The name-based
         /// calls below go to the driver directly.
         /// </summary>
-        private readonly RegularGetterSetterFeature<Structs.ConnectedProductInfo, ConnectedProductInfo> _deviceInfoFeature;
+        private readonly RegularGetterSetterFeature<Structs.ConnectedProductInfo, ConnectedProductInfo> _connectedProductInfoFeature;
 
         #region Constructors
 
@@ -33,7 +33,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         internal ConnectedProductFeature(INativeFunctions nativeFunctions, uint deviceHandle, IDeviceErrorUtilities errorUtilities)
             : base(deviceHandle, nativeFunctions, errorUtilities)
         {
-            _deviceInfoFeature = new RegularGetterSetterFeature<Structs.ConnectedProductInfo, ConnectedProductInfo>(
+            _connectedProductInfoFeature = new RegularGetterSetterFeature<Structs.ConnectedProductInfo, ConnectedProductInfo>(
                 nativeFunctions, deviceHandle, errorUtilities);
         }
 
@@ -48,7 +48,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         public ConnectedProductInfo GetConnectedProductInfo()
         {
             // This getter takes no timeout from the caller. Timeout.Unused is passed instead.
-            return _deviceInfoFeature.Get(Timeout.Unused);
+            return _connectedProductInfoFeature.Get(Timeout.Unused);
         }
 
         /// <summary>
@@ -57,7 +57,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         /// <param name="productInfo">Product Information Structure</param>
         public void SetConnectedProductInfo(ConnectedProductInfo productInfo)
         {
-            _deviceInfoFeature.Set(productInfo);
+            _connectedProductInfoFeature.Set(productInfo);
         }
 
         /// <summary>

@@ -24,8 +24,7 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         {
             // Convert.ToUInt16 throws OverflowException for a group id outside 0 to 65535 instead
             // of truncating it.
-            ushort parameterGroupIdByte = Convert.ToUInt16(parameterGroupId);
-            ResultCode result = _nativeFunctions.TLMC_PersistParams(_deviceHandle, parameterGroupIdByte);
+            ResultCode result = _nativeFunctions.TLMC_PersistParams(_deviceHandle, Convert.ToUInt16(parameterGroupId));
             if (result != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(result, "RENBEVIK_PersistParams", "Unable to persist parameters.");

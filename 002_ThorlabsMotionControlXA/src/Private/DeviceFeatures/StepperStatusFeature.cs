@@ -24,9 +24,9 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
                 _errorUtilities.ProcessDeviceErrors(resultCode, "TLMC_GetStepperStatus", "Unable to get stepper status.");
             }
 
-            var statusBits = new StepperStatus();
-            statusBits.PopulateFromStruct(ref nativeStructure);
-            return statusBits;
+            var stepperStatus = new StepperStatus();
+            stepperStatus.PopulateFromStruct(ref nativeStructure);
+            return stepperStatus;
         }
     }
 }

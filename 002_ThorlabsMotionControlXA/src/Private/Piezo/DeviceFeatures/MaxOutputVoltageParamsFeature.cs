@@ -19,11 +19,11 @@ namespace Thorlabs.MotionControl.XA.Private.Piezo.DeviceFeatures
 
         public XA.Piezo.MaxOutputVoltageParams GetMaxOutputVoltageParams(System.TimeSpan waitTimeout)
         {
-            MaxOutputVoltageParams maxOutputVoltageParams = new MaxOutputVoltageParams();
+            MaxOutputVoltageParams maxOutputVoltageParamsStruct = new MaxOutputVoltageParams();
 
             // The timeout goes to the driver in whole milliseconds; Convert.ToInt64 rounds, so 1.6
             // ms becomes 2.
-            ResultCode errorCode = _nativeFunctions.TLMC_PZ_GetMaxOutputVoltageParams(_deviceHandle, ref maxOutputVoltageParams, Convert.ToInt64(waitTimeout.TotalMilliseconds));
+            ResultCode errorCode = _nativeFunctions.TLMC_PZ_GetMaxOutputVoltageParams(_deviceHandle, ref maxOutputVoltageParamsStruct, Convert.ToInt64(waitTimeout.TotalMilliseconds));
             if (errorCode != ResultCode.Success)
             {
                 // The result is still built from the struct after this call, so if error
@@ -32,18 +32,17 @@ namespace Thorlabs.MotionControl.XA.Private.Piezo.DeviceFeatures
                 _errorUtilities.ProcessDeviceErrors(errorCode, "TLMC_PZ_GetMaxOutputVoltageParams", "Unable to get maximum output voltage parameters.");
             }
 
-            XA.Piezo.MaxOutputVoltageParams maxOutputVoltageParams2 = new XA.Piezo.MaxOutputVoltageParams();
-            ((ITransferNative<MaxOutputVoltageParams>)maxOutputVoltageParams2).PopulateFromStruct(ref maxOutputVoltageParams);
+            XA.Piezo.MaxOutputVoltageParams maxOutputVoltageParams = new XA.Piezo.MaxOutputVoltageParams();
+            ((ITransferNative<MaxOutputVoltageParams>)maxOutputVoltageParams).PopulateFromStruct(ref maxOutputVoltageParamsStruct);
 
-            return maxOutputVoltageParams2;
+            return maxOutputVoltageParams;
         }
 
         public void SetMaxOutputVoltage(int maxOutputVoltage)
         {
             // Convert.ToUInt16 throws OverflowException for values below 0 or above 65535, before
             // anything reaches the driver.
-            UInt16 maxOutputVoltageUint16 = Convert.ToUInt16(maxOutputVoltage);
-            ResultCode errorCode = _nativeFunctions.TLMC_PZ_SetMaxOutputVoltage(_deviceHandle, maxOutputVoltageUint16);
+            ResultCode errorCode = _nativeFunctions.TLMC_PZ_SetMaxOutputVoltage(_deviceHandle, Convert.ToUInt16(maxOutputVoltage));
             if (errorCode != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(errorCode, "TLMC_PZ_SetMaxOutputVoltage", "Unable to set maximum output voltage.");

@@ -18,11 +18,11 @@ namespace Thorlabs.MotionControl.XA.Private.Piezo.DeviceFeatures
 
         public XA.Piezo.OutputWaveformParams GetOutputWaveformParams(System.TimeSpan waitTimeout)
         {
-            OutputWaveformParams pOutputWaveformParams = new OutputWaveformParams();
+            OutputWaveformParams outputWaveformParamsStruct = new OutputWaveformParams();
 
             // The driver fills the native struct in place; the timeout is rounded to whole
             // milliseconds.
-            ResultCode errorCode = _nativeFunctions.TLMC_PZ_GetOutputWaveformParams(_deviceHandle, ref pOutputWaveformParams, Convert.ToInt64(waitTimeout.TotalMilliseconds));
+            ResultCode errorCode = _nativeFunctions.TLMC_PZ_GetOutputWaveformParams(_deviceHandle, ref outputWaveformParamsStruct, Convert.ToInt64(waitTimeout.TotalMilliseconds));
             if (errorCode != ResultCode.Success)
             {
                 _errorUtilities.ProcessDeviceErrors(errorCode, "TLMC_PZ_GetOutputWaveformParams", "Unable to get output waveform parameters.");
@@ -31,7 +31,7 @@ namespace Thorlabs.MotionControl.XA.Private.Piezo.DeviceFeatures
             // The native struct is copied into the public type through its ITransferNative
             // interface, so the native layout is never exposed to callers.
             XA.Piezo.OutputWaveformParams outputWaveformParams = new XA.Piezo.OutputWaveformParams();
-            ((ITransferNative<OutputWaveformParams>)outputWaveformParams).PopulateFromStruct(ref pOutputWaveformParams);
+            ((ITransferNative<OutputWaveformParams>)outputWaveformParams).PopulateFromStruct(ref outputWaveformParamsStruct);
 
             return outputWaveformParams;
         }

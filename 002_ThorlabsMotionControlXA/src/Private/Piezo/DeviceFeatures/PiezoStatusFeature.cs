@@ -30,9 +30,9 @@ namespace Thorlabs.MotionControl.XA.Private.Piezo.DeviceFeatures
 
             // The conversion runs even after a failed call that did not throw, so the result then
             // holds default struct values.
-            var piezoFunc = new PiezoStatus();
-            piezoFunc.PopulateFromStruct(ref nativeParams);
-            return piezoFunc;
+            var piezoStatus = new PiezoStatus();
+            piezoStatus.PopulateFromStruct(ref nativeParams);
+            return piezoStatus;
         }
     }
 }
