@@ -209,7 +209,7 @@ namespace Thorlabs.MotionControl.XA
 		{
 			// Each raw integer is cast to StatusItemId without checking that it is a defined
 			// value.
-			StatusItemIds = statusItemIds.Select(statusItem => (StatusItemId)statusItem).ToArray();
+			StatusItemIds = statusItemIds.Select(statusItemId => (StatusItemId)statusItemId).ToArray();
 		}
 
 		/// <summary>

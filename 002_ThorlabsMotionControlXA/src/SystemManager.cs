@@ -54,11 +54,11 @@ namespace Thorlabs.MotionControl.XA
 			{
 				if (s_instance == null)
 				{
-					IoCContainer nativeRegistration = new IoCContainer();
-					InterfaceMap.RegisterTypes(nativeRegistration);
+					IoCContainer iocContainer = new IoCContainer();
+					InterfaceMap.RegisterTypes(iocContainer);
 					// The container builds the instance through its registered dependencies, so
 					// the constructor is not called directly here.
-					s_instance = (SystemManager)((IIoCContainer)nativeRegistration).GetInstance<ISystemManager>();
+					s_instance = (SystemManager)iocContainer.GetInstance<ISystemManager>();
 				}
 			}
 			return s_instance;
@@ -182,7 +182,7 @@ namespace Thorlabs.MotionControl.XA
 					_nativeDeviceListChangedCallbackPtr = Marshal.GetFunctionPointerForDelegate(deviceListChangedCallback);
 
 					ResultCode nativeResultCode = _nativeFunctions.TLMC_RegisterDeviceListChangeHandler(
-						_nativeDeviceListChangedCallbackPtr, InvalidDeviceHandle);
+						_nativeDeviceListChangedCallbackPtr, UIntPtr.Zero);
 
 					// If registration fails the handle stays allocated, so a later Startup will
 					// not retry the registration.
@@ -384,8 +384,7 @@ namespace Thorlabs.MotionControl.XA
 					DeviceInfo deviceInfo = new DeviceInfo();
 					deviceInfo.PopulateFromStruct(ref deviceInfoStruct);
 					
-					IDevice newDevice = null;
-					newDevice = _iDeviceFactory.Create(deviceHandle, deviceInfo);
+					IDevice newDevice = _iDeviceFactory.Create(deviceHandle, deviceInfo);
 					// A null from the factory throws even in Try mode, because the native open
 					// succeeded but no wrapper type exists for it.
 					if (newDevice == null)
@@ -426,9 +425,8 @@ namespace Thorlabs.MotionControl.XA
 			}
 			else
 			{
-				string deviceType = typeof(T).Name;
 				throw new InvalidOperationException(_systemErrorUtilties.GetDeviceTypeIncorrectMessage(deviceId, 
-					deviceType));
+					typeof(T).Name));
 			}
 
 			return result;

@@ -261,7 +261,7 @@ namespace Thorlabs.MotionControl.XA.Private
         // Waits up to maxWaitInMilliseconds for the device to reach the requested enable state.
         ResultCode TLMC_SetEnableState(UInt32 deviceHandle, EnableState channelEnableState, Int64 maxWaitInMilliseconds);
 
-        ResultCode TLMC_GetIoConfigurationNumberOfPortsSupported(UInt32 deviceHandle, ref Byte portNumber);
+        ResultCode TLMC_GetIoConfigurationNumberOfPortsSupported(UInt32 deviceHandle, ref Byte numberOfPorts);
 
         ResultCode TLMC_GetIoConfigurationParams(UInt32 deviceHandle, UInt16 portNumber, ref IoConfigurationParams parameters, Int64 maxWaitInMilliseconds);
 
@@ -280,7 +280,7 @@ namespace Thorlabs.MotionControl.XA.Private
 
         ResultCode TLMC_PZ_GetMaxOutputVoltageParams(UInt32 deviceHandle, ref MaxOutputVoltageParams parameters, Int64 maxWaitInMilliseconds);
 
-        ResultCode TLMC_PZ_SetMaxOutputVoltage(UInt32 deviceHandle, UInt16 newOutputVoltage);
+        ResultCode TLMC_PZ_SetMaxOutputVoltage(UInt32 deviceHandle, UInt16 newMaxOutputVoltage);
 
         ResultCode TLMC_PZ_GetMaxTravel(UInt32 deviceHandle, ref UInt16 maxTravel, Int64 maxWaitInMilliseconds);
 

@@ -477,9 +477,9 @@ namespace Thorlabs.MotionControl.XA.Private
         /// <summary>
         /// The count is a single byte, so at most 255 ports.
         /// </summary>
-        public ResultCode TLMC_GetIoConfigurationNumberOfPortsSupported(uint deviceHandle, ref byte portNumber)
+        public ResultCode TLMC_GetIoConfigurationNumberOfPortsSupported(uint deviceHandle, ref byte numberOfPorts)
         {
-            return Native_TLMC_GetIoConfigurationNumberOfPortsSupported(deviceHandle, ref portNumber);
+            return Native_TLMC_GetIoConfigurationNumberOfPortsSupported(deviceHandle, ref numberOfPorts);
         }
 
         public ResultCode TLMC_GetIoConfigurationParams(uint deviceHandle, ushort portNumber, ref IoConfigurationParams parameters, long maxWaitInMilliseconds)
@@ -653,9 +653,9 @@ namespace Thorlabs.MotionControl.XA.Private
             return Native_TLMC_PZ_GetMaxOutputVoltageParams(deviceHandle, ref parameters, maxWaitInMilliseconds);
         }
 
-        public ResultCode TLMC_PZ_SetMaxOutputVoltage(uint deviceHandle, ushort newOutputVoltage)
+        public ResultCode TLMC_PZ_SetMaxOutputVoltage(uint deviceHandle, ushort newMaxOutputVoltage)
         {
-            return Native_TLMC_PZ_SetMaxOutputVoltage(deviceHandle, newOutputVoltage);
+            return Native_TLMC_PZ_SetMaxOutputVoltage(deviceHandle, newMaxOutputVoltage);
         }
         #endregion
 
@@ -1181,15 +1181,15 @@ namespace Thorlabs.MotionControl.XA.Private
         /// </summary>
         public char TLMC_GetSettingDisplayNamePathSeparator()
         {
-            byte[] tmp = new byte[1];
+            byte[] separatorBytes = new byte[1];
 
             try
             {
                 // The native export returns the separator as one byte, which is placed in a
                 // one-byte array for the same conversion as the other text results.
-                tmp[0] = Native_TLMC_GetSettingDisplayNamePathSeparator();
+                separatorBytes[0] = Native_TLMC_GetSettingDisplayNamePathSeparator();
 
-                string actualString = _stringUtilities.GetFromCString(tmp);
+                string actualString = _stringUtilities.GetFromCString(separatorBytes);
                 // Only the first char of the converted string is used. An empty result makes this
                 // index throw, and the catch below reports that as XASystemException.
                 return actualString.ToCharArray()[0];

@@ -318,10 +318,10 @@ namespace Thorlabs.MotionControl.XA.Private
         static extern ResultCode Native_TLMC_SetActuatorType(uint deviceHandle, ushort actuatorType);
 
         [DllImport(_tempNativeDllName, EntryPoint = "TLMC_GetAnalogMonitorConfigurationParams", CallingConvention = CallingConvention.Cdecl)]
-        static extern ResultCode Native_TLMC_GetAnalogMonitorConfigurationParams(uint deviceHandle, ushort monitorNumber, ref AnalogMonitorConfigurationParams ioConfigurationgParams, long maxWaitInMilliseconds);
+        static extern ResultCode Native_TLMC_GetAnalogMonitorConfigurationParams(uint deviceHandle, ushort monitorNumber, ref AnalogMonitorConfigurationParams analogMonitorConfigurationParams, long maxWaitInMilliseconds);
 
         [DllImport(_tempNativeDllName, EntryPoint = "TLMC_SetAnalogMonitorConfigurationParams", CallingConvention = CallingConvention.Cdecl)]
-        static extern ResultCode Native_TLMC_SetAnalogMonitorConfigurationParams(uint deviceHandle, ushort monitorNumber, ref AnalogMonitorConfigurationParams ioConfigurationParams);
+        static extern ResultCode Native_TLMC_SetAnalogMonitorConfigurationParams(uint deviceHandle, ushort monitorNumber, ref AnalogMonitorConfigurationParams analogMonitorConfigurationParams);
 
         [DllImport(_tempNativeDllName, EntryPoint = "TLMC_GetAuxIoPortMode", CallingConvention = CallingConvention.Cdecl)]
         static extern ResultCode Native_TLMC_GetAuxIoPortMode(uint deviceHandle, ushort portNumber, ref ushort portMode, long maxWaitInMilliseconds);
@@ -399,7 +399,7 @@ namespace Thorlabs.MotionControl.XA.Private
 
         // The port count comes back as a single byte, so it cannot exceed 255.
         [DllImport(_tempNativeDllName, EntryPoint = "TLMC_GetIoConfigurationNumberOfPortsSupported", CallingConvention = CallingConvention.Cdecl)]
-        static extern ResultCode Native_TLMC_GetIoConfigurationNumberOfPortsSupported(uint deviceHandle, ref byte portNumber);
+        static extern ResultCode Native_TLMC_GetIoConfigurationNumberOfPortsSupported(uint deviceHandle, ref byte numberOfPorts);
 
         [DllImport(_tempNativeDllName, EntryPoint = "TLMC_GetIoConfigurationParams", CallingConvention = CallingConvention.Cdecl)]
         static extern ResultCode Native_TLMC_GetIoConfigurationParams(uint deviceHandle, ushort portNumber, ref IoConfigurationParams ioConfigurationgParams, long maxWaitInMilliseconds);
@@ -493,23 +493,23 @@ namespace Thorlabs.MotionControl.XA.Private
         static extern ResultCode Native_TLMC_PZ_SetKpcIoSettingsParams(uint deviceHandle, ref KpcIoSettingsParams ioSettingsParams);
 
         [DllImport(_tempNativeDllName, EntryPoint = "TLMC_PZ_GetKpcIoTriggerParams", CallingConvention = CallingConvention.Cdecl)]
-        static extern ResultCode Native_TLMC_PZ_GetKpcIoTriggerParams(uint deviceHandle, ref KpcIoTriggerParams kcubeIoTriggerParams, long maxWaitInMilliseconds);
+        static extern ResultCode Native_TLMC_PZ_GetKpcIoTriggerParams(uint deviceHandle, ref KpcIoTriggerParams kpcIoTriggerParams, long maxWaitInMilliseconds);
 
         [DllImport(_tempNativeDllName, EntryPoint = "TLMC_PZ_SetKpcIoTriggerParams", CallingConvention = CallingConvention.Cdecl)]
-        static extern ResultCode Native_TLMC_PZ_SetKpcIoTriggerParams(uint deviceHandle, ref KpcIoTriggerParams kcubeIoTriggerParams);
+        static extern ResultCode Native_TLMC_PZ_SetKpcIoTriggerParams(uint deviceHandle, ref KpcIoTriggerParams kpcIoTriggerParams);
 
         [DllImport(_tempNativeDllName, EntryPoint = "TLMC_PZ_GetKpcMmiParams", CallingConvention = CallingConvention.Cdecl)]
-        static extern ResultCode Native_TLMC_PZ_GetKpcMmiParams(uint deviceHandle, ref KpcMmiParams kcubeMmiParams, long maxWaitInMilliseconds);
+        static extern ResultCode Native_TLMC_PZ_GetKpcMmiParams(uint deviceHandle, ref KpcMmiParams kpcMmiParams, long maxWaitInMilliseconds);
 
         [DllImport(_tempNativeDllName, EntryPoint = "TLMC_PZ_SetKpcMmiParams", CallingConvention = CallingConvention.Cdecl)]
-        static extern ResultCode Native_TLMC_PZ_SetKpcMmiParams(uint deviceHandle, ref KpcMmiParams kcubeMmiParams);
+        static extern ResultCode Native_TLMC_PZ_SetKpcMmiParams(uint deviceHandle, ref KpcMmiParams kpcMmiParams);
 
         // The voltage limit is read as a whole struct but written as a bare ushort.
         [DllImport(_tempNativeDllName, EntryPoint = "TLMC_PZ_GetMaxOutputVoltageParams", CallingConvention = CallingConvention.Cdecl)]
-        static extern ResultCode Native_TLMC_PZ_GetMaxOutputVoltageParams(uint deviceHandle, ref MaxOutputVoltageParams piezoStatus, long maxWaitInMilliseconds);
+        static extern ResultCode Native_TLMC_PZ_GetMaxOutputVoltageParams(uint deviceHandle, ref MaxOutputVoltageParams maxOutputVoltageParams, long maxWaitInMilliseconds);
 
         [DllImport(_tempNativeDllName, EntryPoint = "TLMC_PZ_SetMaxOutputVoltage", CallingConvention = CallingConvention.Cdecl)]
-        static extern ResultCode Native_TLMC_PZ_SetMaxOutputVoltage(uint deviceHandle, ushort newOutputVoltage);
+        static extern ResultCode Native_TLMC_PZ_SetMaxOutputVoltage(uint deviceHandle, ushort newMaxOutputVoltage);
 
         [DllImport(_tempNativeDllName, EntryPoint = "TLMC_PZ_GetMaxTravel", CallingConvention = CallingConvention.Cdecl)]
         static extern ResultCode Native_TLMC_PZ_GetMaxTravel(uint deviceHandle, ref ushort maxTravel, long maxWaitInMilliseconds);
