@@ -280,12 +280,12 @@ namespace DotNet_Windows_UI.ViewModels
       // display name must contain a separator, because with none LastIndexOf gives -1 and
       // Substring(0, -1) throws.
       var displayName = setting.DisplayName;
-      var pathDimIndex = displayName.LastIndexOf(SettingConfiguration.DisplayNamePathSeparator);
-      var displayNamePath = displayName.Substring(0, pathDimIndex);
-      var settingDisplayName = displayName.Substring(pathDimIndex + 1);
+      var pathSeparatorIndex = displayName.LastIndexOf(SettingConfiguration.DisplayNamePathSeparator);
+      var displayNamePath = displayName.Substring(0, pathSeparatorIndex);
+      var settingDisplayName = displayName.Substring(pathSeparatorIndex + 1);
 
       var deviceSetting = DeviceSettingFactory.Create(
-          setting, settingDisplayName, _device as ISettingsProvider, _device as IUnitConverter);
+          setting, settingDisplayName, _settingsProvider, _device as IUnitConverter);
 
       // Walks one helper per path segment and creates missing ones, so settings sharing a prefix
       // land in the same group. Groups appear in the order their path is first seen.
@@ -344,7 +344,7 @@ namespace DotNet_Windows_UI.ViewModels
       //Build device settings hierarchy
       var tempSettingGroups = new List<SettingGroup>();
       var root = new SettingGroupHelper();
-      foreach (var setting in (_device as ISettingsProvider).Settings.GetSettings())
+      foreach (var setting in _settingsProvider.Settings.GetSettings())
       {
         BuildSettingGroupHierarchy(tempSettingGroups, root, setting);
       }

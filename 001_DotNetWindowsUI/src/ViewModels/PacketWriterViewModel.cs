@@ -45,8 +45,7 @@ namespace DotNet_Windows_UI.ViewModels
             {
                 // Every non-hex character is removed before storing. Example: "0A FF" becomes
                 // "0AFF". The command's enabled state is then re-evaluated.
-                var cleanValue = CleanTextInput(value);
-                SetProperty(ref _writeMessage, cleanValue);
+                SetProperty(ref _writeMessage, CleanTextInput(value));
                 _writeMessageCommand.RaiseCanExecuteChanged();
             }
         }
@@ -57,8 +56,7 @@ namespace DotNet_Windows_UI.ViewModels
         /// <param name="message">The hexadecimal string to be written.</param>
         public void RequestWriteMessage(string message)
         {
-            var bytes = HexStringToByteArray(message);
-            _packetWriter.WriteBytes(bytes);
+            _packetWriter.WriteBytes(HexStringToByteArray(message));
         }
 
         /// <summary>
@@ -111,8 +109,7 @@ namespace DotNet_Windows_UI.ViewModels
 
         private void OnWriteMessage()
         {
-            var bytes = HexStringToByteArray(WriteMessage);
-            _packetWriter.WriteBytes(bytes);
+            _packetWriter.WriteBytes(HexStringToByteArray(WriteMessage));
         }
     }
 }

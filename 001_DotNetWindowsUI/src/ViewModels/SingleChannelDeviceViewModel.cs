@@ -89,8 +89,8 @@ namespace DotNet_Windows_UI.ViewModels
                     statusMonitors.Add(statusMonitor);
                     // Watching IsPrimary on each monitor lets a primary chosen later from any
                     // monitor replace the main one.
-                    var dpd = System.ComponentModel.DependencyPropertyDescriptor.FromProperty(GeneralStatusView.IsPrimaryProperty, typeof(GeneralStatusView));
-                    dpd.AddValueChanged(statusMonitor, StatusMonitor_IsPrimaryChanged);
+                    var isPrimaryDescriptor = System.ComponentModel.DependencyPropertyDescriptor.FromProperty(GeneralStatusView.IsPrimaryProperty, typeof(GeneralStatusView));
+                    isPrimaryDescriptor.AddValueChanged(statusMonitor, StatusMonitor_IsPrimaryChanged);
                 }
             }
 
@@ -116,13 +116,13 @@ namespace DotNet_Windows_UI.ViewModels
             }
 
             var controlButtons = new List<FrameworkElement>();
-            var deviceViewCreatorManager = new ControlButtonsCreatorManager(eventAggregator);
-            foreach (var creator in deviceViewCreatorManager.GetAllCreators())
+            var controlButtonsCreatorManager = new ControlButtonsCreatorManager(eventAggregator);
+            foreach (var creator in controlButtonsCreatorManager.GetAllCreators())
             {
-                var deviceView = creator.CreateView(device);
-                if (deviceView != null)
+                var controlButton = creator.CreateView(device);
+                if (controlButton != null)
                 {
-                    controlButtons.Add(deviceView);
+                    controlButtons.Add(controlButton);
                 }
             }
 
@@ -264,8 +264,7 @@ namespace DotNet_Windows_UI.ViewModels
             {
                 // The list is rebuilt on each read and always leaves out the monitor shown as
                 // main.
-                var frameworkElements = _statusMonitors.Where(monitor => !monitor.IsPrimary).ToArray();
-                return frameworkElements;
+                return _statusMonitors.Where(monitor => !monitor.IsPrimary).ToArray();
             }
         }
 

@@ -85,13 +85,13 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow
       {
         // A null result and the not-set exception both return false, but only the exception starts
         // the selection.
-        ConnectedProductInfo cpi = _iConnectedProduct.GetConnectedProductInfo();
+        ConnectedProductInfo productInfo = _iConnectedProduct.GetConnectedProductInfo();
 
-        if(cpi != null)
+        if(productInfo != null)
         {
           // This builds a new model that is never reference-equal to an item in SupportedProducts,
           // so OnOK sends the product even when the same name is chosen.
-          ConnectedProductInfo = new ConnectedProductModel(cpi.ProductName, ConnectedProductsImage.GetImage(cpi.ProductName));
+          ConnectedProductInfo = new ConnectedProductModel(productInfo.ProductName, ConnectedProductsImage.GetImage(productInfo.ProductName));
           return true;
         }
 
@@ -109,13 +109,13 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow
     /// </summary>
     private void GetConnectedProducts()
     {
-        var scv = _iConnectedProduct.GetSupportedConnectedProducts();
+        var supportedProducts = _iConnectedProduct.GetSupportedConnectedProducts();
 
         // With no supported products the selection stays null, and OnOK then only ends the
         // selection.
-        if (scv.Count > 0)
+        if (supportedProducts.Count > 0)
         {
-            foreach (var connectedProduct in scv)
+            foreach (var connectedProduct in supportedProducts)
             {
                 var model = new ConnectedProductModel(connectedProduct, ConnectedProductsImage.GetImage(connectedProduct));
                 SupportedProducts.Add(model);

@@ -46,12 +46,12 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.StatusDisplay
 
             // override the IsPrimary flag with the closed-loop flag, because interally it was set when the 
             // monitor was first created, but in fact, Control Center fires another IsPrimary notification
-            StatusItem channelIdItem = DeviceHelper.GetStatusItems(device).FirstOrDefault(item => item.Id == StatusItemId.ClosedLoopPositionControl);
-            if (channelIdItem != null)
+            StatusItem closedLoopItem = DeviceHelper.GetStatusItems(device).FirstOrDefault(item => item.Id == StatusItemId.ClosedLoopPositionControl);
+            if (closedLoopItem != null)
             {
                 // Output voltage is primary when the closed-loop flag is false. This is the inverse
                 // of the position monitor, so for a given flag only one of the two is primary.
-                IsPrimary = !channelIdItem.GetBoolean();
+                IsPrimary = !closedLoopItem.GetBoolean();
             }
         }
 

@@ -84,12 +84,12 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.StatusDisplay
 
             // override the IsPrimary flag with the closed-loop flag, because interally it was set when the 
             // monitor was first created, but in fact, Control Center fires another IsPrimary notification
-            StatusItem channelIdItem = DeviceHelper.GetStatusItems(device).FirstOrDefault(item => item.Id == StatusItemId.ClosedLoopPositionControl);
-            if (channelIdItem != null)
+            StatusItem closedLoopItem = DeviceHelper.GetStatusItems(device).FirstOrDefault(item => item.Id == StatusItemId.ClosedLoopPositionControl);
+            if (closedLoopItem != null)
             {
                 // Position is primary when the closed-loop flag is true, the opposite of the output
                 // voltage monitor.
-                IsPrimary = channelIdItem.GetBoolean();
+                IsPrimary = closedLoopItem.GetBoolean();
             }
 
             // The order matters. The name is set first, RefreshForce(true) then forces a first

@@ -156,8 +156,7 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Tabs
 
         private void UpdateCalibrationState()
         {
-            CalibrationState state = _calibration.GetCalibrationState();
-            switch (state)
+            switch (_calibration.GetCalibrationState())
             {
                 case CalibrationState.Active:
                     IsActiveChecked = true;
@@ -278,14 +277,14 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Tabs
             // ConfigureAwait(false) lets the rest of this method run off the UI thread. It touches
             // no bound properties, and the awaiting caller still resumes on its own context before
             // updating the status.
-            Stream httpContent = await content.ReadAsStreamAsync().ConfigureAwait(false);
+            Stream contentStream = await content.ReadAsStreamAsync().ConfigureAwait(false);
             try
             {
-                if (httpContent != null)
+                if (contentStream != null)
                 {
                     using (MemoryStream memoryStream = new MemoryStream())
                     {
-                        httpContent.CopyTo(memoryStream);
+                        contentStream.CopyTo(memoryStream);
                         ZipArchive archive = new ZipArchive(memoryStream);
                         foreach (ZipArchiveEntry entry in archive.Entries)
                         {
@@ -309,7 +308,7 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Tabs
             }
             finally
             {
-                httpContent?.Dispose();
+                contentStream?.Dispose();
             }
         }
     }

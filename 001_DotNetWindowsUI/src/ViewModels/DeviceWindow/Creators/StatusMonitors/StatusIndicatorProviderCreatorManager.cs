@@ -7,7 +7,7 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Creators.StatusMonitors
     {
         #region Fields
 
-        private readonly IIndicatorProviderCreator[] _statusMonitorFactories;
+        private readonly IIndicatorProviderCreator[] _indicatorProviderCreators;
 
         #endregion
 
@@ -16,7 +16,7 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Creators.StatusMonitors
         public StatusIndicatorProviderCreatorManager()
         {
             // note that the order you add these in will be the order they are displayed
-            _statusMonitorFactories = new IIndicatorProviderCreator[]
+            _indicatorProviderCreators = new IIndicatorProviderCreator[]
                                            {
                                                new SoftwareLimitIndicatorProviderCreator(),
                                                new HardwareLimitIndicatorProviderCreator(), 
@@ -34,7 +34,7 @@ namespace DotNet_Windows_UI.ViewModels.DeviceWindow.Creators.StatusMonitors
         {
             // Returns the same array every time, not a copy, so any change a caller makes alters
             // the order for all later callers.
-            return _statusMonitorFactories;
+            return _indicatorProviderCreators;
         }
 
         #endregion
