@@ -65,7 +65,7 @@ namespace DotNet_Windows_UI
                 throw new NullReferenceException("systemManager cannot be null.");
             }
 
-            EventAggregator ea = new EventAggregator();
+            EventAggregator eventAggregator = new EventAggregator();
 
             // Only the features listed here get user-error and state-changed handling.
             DeviceSettingUserErrorsDispatcher deviceSettingUserErrorsDispatcher = new DeviceSettingUserErrorsDispatcher(new List<IDeviceFeatureUserErrorsProvider>
@@ -92,7 +92,7 @@ namespace DotNet_Windows_UI
                 Dispatcher, 
                 viewLocator, 
                 systemManager, 
-                ea, 
+                eventAggregator, 
                 deviceSettingUserErrorsDispatcher, 
                 deviceSettingStateChangedDispatcher
                 );

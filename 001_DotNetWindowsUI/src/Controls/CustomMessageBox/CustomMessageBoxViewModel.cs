@@ -161,9 +161,9 @@ namespace DotNet_Windows_UI.Controls.CustomMessageBox
 		/// Build buttons
 		/// </summary>
 		/// <returns></returns>
-		private List<ButtonType> GetButtonsList(MessageBoxButtonType button)
+		private List<ButtonType> GetButtonsList(MessageBoxButtonType buttonType)
 		{
-			switch (button)
+			switch (buttonType)
 			{
 				case MessageBoxButtonType.AbortRetry:
 					return new List<ButtonType>() { ButtonType.Abort, ButtonType.Retry };
@@ -192,15 +192,15 @@ namespace DotNet_Windows_UI.Controls.CustomMessageBox
 		{
 			// With no subscriber, the click is dropped and nothing closes.
 			if (CloseRequest != null)
-				CloseRequest(this, SetButtonResult(type));
+				CloseRequest(this, GetButtonResult(type));
 		}
 
 		/// <summary>
-		/// Set correct return values based on button type
+		/// Get correct return values based on button type
 		/// </summary>
 		/// <param name="type"></param>
 		/// <returns></returns>
-		private MessageBoxResult SetButtonResult(ButtonType type)
+		private MessageBoxResult GetButtonResult(ButtonType type)
 		{
 			// Abort and Cancel both give Cancel. Ignore, Retry and OK all give OK, so callers
 			// cannot tell these apart by the result.

@@ -103,7 +103,7 @@ namespace DotNet_Windows_UI.Controls.StatusMessageDisplayer
 				From = new Thickness(0, height, 0, -height),
 			};
 
-			var blurAnimation = new DoubleAnimation
+			var opacityAnimation = new DoubleAnimation
 			{
 				Duration = new Duration(TimeSpan.FromSeconds(seconds)),
 				From = 0,
@@ -111,7 +111,7 @@ namespace DotNet_Windows_UI.Controls.StatusMessageDisplayer
 			};
 
 			element.BeginAnimation(MarginProperty, marginAnimation);
-			element.BeginAnimation(OpacityProperty, blurAnimation);
+			element.BeginAnimation(OpacityProperty, opacityAnimation);
 			// Visibility is set here but never cleared. The outgoing block is only faded to
 			// opacity 0.
 			element.Visibility = Visibility.Visible;
@@ -130,7 +130,7 @@ namespace DotNet_Windows_UI.Controls.StatusMessageDisplayer
 				From = new Thickness(0),
 			};
 
-			var blurAnimation = new DoubleAnimation
+			var opacityAnimation = new DoubleAnimation
 			{
 				Duration = new Duration(TimeSpan.FromSeconds(seconds)),
 				From = 1,
@@ -138,7 +138,7 @@ namespace DotNet_Windows_UI.Controls.StatusMessageDisplayer
 			};
 
 			element.BeginAnimation(MarginProperty, marginAnimation);
-			element.BeginAnimation(OpacityProperty, blurAnimation);
+			element.BeginAnimation(OpacityProperty, opacityAnimation);
 		}
 	}
 }

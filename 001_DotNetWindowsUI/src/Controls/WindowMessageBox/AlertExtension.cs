@@ -19,22 +19,22 @@ namespace DotNet_Windows_UI.Controls.WindowMessageBox
 		{
 			if (parent == null) return null;
 
-			var q = new Queue<DependencyObject>();
+			var queue = new Queue<DependencyObject>();
 
-			q.Enqueue(parent);
+			queue.Enqueue(parent);
 
-			while (q.Count > 0)
+			while (queue.Count > 0)
 			{
-				var d = q.Dequeue();
-				var v = d as ContentPresenter;
+				var node = queue.Dequeue();
+				var presenter = node as ContentPresenter;
 
-				if (v != null) return v;
+				if (presenter != null) return presenter;
 
-				var c = VisualTreeHelper.GetChildrenCount(d);
+				var childCount = VisualTreeHelper.GetChildrenCount(node);
 
-				for (int i = 0; i < c; ++i)
+				for (int i = 0; i < childCount; ++i)
 				{
-					q.Enqueue(VisualTreeHelper.GetChild(d, i));
+					queue.Enqueue(VisualTreeHelper.GetChild(node, i));
 				}
 
 			}
@@ -55,20 +55,20 @@ namespace DotNet_Windows_UI.Controls.WindowMessageBox
 		{
 			// The adorner goes on the window's first ContentPresenter. If there is no presenter or
 			// no adorner layer, nothing is shown.
-			var v = FindContentPresenter(window);
+			var presenter = FindContentPresenter(window);
 
-			if (v == null) return;
+			if (presenter == null) return;
 
-			var layer = AdornerLayer.GetAdornerLayer(v);
+			var layer = AdornerLayer.GetAdornerLayer(presenter);
 
 			if (layer != null)
 			{
 				// Each call adds a new adorner; this method never removes any.
-				var ad = new AlertAdorner(v, header, message, command);
-				layer.Add(ad);
+				var adorner = new AlertAdorner(presenter, header, message, command);
+				layer.Add(adorner);
 				// Gives the alert the window's data, so bindings inside it resolve against the
 				// same DataContext.
-				ad.DataContext = window.DataContext;
+				adorner.DataContext = window.DataContext;
 			}
 		}
 		#endregion

@@ -31,14 +31,14 @@ namespace DotNet_Windows_UI.Models.Settings
 
          // A direct cast, so a settings provider that is not IStatusItems throws
          // InvalidCastException.
-         IStatusItems settings = (IStatusItems)settingsProvider;
+         IStatusItems statusItems = (IStatusItems)settingsProvider;
 
          var errorsList = new List<string>();
          if (settingName == "travelRange.maximumTravel" && newValue is Int64)
          {
-            Int64 user_IOLimit = (Int64)newValue;
+            Int64 newMaxTravel = (Int64)newValue;
             // The closed-loop status is queried only for a value of zero.
-            if (user_IOLimit == 0 && settings.GetStatusItem(StatusItemId.ClosedLoopPositionControl).GetBoolean())
+            if (newMaxTravel == 0 && statusItems.GetStatusItem(StatusItemId.ClosedLoopPositionControl).GetBoolean())
             {
                errorsList.Add("You must be in open loop mode to set maximum travel to zero.");
             }
