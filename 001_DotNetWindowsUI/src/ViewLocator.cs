@@ -49,17 +49,13 @@ namespace DotNet_Windows_UI
         {
             lock (_viewMap)
             {
-                var items = _viewMap.FirstOrDefault(x => x.Value == viewModel);
-                return items.Key;
+                return _viewMap.FirstOrDefault(x => x.Value == viewModel).Key;
             }
         }
 
         public void Register<T, V>()
         {
-            var viewModelType = typeof(T);
-            var viewType = typeof(V);
-
-            Register(viewModelType, viewType);
+            Register(typeof(T), typeof(V));
         }
 
         /// <summary>

@@ -57,8 +57,7 @@ namespace DotNet_Windows_UI.Common
             Application.Current.Resources.MergedDictionaries.Clear();
             foreach (KeyValuePair<int, Uri> newDictionary in mergedDictionaries)
             {
-                ResourceDictionary dictionaryToAdd = new ResourceDictionary() { Source = newDictionary.Value };
-                Application.Current.Resources.MergedDictionaries.Add(dictionaryToAdd);
+                Application.Current.Resources.MergedDictionaries.Add(new ResourceDictionary() { Source = newDictionary.Value });
             }
 
             // Recorded only after the dictionaries have been replaced.

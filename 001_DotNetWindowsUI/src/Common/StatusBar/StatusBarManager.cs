@@ -103,7 +103,7 @@ namespace DotNet_Windows_UI.Common.StatusBar
                 }
 
                 var prevNode = _tailNode;
-                var pttr = _linkNode;
+                var node = _linkNode;
 
                 // This is the only node, so the list becomes empty. The message on display is
                 // cleared only if it is abiding.
@@ -133,16 +133,16 @@ namespace DotNet_Windows_UI.Common.StatusBar
                 // keeps the ring closed. It stops after one full lap.
                 do
                 {
-                    if (pttr.StatusMessage == message)
+                    if (node.StatusMessage == message)
                     {
-                        prevNode.Next = pttr.Next;
-                        if (pttr == _linkNode)
+                        prevNode.Next = node.Next;
+                        if (node == _linkNode)
                         {
                             _linkNode = _linkNode.Next;
                             _tailNode.Next = _linkNode;
                         }
 
-                        if (_tailNode == pttr)
+                        if (_tailNode == node)
                         {
                             _tailNode = prevNode;
                         }
@@ -164,9 +164,9 @@ namespace DotNet_Windows_UI.Common.StatusBar
                         return;
                     }
 
-                    prevNode = pttr;
-                    pttr = pttr.Next;
-                } while (_linkNode != pttr);
+                    prevNode = node;
+                    node = node.Next;
+                } while (_linkNode != node);
             }
         }
 
@@ -223,8 +223,7 @@ namespace DotNet_Windows_UI.Common.StatusBar
                 }
                 else
                 {
-                    var temp = new LinkNode { StatusMessage = message, Next = _linkNode };
-                    _linkNode = temp;
+                    _linkNode = new LinkNode { StatusMessage = message, Next = _linkNode };
                     _tailNode.Next = _linkNode;
                 }
 

@@ -61,7 +61,7 @@ namespace DotNet_Windows_UI.Models.Settings
                 // With no maximum, the full long range is reported as a double.
                 if (!_integerSetting.HasMaximum)
                 {
-                    return (double)Int64.MaxValue;
+                    return Int64.MaxValue;
                 }
                 return _integerSetting.MaximumValue;
             }
@@ -73,7 +73,7 @@ namespace DotNet_Windows_UI.Models.Settings
             {
                 if (!_integerSetting.HasMinimum)
                 {
-                    return (double)Int64.MinValue;
+                    return Int64.MinValue;
                 }
                 return _integerSetting.MinimumValue;
             }

@@ -24,9 +24,7 @@ namespace DotNet_Windows_UI.Models.Settings
          // Captured once, so Restore returns to the value seen at construction.
          this.m_InitValue = this.m_IntegerSetting.Value;
 
-         string _DiscreteValuesStr = settingsProvider.Settings.GetSettingDiscreteValues(setting.Name);
-
-         this.m_EnumStringToValueDictionary = ParseJson(_DiscreteValuesStr);
+         this.m_EnumStringToValueDictionary = ParseJson(settingsProvider.Settings.GetSettingDiscreteValues(setting.Name));
 
          // The reverse map needs every numeric value to be unique, because ToDictionary throws on
          // a duplicate key.

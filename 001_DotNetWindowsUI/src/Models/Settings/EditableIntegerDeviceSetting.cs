@@ -16,7 +16,7 @@ namespace DotNet_Windows_UI.Models.Settings
       {
          this.m_IntegerSetting = setting;
          this.m_InitValue = this.Value;
-         this.UnitDisplayString = DisplayUnitsHelper.GetScaleUnitString(((IntegerSetting)setting).ScaleType, ((IntegerSetting)setting).Unit);
+         this.UnitDisplayString = DisplayUnitsHelper.GetScaleUnitString(setting.ScaleType, setting.Unit);
       }
 
       /// <summary>
@@ -27,7 +27,7 @@ namespace DotNet_Windows_UI.Models.Settings
       {
          get
          {
-            return ((IntegerSetting)this.m_IntegerSetting).HasMaximum ? ((IntegerSetting)this.m_IntegerSetting).MaximumValue : long.MaxValue;
+            return this.m_IntegerSetting.HasMaximum ? this.m_IntegerSetting.MaximumValue : long.MaxValue;
          }
       }
 
@@ -38,7 +38,7 @@ namespace DotNet_Windows_UI.Models.Settings
       {
          get
          {
-            return ((IntegerSetting)this.m_IntegerSetting).HasMinimum ? ((IntegerSetting)this.m_IntegerSetting).MinimumValue : long.MinValue;
+            return this.m_IntegerSetting.HasMinimum ? this.m_IntegerSetting.MinimumValue : long.MinValue;
          }
       }
 

@@ -14,7 +14,7 @@ namespace DotNet_Windows_UI.Models.Settings
          : base(displayName, setting)
       {
          this.m_IntegerSetting = setting;
-         this.UnitDisplayString = DisplayUnitsHelper.GetScaleUnitString(((IntegerSetting)setting).ScaleType, ((IntegerSetting)setting).Unit);
+         this.UnitDisplayString = DisplayUnitsHelper.GetScaleUnitString(setting.ScaleType, setting.Unit);
       }
 
       public long Value
