@@ -67,15 +67,15 @@ namespace DotNet_Windows_UI.Common
             };
 
         /// <summary>
-        /// Some symbols are shared ("T" for MetricTon and Tesla, "ha" for Area and Hectare), and
-        /// "d" and "h" also match the Deci and Hecto prefixes. A symbol string cannot be mapped
-        /// back to one quantity.
+        /// Some symbols are shared ("T" for MetricTon and Tesla), and "a", "d" and "h" also match
+        /// the Atto, Deci and Hecto prefixes. A symbol string cannot be mapped back to one
+        /// quantity.
         /// </summary>
         private static readonly Dictionary<SIUnitQuantity, string> _symbols =
             new Dictionary<SIUnitQuantity, string>
             {
                 {SIUnitQuantity.Ampere, "A"},
-                {SIUnitQuantity.Area, "ha"},
+                {SIUnitQuantity.Area, "a"},
                 {SIUnitQuantity.AstronomicalUnit, "au"},
                 {SIUnitQuantity.Bel, "Bel"},
                 {SIUnitQuantity.Becquerel, "Bq"},
