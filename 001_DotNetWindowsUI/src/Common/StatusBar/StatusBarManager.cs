@@ -172,7 +172,8 @@ namespace DotNet_Windows_UI.Common.StatusBar
 
         /// <summary>
         /// Each tick shows the head and advances. An abiding message stays in the ring and comes
-        /// round again; any other message is unlinked after being shown once.
+        /// round again; any other message is unlinked after being shown once and no longer counts
+        /// toward Status.
         /// </summary>
         private void DoRollingWork()
         {
@@ -202,6 +203,20 @@ namespace DotNet_Windows_UI.Common.StatusBar
                         {
                             _tailNode.Next = _linkNode.Next;
                             _linkNode = _linkNode.Next;
+                        }
+
+                        if (StatusMessage.StatusChronergy != StatusChronergy.Abiding)
+                        {
+                            if (StatusMessage.Status == Status.Error)
+                            {
+                                _errorCount--;
+                            }
+                            else if (StatusMessage.Status == Status.Warning)
+                            {
+                                _warningCount--;
+                            }
+
+                            OnPropertyChanged(nameof(Status));
                         }
                     }
                 }
