@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
+using System.Threading;
+using System.Threading.Tasks;
 using Thorlabs.MotionControl.XA;
 using Thorlabs.MotionControl.XA.Products;
 using Xunit;
@@ -28,6 +30,13 @@ namespace MotionControlXA.Tests
             With<Kpc101>("KPC101 42000002", device => Assert.Subset(device.Settings.GetSettings().Select(s => s.Name).ToHashSet(),
                 new HashSet<string> { "strainGauge.displayMode", "strainGauge.forceCalibration", "outputVoltage.hardwareVoltageMode",
                     "travelRange.maximumTravel", "joystick.presetPosition1", "joystick.voltageStepSize" }));
+            With<Kst201>("KST201 42000007", device =>
+            {
+                using var start = new Barrier(2);
+                var lists = new IList<Setting>[2];
+                Parallel.For(0, 2, i => { start.SignalAndWait(); lists[i] = device.Settings.GetSettings(); });
+                Assert.Equal(lists[0], lists[1]);
+            });
         }
 
         [Fact]

@@ -21,7 +21,8 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         /// </summary>
         private readonly Dictionary<string, Setting> _settingsDictionary = new Dictionary<string, Setting>();
         /// <summary>
-        /// Guards the cache while GetSettings fills it and while UpdateSetting refreshes entries.
+        /// Guards the cache while GetSettings fills and reads it and while UpdateSetting refreshes
+        /// entries.
         /// </summary>
         private readonly object _settingsDictionaryLock = new object();
 
@@ -141,9 +142,9 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
         {
             // The cache is filled only on the first call, while it is empty. Later calls return
             // the cached objects and do not read the device again.
-            if (_settingsDictionary.Count == 0)
+            lock (_settingsDictionaryLock)
             {
-                lock (_settingsDictionaryLock)
+                if (_settingsDictionary.Count == 0)
                 {
                     var startIndex = 0;
                     // The array is sized to the device's reported count, which is then passed as
@@ -168,9 +169,9 @@ namespace Thorlabs.MotionControl.XA.Private.DeviceFeatures
                         _settingsDictionary.Add(setting.Name, setting);
                     }
                 }
+                // A new list is returned, so callers cannot add to or remove from the cache.
+                return _settingsDictionary.Values.ToList();
             }
-            // A new list is returned, so callers cannot add to or remove from the cache.
-            return _settingsDictionary.Values.ToList();
         }
         
         public string GetSettingDiscreteValues(string settingName)
