@@ -67,7 +67,7 @@ namespace DotNet_Windows_UI.Common
             };
 
         /// <summary>
-        /// Some symbols are shared ("T" for MetricTon and Tesla), and "a", "d" and "h" also match
+        /// Some symbols are shared ("t" for MetricTon and Tonne), and "a", "d" and "h" also match
         /// the Atto, Deci and Hecto prefixes. A symbol string cannot be mapped back to one
         /// quantity.
         /// </summary>
@@ -98,7 +98,7 @@ namespace DotNet_Windows_UI.Common
                 {SIUnitQuantity.Lux, "lx"},
                 {SIUnitQuantity.Newton, "N"},
                 {SIUnitQuantity.Metre, "m"},
-                {SIUnitQuantity.MetricTon, "T"},
+                {SIUnitQuantity.MetricTon, "t"},
                 {SIUnitQuantity.Mole, "mol"},
                 {SIUnitQuantity.Neper, "Np"},
                 {SIUnitQuantity.Ohm, UnicodeHelper.GetUnicodeChar(UnicodeChar.OhmSign).ToString()},
